@@ -41,7 +41,7 @@ namespace OverLayPrintMacro
 
 		private void btnRenderSave(object sender, System.EventArgs e)
 		{
-      SaveFileDialog svf = new SaveFileDialog();
+      System.Windows.Forms.SaveFileDialog svf = new System.Windows.Forms.SaveFileDialog();
       svf.InitialDirectory = Gdip.GetAppPath();
 
 			svf.Filter = "C1D file (*.C1D) |*.C1D|All Files(*.*)|*.*";
@@ -151,7 +151,7 @@ namespace OverLayPrintMacro
 
 		private void btnRenderLoad(object sender, System.EventArgs e)
 		{
-      OpenFileDialog ldf = new OpenFileDialog();
+      System.Windows.Forms.OpenFileDialog ldf = new System.Windows.Forms.OpenFileDialog();
       ldf.InitialDirectory = Gdip.GetAppPath();
 			ldf.Filter = "C1D file (*.C1D) |*.C1D|All Files(*.*)|*.*";
       ldf.Title = "手順ロード";

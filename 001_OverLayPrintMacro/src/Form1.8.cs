@@ -86,7 +86,7 @@ namespace OverLayPrintMacro
 
                     objBook.Close(Type.Missing, Type.Missing, Type.Missing);
                     objExcel.Quit();
-                    Marshal.ReleaseComObject(objExcel);
+                    if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
 
                     // Callers tell the outcomes apart by these strings: "Excel Range" for pasted
                     // RTF, "ExcelImage" for a bitmap, and an empty string for failure.
@@ -98,7 +98,7 @@ namespace OverLayPrintMacro
 
                     objBook.Close(Type.Missing, Type.Missing, Type.Missing);
                     objExcel.Quit();
-                    Marshal.ReleaseComObject(objExcel);
+                    if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
 
                     return "";
                 }
@@ -112,7 +112,7 @@ namespace OverLayPrintMacro
                 // Close without saving file.
                 objBook.Close(Type.Missing,Type.Missing,Type.Missing);
                 objExcel.Quit();
-                Marshal.ReleaseComObject(objExcel);
+                if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
  
                 return "ExcelImage";        
 

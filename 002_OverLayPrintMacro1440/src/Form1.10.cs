@@ -68,7 +68,7 @@ namespace OverLayPrintMacro1440
             // The overlay is cleared before the dialog, even if it is cancelled, and the preview
             // is not regenerated here.
             c1PrintDocument1.PageLayout.Overlay  = null;
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            System.Windows.Forms.OpenFileDialog openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 
             openFileDialog1.InitialDirectory = Gdip.GetAppPath();
             openFileDialog1.Filter = "xls file (*.xls;*.xlsx) |*.xls;*.xlsx";

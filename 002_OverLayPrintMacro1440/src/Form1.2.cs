@@ -15,7 +15,6 @@ using C1.Win.C1Preview;
 using C1.C1Preview; 
 
 using GdiPlusLib;
-using gca;
 using inif;
 
 using C1.C1Excel;

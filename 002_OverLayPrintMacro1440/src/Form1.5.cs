@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using C1.Win.C1FlexGrid;
 using C1.C1Preview;
 using OpenCvSharp;
-using OpenCvSharp.CPlusPlus;
 
 namespace OverLayPrintMacro1440
 {

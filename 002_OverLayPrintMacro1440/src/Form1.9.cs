@@ -28,7 +28,6 @@ using ReachTableRow = System.Windows.Documents.TableRow;
 using ReachTableRowGroup = System.Windows.Documents.TableRowGroup;
 
 using OpenCvSharp;
-using OpenCvSharp.Extensions;
 using System.Management;
 
 namespace OverLayPrintMacro1440{
@@ -122,14 +121,14 @@ namespace OverLayPrintMacro1440{
 					 richTextBox1.Paste(format); //これで動作
 					 objBook.Close(Type.Missing,Type.Missing,Type.Missing);
 					 objExcel.Quit();
-					 Marshal.ReleaseComObject(objExcel);
+					 if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
 					 
 					 return "Excel Range";
 				} else {
 					 MessageBox.Show("この形式はクリップボードからペースト出来ません。Rtf");
 					 objBook.Close(Type.Missing,Type.Missing,Type.Missing);
 					 objExcel.Quit();
-					 Marshal.ReleaseComObject(objExcel);
+					 if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
 					 
 					 return "";
 				}
@@ -140,7 +139,7 @@ namespace OverLayPrintMacro1440{
 
 			    objBook.Close(Type.Missing,Type.Missing,Type.Missing);
 			    objExcel.Quit();
-			    Marshal.ReleaseComObject(objExcel);
+			    if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
 				return "ExcelImage";
 			}
 

@@ -10,7 +10,6 @@ using System.Windows.Threading;
 
 
 using C1.Win.C1Preview;
-using C1.Win.C1Preview.Export;
 using C1.C1Preview;
 
 using System.Management;

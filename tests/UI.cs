@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace OverLayPrintMacro.Tests
+{
+	// Drives a program's main window as a user would: starts Form1 as Program.Main does, clicks by control name,
+	// holds Shift, and answers each window the click opens (message boxes, dialogs, file dialogs) in order.
+	static class UI
+	{
+		public static T Start<T>(Func<T> make) where T : Form
+		{
+			T f = make();
+			f.Show();
+			Pump();
+			return f;
+		}
+
+		public static void Pump()
+		{
+			for (int i = 0; i < 10; i++) Application.DoEvents();
+		}
+
+		public static T Get<T>(Control root, string name) where T : Control
+		{
+			Control[] found = root.Controls.Find(name, true);
+			if (found.Length == 0) throw new ArgumentException("no control " + name + " in " + root.Name);
+			return (T)found[0];
+		}
+
+		public static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+		}
+
+		public static void SetField(object o, string name, object value)
+		{
+			o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
+		}
+
+		// Mono's X11 driver reads Control.ModifierKeys from its key state table.
+		public static void Shift(bool down)
+		{
+			Assembly swf = typeof(Form).Assembly;
+			object driver = swf.GetType("System.Windows.Forms.XplatUI").GetField("driver", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			object keyboard = driver.GetType().GetField("Keyboard", BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic).GetValue(driver);
+			byte[] table = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+			table[0x10] = (byte)(down ? 0x80 : 0);
+		}
+
+		// Clicks the named control (Shift held when asked); each answer gets the next window that opens, in order.
+		public static void Click(Form main, string name, bool shift, params Action<Form>[] answers)
+		{
+			Control c = Get<Control>(main, name);
+			Run(() =>
+			{
+				Shift(shift);
+				try
+				{
+					if (c is Button) ((Button)c).PerformClick();
+					else c.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+				}
+				finally { Shift(false); }
+			}, answers);
+		}
+
+		public static void Run(Action act, params Action<Form>[] answers)
+		{
+			var queue = new Queue<Action<Form>>(answers);
+			var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			string unexpected = null;
+			var timer = new Timer { Interval = 50 };
+			bool busy = false;
+			timer.Tick += (s, e) =>
+			{
+				if (busy) return;
+				Form next = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !seen.Contains(x) && x.Visible);
+				if (next == null) return;
+				seen.Add(next);
+				busy = true;
+				try
+				{
+					if (queue.Count > 0) queue.Dequeue()(next);
+					else
+					{
+						unexpected = unexpected ?? next.Text + ": " + string.Join(" / ", Texts(next));
+						next.DialogResult = DialogResult.Cancel;
+					}
+				}
+				finally { busy = false; }
+			};
+			timer.Start();
+			try { act(); Pump(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			if (unexpected != null) throw new InvalidOperationException("unexpected window: " + unexpected);
+			if (queue.Count > 0) throw new InvalidOperationException(queue.Count + " answer(s) left unused");
+		}
+
+		static IEnumerable<string> Texts(Control c)
+		{
+			foreach (Control x in c.Controls)
+			{
+				if (x.Text != "") yield return x.Text;
+				foreach (string t in Texts(x)) yield return t;
+			}
+		}
+
+		// Answers: press a button by its text or name (message boxes: "Yes", "No", "OK", "Cancel").
+		public static Action<Form> Press(string button)
+		{
+			return f => Buttons(f).First(b => b.Text == button || b.Name == button).PerformClick();
+		}
+
+		// Answers: a message box's text must contain the given words; then the button is pressed.
+		public static Action<Form> Says(string words, string button)
+		{
+			return f =>
+			{
+				if (!string.Join(" ", Texts(f)).Contains(words)) throw new InvalidOperationException("message without '" + words + "': " + string.Join(" / ", Texts(f)));
+				Press(button)(f);
+			};
+		}
+
+		// Answers: an Open/Save file dialog gets the full path typed in and is confirmed.
+		public static Action<Form> File(string path)
+		{
+			return f =>
+			{
+				ComboBox name = All(f).OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox));
+				name.Text = path;
+				Buttons(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+			};
+		}
+
+		// Answers: sets up a dialog of the program's own (find controls with Get), then presses its OK.
+		public static Action<Form> Dialog(Action<Form> set, string button = "btnOK")
+		{
+			return f => { set(f); Press(button)(f); };
+		}
+
+		static IEnumerable<Control> All(Control c)
+		{
+			foreach (Control x in c.Controls)
+			{
+				yield return x;
+				foreach (Control y in All(x)) yield return y;
+			}
+		}
+
+		static IEnumerable<Button> Buttons(Form f)
+		{
+			return All(f).OfType<Button>();
+		}
+
+		public static string TempDir()
+		{
+			string d = Path.Combine(Path.GetTempPath(), "olpm-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(d);
+			return d;
+		}
+	}
+}
