@@ -9,7 +9,7 @@ namespace OverLayPrintMacro.Tests
 {
 	// Drives a program's main window as a user would: starts Form1 as Program.Main does, clicks by control name,
 	// holds Shift, and answers each window the click opens (message boxes, dialogs, file dialogs) in order.
-	static class UI
+	static partial class UI
 	{
 		public static T Start<T>(Func<T> make) where T : Form
 		{
