@@ -305,7 +305,7 @@ namespace C1.C1Preview
 			}
 		}
 
-		// Text from the top of its box, line by line (so LineSpacing applies); angle 270 runs it top to bottom.
+		// Text from the top of its box, line by line (CR, LF or CRLF; so LineSpacing applies); angle 270 runs it top to bottom.
 		// Underline and strikeout are drawn here, as libgdiplus loses them under a transform.
 		static void DrawText(Graphics g, string text, Font f, FontStyle fs, Brush b, RectangleF r, Style s)
 		{
@@ -320,7 +320,7 @@ namespace C1.C1Preview
 			{
 				sf.Alignment = s.TextAlignHorz == AlignHorzEnum.Center ? StringAlignment.Center : s.TextAlignHorz == AlignHorzEnum.Right ? StringAlignment.Far : StringAlignment.Near;
 				if (!wrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
-				foreach (string para in text.Replace("\r\n", "\n").Split('\n'))
+				foreach (string para in text.Replace("\r\n", "\n").Split('\n', '\r'))
 				{
 					string rest = para;
 					do

@@ -69,12 +69,11 @@ namespace OverLayPrintMacro1440
 			wb = new C1XLBook();
 			listRender = new List<string>();
 
-			// 印刷可能範囲（プリンタの印字できない余白の内側）
-			double mx = ps.DefaultPageSettings.HardMarginX * 0.254, my = ps.DefaultPageSettings.HardMarginY * 0.254;
-			RenderAX = mx + "mm";
-			RenderAY = my + "mm";
-			RenderAX2 = tomm(c1PrintDocument1.PageLayout.PageSettings.Width).Value - mx + "mm";
-			RenderAY2 = tomm(c1PrintDocument1.PageLayout.PageSettings.Height).Value - my + "mm";
+			// 印刷可能範囲は用紙の内側5mm
+			RenderAX = "5mm";
+			RenderAY = "5mm";
+			RenderAX2 = tomm(c1PrintDocument1.PageLayout.PageSettings.Width).Value - 5 + "mm";
+			RenderAY2 = tomm(c1PrintDocument1.PageLayout.PageSettings.Height).Value - 5 + "mm";
 			SetRenderSize();
 
 			// 十字線はプレビュー面を覆う透明な pictureBox1 に描く（スクロールバーの内側）
