@@ -114,25 +114,48 @@ namespace OverLayPrintMacro.Tests
 			return f => Buttons(f).First(b => b.Text == button || b.Name == button).PerformClick();
 		}
 
-		// Answers: a message box's text must contain the given words; then the button is pressed.
+		// Answers: a message box's text must contain the given words (Mono keeps it in a field); then the button is pressed.
 		public static Action<Form> Says(string words, string button)
 		{
 			return f =>
 			{
-				if (!string.Join(" ", Texts(f)).Contains(words)) throw new InvalidOperationException("message without '" + words + "': " + string.Join(" / ", Texts(f)));
+				string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+				if (!text.Contains(words)) throw new InvalidOperationException("message without '" + words + "': " + text);
 				Press(button)(f);
 			};
 		}
 
-		// Answers: an Open/Save file dialog gets the full path typed in and is confirmed.
+		// Answers: an Open/Save file dialog gets the full path typed into its file name box (the editable one) and is confirmed.
 		public static Action<Form> File(string path)
 		{
 			return f =>
 			{
-				ComboBox name = All(f).OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox));
+				ComboBox name = All(f).OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown);
 				name.Text = path;
 				Buttons(f).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
 			};
+		}
+
+		// Answers: Mono's PrintDialog; picks the CUPS queue "PDF" and presses OK.
+		public static readonly Action<Form> Pdf = f =>
+		{
+			All(f).OfType<ComboBox>().First(c => c.Items.Contains("PDF")).SelectedItem = "PDF";
+			Press("OK")(f);
+		};
+
+		// The PDF files the queue has written since `before` (cups-pdf writes them to ~/PDF a moment later).
+		public static string[] NewPdfs(string[] before, int count)
+		{
+			string[] now = null;
+			for (int i = 0; i < 150; i++, System.Threading.Thread.Sleep(200))
+				if ((now = Pdfs().Except(before).ToArray()).Length >= count) break;
+			return now;
+		}
+
+		public static string[] Pdfs()
+		{
+			string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+			return Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0];
 		}
 
 		// Answers: sets up a dialog of the program's own (find controls with Get), then presses its OK.
