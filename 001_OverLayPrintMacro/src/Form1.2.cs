@@ -163,7 +163,7 @@ namespace OverLayPrintMacro
                     }
                     catch (SerializationException se)
                     {
-                        MessageBox.Show("エラーが発生しました(prtSetWO)　　" + se.Message);
+                        MessageBox.Show("エラーが発生しました(prtSet)　　" + se.Message);
                         throw;
                     }
                     finally

@@ -93,7 +93,7 @@ namespace OverLayPrintMacro
 
 					try { bf.Serialize(fs, psr); }
 					catch (SerializationException ee) {
-						MessageBox.Show("エラーが発生しました(prtSetWO)　　" + ee.Message + "");
+						MessageBox.Show("エラーが発生しました(prtSet)　　" + ee.Message + "");
 						throw;
 					} finally {
 						fs.Close();

@@ -1105,7 +1105,7 @@ namespace OverLayPrintMacro
 
 					ri1.X = RenderX;
 					ri1.Y = RenderY;
-					ri1.Width = RenderX;
+					ri1.Width = RenderWidth;
 					ri1.Height = RenderHeight;
 
 					c1PrintDocument1.Body.Children.Add(ri1);
@@ -1268,7 +1268,7 @@ namespace OverLayPrintMacro
 
 					// Only the exact text "0mm" draws a square-cornered rectangle. Any other
 					// value, even "0.0mm", draws a rounded one using M1Radius.
-					if(C1Radius == "0mm") {
+					if(M1Radius == "0mm") {
 						var rs = new C1.C1Preview.RenderRectangle();
 
 						rs.X = RenderX;

@@ -150,7 +150,7 @@ namespace OverLayPrintMacro
 
                         // Cleared before the loop so a cancel left from an earlier run does not
                         // stop this one after its first row.
-                        canceled = false;
+                        canceled = returnFlag = false;
 
                         // 繰り返し処理
                         for (int i = 0; i < intCelCnt; i++)
@@ -316,13 +316,13 @@ namespace OverLayPrintMacro
                                                     }
                                                 }
                                             }
-                                        }
 
                                         // Both layers are drawn with mode 5 at the same position.
                                         // Only the last argument differs, 1 for the main
                                         // characters and 3 for the Zen2R layer.
                                         RenTextMacro(new String(ofRich1), 5, 1);
                                         RenTextMacro(new String(ofRich2), 5, 3);
+                                        }
 
                                         break;
 
@@ -371,12 +371,12 @@ namespace OverLayPrintMacro
                                                     }
                                                 }
                                             }
-                                        }
 
                                         // Same two-layer build as 縦一行, drawn with mode 6 in place
                                         // of 5.
                                         RenTextMacro(new String(ofRich1), 6, 1);
                                         RenTextMacro(new String(ofRich2), 6, 3);
+                                        }
 
                                         break;
 
