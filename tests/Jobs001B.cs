@@ -44,7 +44,7 @@ namespace OverLayPrintMacro.Tests
 
 		static void Background(Form f, string dir)
 		{
-			UI.Click(f, "buttonLoadImageFilter", false, UI.FileName(FormImage(dir)), UI.Msg("下絵ですか？", "Yes"));
+			UI.Click(f, "buttonLoadImageFilter", false, UI.File(FormImage(dir)), UI.Says("下絵ですか？", "Yes"));
 		}
 
 		static void Text(Form f, string s, decimal x1, decimal y1, decimal x2, decimal y2)
@@ -119,9 +119,9 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			Background(f, dir);
 			Text(f, "山田太郎", 20, 30, 120, 45);
-			int n = UI.PdfCount();
-			UI.Click(f, "buttonPrint", false, UI.PrintPdf);
-			Assert.True(UI.WaitPdf(n).Length > 1000);
+			string[] before = UI.Pdfs();
+			UI.Click(f, "buttonPrint", false, UI.Pdf);
+			Assert.True(new FileInfo(UI.NewPdfs(before, 1).Single()).Length > 1000);
 			f.Dispose();
 		}
 
@@ -138,16 +138,16 @@ namespace OverLayPrintMacro.Tests
 			string[] before = Places(f);
 			RenderObject form = Doc(f).PageLayout.Watermark;
 			// Shift: the printer, then the offsets (not written to toolset.ini).
-			UI.Click(f, "buttonPrintWObase", true, UI.PrintPdf, UI.Dialog(d =>
+			UI.Click(f, "buttonPrintWObase", true, UI.Pdf, UI.Dialog(d =>
 			{
 				UI.Get<NumericUpDown>(d, "numericUpDownX").Value = 2.5m;
 				UI.Get<NumericUpDown>(d, "numericUpDownY").Value = -1.5m;
 			}));
 			Assert.Equal(2.5, (double)UI.Field(f, "offsetX"));
 			Assert.Equal(-1.5, (double)UI.Field(f, "offsetY"));
-			int n = UI.PdfCount();
-			UI.Click(f, "buttonPrintWObase", false, UI.PrintPdf);
-			Assert.True(UI.WaitPdf(n).Length > 1000);
+			string[] pdfs = UI.Pdfs();
+			UI.Click(f, "buttonPrintWObase", false, UI.Pdf);
+			Assert.True(new FileInfo(UI.NewPdfs(pdfs, 1).Single()).Length > 1000);
 			Assert.Equal(before, Places(f));
 			Assert.Same(form, Doc(f).PageLayout.Watermark);
 			f.Dispose();
@@ -161,12 +161,12 @@ namespace OverLayPrintMacro.Tests
 			Box(f, 10, 20, 60, 30);
 			g[1, 1] = "チェックＭｋ";
 			g.Row = 1;
-			UI.Click(f, "buttonCopyToGrid", false, UI.Msg("1 行目に座標、フォント等", "OK"));
+			UI.Click(f, "buttonCopyToGrid", false, UI.Says("1 行目に座標、フォント等", "OK"));
 			Assert.Equal(new object[] { "チェックＭｋ", "x,14", 10m, 20m, 60m, 30m, null, "IPAMincho_12_0,0,0_  _  _  _  ", "0.1mm_0,0,0_実線_0mm", "100_0mm_100" },
 				Enumerable.Range(1, 10).Select(c => g[1, c]));
 			Assert.Equal(2, g.Row);
 			Box(f, 15, 25, 65, 35);
-			UI.Click(f, "buttonCopyToGrid", true, UI.Msg("2 行目に座標データのみ", "OK"));
+			UI.Click(f, "buttonCopyToGrid", true, UI.Says("2 行目に座標データのみ", "OK"));
 			Assert.Equal(new object[] { 15m, 25m, 65m, 35m, null }, Enumerable.Range(3, 4).Concat(new[] { 8 }).Select(c => g[2, c]));
 			Assert.Equal(3, g.Row);
 
@@ -185,10 +185,10 @@ namespace OverLayPrintMacro.Tests
 			Assert.Null(g[1, 1]);
 			Assert.Equal("チェックＭｋ", g[2, 1]);
 			g.Row = 1;
-			UI.Click(f, "buttonRemoveRow", false, UI.Msg("1 行目を削除します。", "OK"));
+			UI.Click(f, "buttonRemoveRow", false, UI.Says("1 行目を削除します。", "OK"));
 			Assert.Equal("チェックＭｋ", g[1, 1]);
 			Assert.Equal(rows + 1, g.Rows.Count);
-			UI.Click(f, "buttonGridClear", false, UI.Msg("マクロ消去しますか？", "Yes"));
+			UI.Click(f, "buttonGridClear", false, UI.Says("マクロ消去しますか？", "Yes"));
 			Assert.Null(g[1, 1]);
 			Assert.Null(g[2, 3]);
 			Assert.Equal("タイプ", g[0, 1]);
@@ -210,9 +210,9 @@ namespace OverLayPrintMacro.Tests
 			var asked = new List<string>();
 			UI.Click(f, "button33", false, Answer(asked, "山田太郎"));
 			UI.Click(f, "button33", false, Answer(asked, "あい"));
-			UI.Click(f, "button33", false, UI.Msg("下線を引く", "Yes"));
-			UI.Click(f, "button33", false, UI.Msg("枠を描く", "Yes"));
-			UI.Click(f, "button33", false, UI.Msg("済み？", "Yes"));
+			UI.Click(f, "button33", false, UI.Says("下線を引く", "Yes"));
+			UI.Click(f, "button33", false, UI.Says("枠を描く", "Yes"));
+			UI.Click(f, "button33", false, UI.Says("済み？", "Yes"));
 			Assert.Equal(new[] { "氏名", "住所" }, asked);
 			Assert.Equal(6, Grid(f).Row);
 
@@ -242,7 +242,7 @@ namespace OverLayPrintMacro.Tests
 			Row(f, 2, "矩形", null, 10, 30, 50, 40, null, null, "0.3mm_0,0,0_実線_0mm", null, "c(Sheet1,C3)");
 			Row(f, 3, "直線", null, 10, 45, 50, 45, null, null, "0.3mm_0,0,0_実線_0mm", null, "c(Sheet1,D3)");
 			Row(f, 4, "Excelレンジ", null, 10, 50, 100, 80, null, null, "0.3mm_0,0,0_実線_0mm", null, "c(Sheet1,A1-B2)");
-			UI.Click(f, "button37", false, UI.FileName(xls));
+			UI.Click(f, "button37", false, UI.File(xls));
 
 			List<RenderObject> o = Items(f);
 			// The line's cell D3 is blank, so no line.
@@ -263,10 +263,10 @@ namespace OverLayPrintMacro.Tests
 			string xls = Book(dir, new[] { "名前", "印刷" }, new[] { "山田", "1" }, new[] { "鈴木", "0" }, new[] { "佐藤", "1" });
 			Form1 f = Start();
 			Row(f, 1, "文字列左", null, 20, 30, 120, 45, null, Font, null, Chars, "c(Sheet1,A2)");
-			UI.Click(f, "buttonPrint", true, UI.PrintPdf);
-			int n = UI.PdfCount();
-			UI.Click(f, "button37", true, UI.FileName(xls), Batch("A2", "B4", 1));
-			UI.WaitPdf(n, 2);
+			UI.Click(f, "buttonPrint", true, UI.Pdf);
+			string[] before = UI.Pdfs();
+			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B4", 1));
+			Assert.Equal(2, UI.NewPdfs(before, 2).Length);
 			Assert.Equal(new[] { "2", "0", "2" }, new[] { 1, 2, 3 }.Select(r => Cell(xls, r, 1)));
 			Assert.Empty(Items(f));
 			Assert.True(UI.Get<Button>(f, "button37").Enabled);
@@ -284,14 +284,14 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			Row(f, 1, "文字列左", null, 20, 30, 120, 45, null, Font, null, Chars, "c(Sheet1,A2)");
 			Row(f, 2, "縦一行", null, 180, 10, 190, 80, null, Font, null, Chars, "c(Sheet1,C2)");
-			UI.Click(f, "buttonPrint", true, UI.PrintPdf);
+			UI.Click(f, "buttonPrint", true, UI.Pdf);
 			var drawn = new List<int>();
 			Func<string, Action<Form>> ask = key => d => { drawn.Add(Items(f).Count); UI.Press(key)(d); };
-			UI.Click(f, "button37", true, UI.FileName(xls), Batch("A2", "B3", 2), ask("No"), ask("Cancel"));
+			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B3", 2), ask("No"), ask("Cancel"));
 			Assert.Equal(new[] { 3, 1 }, drawn);
-			int n = UI.PdfCount();
-			UI.Click(f, "button37", true, UI.FileName(xls), Batch("A2", "B3", 1));
-			UI.WaitPdf(n);
+			string[] before = UI.Pdfs();
+			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B3", 1));
+			Assert.Single(UI.NewPdfs(before, 1));
 			Assert.Equal(new[] { "3", "2" }, new[] { 1, 2 }.Select(r => Cell(xls, r, 1)));
 			f.Dispose();
 		}
@@ -300,19 +300,19 @@ namespace OverLayPrintMacro.Tests
 		public void J15_quit_confirms_and_boxes_refuse_edits()
 		{
 			Form1 f = Start();
-			UI.Click(f, "buttonQuit", false, UI.Msg("プログラムを終了します。", "Cancel"));
+			UI.Click(f, "buttonQuit", false, UI.Says("プログラムを終了します。", "Cancel"));
 			Assert.True(f.Visible);
 			foreach (string box in new[] { "textBox1", "textBox2", "textBox3" })
-				UI.Click(f, box, false, UI.Msg("この欄は変更出来ません", "OK"));
+				UI.Click(f, box, false, UI.Says("この欄は変更出来ません", "OK"));
 			// Mono cannot serialize PrinterSettings, so OK shows the error and throws, and the form stays.
 			// Without overlay settings (ps) the error is the normal printer's: prtSet (was "prtSetWO").
 			UI.SetField(f, "ps", null);
 			string app = Path.GetDirectoryName(typeof(Form1).Assembly.Location), dir = UI.TempDir();
 			try
 			{
-				Assert.Throws<SerializationException>(() => UI.Click(f, "buttonQuit", false, UI.Press("OK"), UI.Msg("(prtSet)", "OK")));
-				Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderSave", false, UI.FileName(Path.Combine(dir, "a.C1D")),
-					UI.Msg("セーブしました", "OK"), UI.Msg("(prtSet)", "OK")));
+				Assert.Throws<SerializationException>(() => UI.Click(f, "buttonQuit", false, UI.Press("OK"), UI.Says("(prtSet)", "OK")));
+				Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderSave", false, UI.File(Path.Combine(dir, "a.C1D")),
+					UI.Says("セーブしました", "OK"), UI.Says("(prtSet)", "OK")));
 			}
 			finally
 			{
@@ -335,8 +335,8 @@ namespace OverLayPrintMacro.Tests
 			Text(f, "山田太郎", 20, 30, 120, 45);
 			UI.Click(f, "buttonRenderLine", false);
 			Box(f, 130, 30, 180, 60);
-			UI.Click(f, "buttonLoadImagePart", false, UI.FileName(FormImage(dir)), UI.Msg("下絵ですか？", "No"));
-			UI.Click(f, "buttonPrintWObase", true, UI.PrintPdf, UI.Dialog(d =>
+			UI.Click(f, "buttonLoadImagePart", false, UI.File(FormImage(dir)), UI.Says("下絵ですか？", "No"));
+			UI.Click(f, "buttonPrintWObase", true, UI.Pdf, UI.Dialog(d =>
 			{
 				UI.Get<NumericUpDown>(d, "numericUpDownX").Value = 2.5m;
 				UI.Get<NumericUpDown>(d, "numericUpDownY").Value = -1.5m;
@@ -345,7 +345,7 @@ namespace OverLayPrintMacro.Tests
 			RenderObject form = Doc(f).PageLayout.Watermark;
 			string[] during = null;
 			RenderObject formDuring = form;
-			UI.Click(f, "button37", true, UI.FileName(xls), Batch("A2", "B2", 4), d =>
+			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B2", 4), d =>
 			{
 				during = Places(f);
 				formDuring = Doc(f).PageLayout.Watermark;
@@ -425,7 +425,7 @@ namespace OverLayPrintMacro.Tests
 			Assert.Contains("りんご", UI.Get<RichTextBox>(f, "richTextBox1").Text);
 			UI.SetField(f, "C1ExcelName", Path.Combine(dir, "none.xls"));
 			string r = null;
-			UI.Run(() => r = range("c(Sheet1,A1-B2)"), UI.Msg("EXCELのデータか確認して下さい。", "OK"));
+			UI.Run(() => r = range("c(Sheet1,A1-B2)"), UI.Says("EXCELのデータか確認して下さい。", "OK"));
 			Assert.Equal("", r);
 			f.Dispose();
 		}

@@ -41,6 +41,12 @@ namespace OverLayPrintMacro.Tests
 			o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
 		}
 
+		public static object Call(object o, string name, params object[] args)
+		{
+			try { return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args); }
+			catch (TargetInvocationException e) { throw e.InnerException; }
+		}
+
 		// Mono's X11 driver reads Control.ModifierKeys from its key state table.
 		public static void Shift(bool down)
 		{
@@ -149,6 +155,7 @@ namespace OverLayPrintMacro.Tests
 			string[] now = null;
 			for (int i = 0; i < 150; i++, System.Threading.Thread.Sleep(200))
 				if ((now = Pdfs().Except(before).ToArray()).Length >= count) break;
+			System.Threading.Thread.Sleep(500);
 			return now;
 		}
 
