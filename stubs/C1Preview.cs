@@ -91,7 +91,7 @@ namespace C1.C1Preview
 		{
 			set
 			{
-				FontName = value.Name; FontSize = value.SizeInPoints; FontBold = value.Bold; FontItalic = value.Italic;
+				FontName = value.OriginalFontName ?? value.Name; FontSize = value.SizeInPoints; FontBold = value.Bold; FontItalic = value.Italic;
 				FontUnderline = value.Underline; FontStrikeout = value.Strikeout;
 			}
 		}

@@ -56,8 +56,8 @@ namespace OverLayPrintMacro.Tests
 		// Mono cannot serialize PrinterSettings: the save writes .C1D and .C1L, reports the .C1O error and rethrows.
 		static void Save(Form f, string path)
 		{
-			Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderSave", false, UI.FileName(path),
-				UI.Msg("セーブしました", "OK"), UI.Msg("エラーが発生しました", "OK")));
+			Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderSave", false, UI.File(path),
+				UI.Says("セーブしました", "OK"), UI.Says("エラーが発生しました", "OK")));
 		}
 
 		[Fact]
@@ -68,21 +68,21 @@ namespace OverLayPrintMacro.Tests
 			try
 			{
 				// whole page: Yes makes it the background (not listed), No places it
-				UI.Click(f, "buttonLoadImageFilter", false, UI.FileName(red), UI.Msg("下絵ですか", "Yes"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Says("下絵ですか", "Yes"));
 				At(Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
 				Assert.Empty(Items(f));
 				UI.Click(f, "buttonBaseClear", false);
 				Assert.Null(Doc(f).PageLayout.Watermark);
-				UI.Click(f, "buttonLoadImageFilter", false, UI.FileName(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
 				Box(f, 10, 20, 60, 50);
-				UI.Click(f, "buttonLoadImagePart", false, UI.FileName(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
 				// the xps window with an image file (WPF does not run under Mono)
 				UI.Click(f, "buttonFromXPS", false,
-					UI.Dialog(x => UI.Run(() => UI.Get<Button>(x, "btnOpen").PerformClick(), UI.FileName(red))), UI.Press("No"));
+					UI.Dialog(x => UI.Run(() => UI.Get<Button>(x, "btnOpen").PerformClick(), UI.File(red))), UI.Press("No"));
 				// filter settings: the grey preset; Shift then sends the picture through OutImage
 				UI.Click(f, "buttonBaseCond", false, UI.Dialog(d => Pick(d, "comboBoxFilter", 1)));
 				Box(f, 10, 20, 60, 50);
-				UI.Click(f, "buttonLoadImagePart", true, UI.FileName(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImagePart", true, UI.File(red), UI.Press("No"));
 
 				Assert.Equal(new[] { "画像全面", "画像範囲", "ＸＰＳ全面", "画像フィルタ範囲" }, Labels(f));
 				At(Items(f)[0], 0, 0, 210, 297);
@@ -98,7 +98,7 @@ namespace OverLayPrintMacro.Tests
 				UI.Get<Button>(f, "buttonScanner").PerformClick();
 				Form sc = Application.OpenForms.Cast<Form>().First(x => x.Name == "scanner");
 				UI.Get<Button>(sc, "btnScan").PerformClick();
-				UI.Run(() => UI.Get<Button>(sc, "btnSave").PerformClick(), UI.FileName(scan));
+				UI.Run(() => UI.Get<Button>(sc, "btnSave").PerformClick(), UI.File(scan));
 				sc.Dispose();
 				using (Bitmap b = new Bitmap(scan)) Assert.Equal(new object[] { 40, 60, Color.Red.ToArgb() }, new object[] { b.Width, b.Height, b.GetPixel(5, 5).ToArgb() });
 			}
@@ -152,7 +152,7 @@ namespace OverLayPrintMacro.Tests
 			try
 			{
 				// font: 均等幅? No, then the FontDialog (a Form under Mono) with size 16
-				UI.Click(f, "buttonFont", false, UI.Msg("均等幅", "No"), d =>
+				UI.Click(f, "buttonFont", false, UI.Says("均等幅", "No"), d =>
 				{
 					ListBox size = d.Controls.OfType<ListBox>().First(l => l.Items.Count > 0 && l.Items[0].ToString() == "6");
 					size.SelectedIndex = size.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("16");
@@ -264,9 +264,9 @@ namespace OverLayPrintMacro.Tests
 
 				// a box over the 5 mm margin: No keeps the page, Yes shrinks the box
 				Box(f, 0, 0, 100, 50);
-				UI.Click(f, "button11", false, UI.Msg("マージン外", "No"));
+				UI.Click(f, "button11", false, UI.Says("マージン外", "No"));
 				Assert.Equal(2, Items(f).Count);
-				UI.Click(f, "button11", false, UI.Msg("マージン外", "Yes"));
+				UI.Click(f, "button11", false, UI.Says("マージン外", "Yes"));
 				At(Items(f)[2], 5, 5, 95, 45);
 
 				// one vertical line (mode 5): the column, the 270° layer with the brackets, then X steps one character left
@@ -366,10 +366,10 @@ namespace OverLayPrintMacro.Tests
 				lines(1, 2);
 				Save(f, Path.Combine(dir, "a.C1D"));
 				lines(3, 6);
-				UI.Click(f, "buttonEraseLastRender", false, UI.Msg("最終データ", "Yes"));
+				UI.Click(f, "buttonEraseLastRender", false, UI.Says("最終データ", "Yes"));
 				Assert.Equal(new[] { 10, 20, 30, 40, 50 }, xs());
 				// Shift: everything since the last save
-				UI.Click(f, "buttonEraseLastRender", true, UI.Msg("手順ロード後", "Yes"));
+				UI.Click(f, "buttonEraseLastRender", true, UI.Says("手順ロード後", "Yes"));
 				Assert.Equal(new[] { 10, 20 }, xs());
 				lines(3, 5);
 				UI.Click(f, "buttonDeleteRend", false, UI.Dialog(d =>
@@ -380,7 +380,7 @@ namespace OverLayPrintMacro.Tests
 				}, "btn1"));
 				Assert.Equal(new[] { 10, 30, 50 }, xs());
 				Assert.Equal(new[] { "010.0mm", "030.0mm", "050.0mm" }, Rows(f).Select(r => r.Substring(11, 7)));
-				UI.Click(f, "buttonClearAll", false, UI.Msg("全部消去", "Yes"));
+				UI.Click(f, "buttonClearAll", false, UI.Says("全部消去", "Yes"));
 				Assert.Empty(Items(f));
 				Assert.Empty(Rows(f));
 			}
@@ -406,7 +406,7 @@ namespace OverLayPrintMacro.Tests
 				// the failed save leaves a cut .C1O, which would stop the load; a layout without one loads
 				File.Delete(Path.ChangeExtension(path, ".C1O"));
 				UI.Click(f, "buttonClearAll", false, UI.Press("Yes"));
-				UI.Click(f, "buttonRenderLoad", false, UI.FileName(path), UI.Msg("ロードしました", "OK"));
+				UI.Click(f, "buttonRenderLoad", false, UI.File(path), UI.Says("ロードしました", "OK"));
 
 				Assert.Equal(rows, Rows(f));
 				Assert.Equal(new[] { typeof(RenderText), typeof(RenderLine), typeof(RenderRectangle) }, Items(f).Select(o => o.GetType()));

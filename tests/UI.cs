@@ -43,8 +43,17 @@ namespace OverLayPrintMacro.Tests
 
 		public static object Call(object o, string name, params object[] args)
 		{
-			try { return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args); }
+			MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).First(x => x.Name == name && x.GetParameters().Length == args.Length);
+			try { return m.Invoke(o, args); }
 			catch (TargetInvocationException e) { throw e.InnerException; }
+		}
+
+		// A mouse press on a control, as Windows Forms raises it (Shift held when asked).
+		public static void Mouse(Control c, MouseButtons b, System.Drawing.Point p, bool shift)
+		{
+			Shift(shift);
+			try { c.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(b, 1, p.X, p.Y, 0) }); }
+			finally { Shift(false); }
 		}
 
 		// Mono's X11 driver reads Control.ModifierKeys from its key state table.
