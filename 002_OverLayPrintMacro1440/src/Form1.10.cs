@@ -155,7 +155,7 @@ namespace OverLayPrintMacro1440
                     string chkColStr = frm10.cellend.Substring(0,1);
                     int loopCount = RowNumEnd - RowNum + 1;
                     int dataCnt = 0;
-                    canceled = false;
+                    canceled = returnFlag = false;
                     for (int k1 = 0; k1 < loopCount; k1++)         // loopCount囲い
                     {
                         // DoEvents lets pending UI messages run between rows, so the form keeps
@@ -404,11 +404,11 @@ namespace OverLayPrintMacro1440
                                         String M2subZenHan = M2textZenHan.Substring(1, 1);
                                         M1numEvenText = Convert.ToByte(M2textZenHan.Trim().Substring(3, M2textZenHan.Length - 3));        // 枠数の抽出
 
-                                        // The right-aligned case pads on the left with M1fillChar
-                                        // rather than the spec's character. Substring(0, n) still
+                                        // The right-aligned case pads on the left with the spec's
+                                        // character. Substring(0, n) still
                                         // keeps the leftmost characters when the text is longer
                                         // than the box count.
-                                        execStr = cellStringN(Convert.ToString(flex[flex.Row, 11]), RowNum + k1).Trim().PadLeft(M1numEvenText, Convert.ToChar(M1fillChar)); // スプレッドから一行のセルを文字列で取得
+                                        execStr = cellStringN(Convert.ToString(flex[flex.Row, 11]), RowNum + k1).Trim().PadLeft(M1numEvenText, Convert.ToChar(M2subZenHan)); // スプレッドから一行のセルを文字列で取得
                                         if (execStr.Trim() != "")
                                         {
                                             execStr = execStr.Substring(0, M1numEvenText);

@@ -776,9 +776,9 @@ namespace OverLayPrintMacro1440
 						flex.Row = flex.Row + 1;
 						return;
 					}
-					// Only the exact text "0mm" selects a plain rectangle. Any other C1Radius
+					// Only the exact text "0mm" selects a plain rectangle. Any other M1Radius
 					// value draws a rounded one, using M1Radius for both ellipse axes.
-					if (C1Radius == "0mm")
+					if (M1Radius == "0mm")
 					{
 						RenderRectangle rRect1 = new RenderRectangle();
 						rRect1.X = RenderX;

@@ -32,9 +32,9 @@ namespace OverLayPrintMacro1440
 			{
 				string FileName, strPathName;
 				FileName = sfDlg.FileName;
-				// The extension is forced to .C1M by cutting the path at its first '.'. Load
+				// The extension is forced to .C1M by cutting the path at its last '.'. Load
 				// derives its path the same way, so both sides agree.
-				strPathName = FileName.Substring(0,FileName.IndexOf("."))+ ".C1M";
+				strPathName = FileName.Substring(0,FileName.LastIndexOf("."))+ ".C1M";
 				// 出力用のファイルを開く
 				StreamWriter cout = new System.IO.StreamWriter(strPathName,
 					false, System.Text.Encoding.GetEncoding(932));
@@ -78,7 +78,7 @@ namespace OverLayPrintMacro1440
 			{
 				string FileName, strPathName;
 				FileName = ofDlg.FileName;
-				strPathName = FileName.Substring(0,FileName.IndexOf("."))+
+				strPathName = FileName.Substring(0,FileName.LastIndexOf("."))+
 					".C1M";
 				// Old rows are wiped so a shorter file leaves no leftovers, then row 0 gets its
 				// column titles again.

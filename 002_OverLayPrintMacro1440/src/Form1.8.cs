@@ -503,7 +503,7 @@ namespace OverLayPrintMacro1440
 							}
 							RtMK.X = RenderX;
 							RtMK.Y = RenderY;
-							RtMK.Width = RenderX;
+							RtMK.Width = RenderWidth;
 							RtMK.Height = RenderHeight;
 							c1PrintDocument1.Body.Children.Add(RtMK);
 							switch (M1checkmark)

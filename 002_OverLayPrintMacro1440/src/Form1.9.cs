@@ -786,7 +786,7 @@ namespace OverLayPrintMacro1440{
             }
             textRender.X=RenderX;
             textRender.Y=RenderY;
-            textRender.Width=RenderX;
+            textRender.Width=RenderWidth;
             textRender.Height=RenderHeight;
             textRender.Style.BackColor = Color.AliceBlue;//先頭の空白行クリア
             c1PrintDocument1.PageLayout.Overlay=textRender;
