@@ -44,7 +44,13 @@ namespace C1.Win.C1FlexGrid
 		public new object this[int row, int col]
 		{
 			get { return Cell(row, col).Value; }
-			set { Cell(row, col).Value = value; }
+			set
+			{
+				// A column with a DataType keeps its cells in that type, as typed cells are.
+				Type t = row > 0 && col > 0 ? Columns[col - 1].ValueType : null;
+				if (t != null && value is string) value = (string)value == "" ? null : Convert.ChangeType(value, t);
+				Cell(row, col).Value = value;
+			}
 		}
 
 		// The current cell; 0 while there is none.
@@ -125,6 +131,11 @@ namespace C1.Win.C1FlexGrid
 		{
 			get { return col == 0 ? g.RowHeadersWidth : g.Columns[col - 1].Width; }
 			set { if (col == 0) g.RowHeadersWidth = value; else g.Columns[col - 1].Width = value; }
+		}
+		public Type DataType
+		{
+			get { return g.Columns[col - 1].ValueType; }
+			set { g.Columns[col - 1].ValueType = value; }
 		}
 	}
 }

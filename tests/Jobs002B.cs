@@ -73,7 +73,7 @@ namespace OverLayPrintMacro.Tests
 				using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 20, 20, 20, 20); }
 				b.Save(png);
 			}
-			UI.Click(f, "buttonLoadImageFilter", false, UI.FileAt(png), UI.Press("Yes"));
+			UI.Click(f, "buttonLoadImageFilter", false, UI.File(png), UI.Press("Yes"));
 		}
 
 		// The box (mm) around the dark pixels of page 1 of a PDF, from pdftoppm at one pixel per mm.
@@ -95,7 +95,6 @@ namespace OverLayPrintMacro.Tests
 			Assert.True(mm.Zip(box, (a, b) => Math.Abs(a - b)).Max() <= 1, string.Join(",", box));
 		}
 
-		static string[] Pdfs() { return Directory.GetFiles("/root/PDF", "*.pdf"); }
 
 		// Sheet1 with the given rows from B2 on.
 		static string Xls(string path, params string[][] rows)
@@ -118,13 +117,13 @@ namespace OverLayPrintMacro.Tests
 			string c1d = Path.Combine(dir, "lay.C1D");
 			string[] page = Body.Select(Mm).ToArray(), rows = Rows.ToArray();
 			// Mono cannot serialize PrinterSettings: .C1D and .C1L are written, then the .C1O error shows and is rethrown.
-			Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderSave", false, UI.FileAt(c1d), UI.Msg("セーブしました", "OK"), UI.Msg("prtSetWO", "OK")));
+			Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderSave", false, UI.File(c1d), UI.Says("セーブしました", "OK"), UI.Says("prtSetWO", "OK")));
 			Assert.Equal(rows, File.ReadAllLines(Path.Combine(dir, "lay.C1L"), Sjis));
 			Assert.StartsWith("矩形　　　　　　 ｜ 020.0mm ｜ 030.0mm ｜ 080.0mm ｜ 050.0mm", rows[0]);
 			File.Delete(Path.Combine(dir, "lay.C1O"));  // left truncated by the failed serialization; loading it would throw
 			UI.Click(f, "buttonClearAll", false, UI.Press("Yes"));
 			Assert.Empty(Body);
-			UI.Click(f, "buttonRenderLoad", false, UI.FileAt(c1d), UI.Msg("ロードしました", "OK"));
+			UI.Click(f, "buttonRenderLoad", false, UI.File(c1d), UI.Says("ロードしました", "OK"));
 			Assert.Equal(page, Body.Select(Mm));
 			Assert.Equal(rows, Rows);
 		}
@@ -135,7 +134,7 @@ namespace OverLayPrintMacro.Tests
 			Background();
 			Box(100, 100, 120, 120);
 			UI.Click(f, "button52", false);
-			string[] before = Pdfs();
+			string[] before = UI.Pdfs();
 			UI.Click(f, "buttonPrint", false, UI.Pdf);
 			Near(new[] { 20, 20, 120, 120 }, Dark(UI.NewPdfs(before, 1).Single()));
 		}
@@ -149,7 +148,7 @@ namespace OverLayPrintMacro.Tests
 			Box(30, 150, 60, 160);
 			UI.Click(f, "buttonRenderLine", false);
 			RenderObject wm = Doc.PageLayout.Watermark;
-			string[] page = Body.Select(Mm).ToArray(), before = Pdfs();
+			string[] page = Body.Select(Mm).ToArray(), before = UI.Pdfs();
 			UI.Click(f, "buttonPrintWObase", true, UI.Pdf, Set("numericUpDownX", 10, Set("numericUpDownY", 5)));
 			UI.Click(f, "buttonPrintWObase", false, UI.Pdf);
 			Near(new[] { 110, 105, 130, 125 }, Dark(UI.NewPdfs(before, 1).Single()));
@@ -164,7 +163,7 @@ namespace OverLayPrintMacro.Tests
 			g.Row = 1;
 			g[1, 1] = "チェックＭｋ";
 			Box(10, 20, 30, 25);
-			UI.Click(f, "buttonCopyToGrid", false, UI.Msg("1 行目", "OK"));
+			UI.Click(f, "buttonCopyToGrid", false, UI.Says("1 行目", "OK"));
 			Assert.Equal(new object[] { "x,14", 10m, 20m, 30m, 25m, null, "IPAMincho_12_0,0,0_  _  _  _  ", "0.1mm_0,0,0_実線_0mm", "100_0mm_100" },
 				Enumerable.Range(2, 9).Select(c => g[1, c]));
 			Assert.Equal(2, g.Row);
@@ -180,7 +179,7 @@ namespace OverLayPrintMacro.Tests
 			UI.Click(f, "buttonInsertRow", false);
 			UI.Click(f, "buttonAddRow", false);
 			Assert.Equal(new object[] { n + 2, null, "チェックＭｋ" }, new object[] { g.Rows.Count, g[1, 1], g[2, 1] });
-			UI.Click(f, "buttonRemoveRow", false, UI.Msg("1 行目を削除", "OK"));
+			UI.Click(f, "buttonRemoveRow", false, UI.Says("1 行目を削除", "OK"));
 			Assert.Equal(new object[] { n + 1, "チェックＭｋ" }, new object[] { g.Rows.Count, g[1, 1] });
 			UI.Click(f, "buttonGridClear", false, UI.Press("Yes"));
 			Assert.Equal(new object[] { null, null, "タイプ", "内容" }, new object[] { g[1, 1], g[2, 8], g[0, 1], g[0, 11] });
@@ -193,12 +192,12 @@ namespace OverLayPrintMacro.Tests
 			string[] lines = { "文字列左|'＊'5|20|30|80|40|氏名は？|" + Font + "|0.1mm_0,0,0_実線_0mm|" + Char + "|c(Sheet1,B2)", "直線||5|6|7|8|||0.2mm_0,0,0_点線_0mm||" };
 			Row(1, lines[0].Split('|'));
 			Row(2, lines[1].Split('|'));
-			UI.Click(f, "buttonMacroSave", false, UI.FileAt(m), UI.Msg("セーブしました", "OK"));
+			UI.Click(f, "buttonMacroSave", false, UI.File(m), UI.Says("セーブしました", "OK"));
 			Assert.Equal(lines, File.ReadAllLines(m, Sjis));
 			UI.Click(f, "buttonGridClear", false, UI.Press("Yes"));
 			Flex[3, 1] = "矩形";
-			UI.Click(f, "buttonMacroLoad", false, UI.FileAt(m), UI.Msg("ロードしました", "OK"));
-			for (int r = 1; r <= 2; r++) Assert.Equal(lines[r - 1].Split('|'), Enumerable.Range(1, 11).Select(c => Flex[r, c]));
+			UI.Click(f, "buttonMacroLoad", false, UI.File(m), UI.Says("ロードしました", "OK"));
+			for (int r = 1; r <= 2; r++) Assert.Equal(lines[r - 1].Split('|'), Enumerable.Range(1, 11).Select(c => Convert.ToString(Flex[r, c])));
 			Assert.Null(Flex[3, 1]);
 		}
 
@@ -249,9 +248,9 @@ namespace OverLayPrintMacro.Tests
 				Assert.Equal("氏名は？", UI.Get<Label>(d, "labelQuestion").Text);
 				Set("richTextBoxInput", "山田")(d);
 			});
-			UI.Click(f, "button33", false, UI.Msg("枠？", "Yes"));
+			UI.Click(f, "button33", false, UI.Says("枠？", "Yes"));
 			UI.Click(f, "button33", false, Set("richTextBoxInput", "AB"));
-			UI.Click(f, "button33", false, UI.Msg("済？", "Yes"));
+			UI.Click(f, "button33", false, UI.Says("済？", "Yes"));
 			Assert.Equal(new[] { "RenderText 20,30 60x10", "RenderRoundRectangle 10,50 50x20" }, Body.Take(2).Select(Mm));
 			RenderText t = (RenderText)Body[0];
 			Assert.Equal(new object[] { "山田", "IPAMincho", 14f, Color.Blue.ToArgb(), true }, new object[] { t.Text, t.Style.FontName, t.Style.FontSize, t.Style.TextColor.Value.ToArgb(), t.Style.FontBold });
@@ -270,7 +269,7 @@ namespace OverLayPrintMacro.Tests
 			Row(1, "文字列左", "", "20", "30", "100", "40", "", Font, "", Char, "c(Sheet1,B2)");
 			Row(2, "チェックＭｋ", "x,14", "30", "50", "", "", "", "", "", "", "c(Sheet1,C2)");
 			Row(3, "直線", "", "5", "6", "7", "8", "", "", "0.1mm_0,0,0_実線_0mm", "", "c(Sheet1,C3)");
-			UI.Click(f, "button37", false, UI.FileAt(xls));
+			UI.Click(f, "button37", false, UI.File(xls));
 			Assert.Equal(new[] { "RenderText 20,30 80x10", "RenderText 30,50 10x10" }, Body.Select(Mm));
 			Assert.Equal(new[] { "東京都", "O" }, Body.Select(o => ((RenderText)o).Text));
 		}
@@ -290,14 +289,14 @@ namespace OverLayPrintMacro.Tests
 			Row(1, "均等文字右", "'＊'5", "100", "20", "150", "30", "", Font, "", Char, "c(Sheet1,B2)");
 			UI.Click(f, "buttonPrint", true, UI.Pdf);
 			Action<Form> sel = Set("textBoxCell", "B2", Set("textBoxCellEnd", "D4", Set("radioButtonOpt2", true)));
-			UI.Click(f, "button61", false, UI.FileAt(xls), sel, UI.Msg("＊＊＊CD", "Cancel"));
-			string[] before = Pdfs();
-			UI.Click(f, "button61", false, UI.FileAt(xls), sel, d =>
+			UI.Click(f, "button61", false, UI.File(xls), sel, UI.Says("＊＊＊CD", "Cancel"));
+			string[] before = UI.Pdfs();
+			UI.Click(f, "button61", false, UI.File(xls), sel, d =>
 			{
 				// 中止 (button50) clicked while the record is on screen; the dialog has the form disabled, so OnClick directly.
 				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(UI.Get<Button>(f, "button50"), new object[] { EventArgs.Empty });
-				UI.Msg("＊＊＊CD", "Yes")(d);
-			}, UI.Msg("中止", "OK"));
+				UI.Says("＊＊＊CD", "Yes")(d);
+			}, UI.Says("中止", "OK"));
 			UI.NewPdfs(before, 1).Single();
 			ISheet sh;
 			using (FileStream s = File.OpenRead(xls)) sh = new HSSFWorkbook(s).GetSheet("Sheet1");
@@ -310,11 +309,11 @@ namespace OverLayPrintMacro.Tests
 		public void Quit_asks_first_then_fails_on_the_printer_settings_under_Mono()
 		{
 			string dat = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "prtSetWO.dat");
-			UI.Click(f, "buttonQuit", false, UI.Msg("プログラムを終了します", "Cancel"));
+			UI.Click(f, "buttonQuit", false, UI.Says("プログラムを終了します", "Cancel"));
 			Assert.False(File.Exists(dat));
 			try
 			{
-				Assert.Throws<SerializationException>(() => UI.Click(f, "buttonQuit", false, UI.Press("OK"), UI.Msg("prtSetWO", "OK")));
+				Assert.Throws<SerializationException>(() => UI.Click(f, "buttonQuit", false, UI.Press("OK"), UI.Says("prtSetWO", "OK")));
 				Assert.True(f.Visible);
 			}
 			finally { File.Delete(dat); }

@@ -944,6 +944,10 @@ namespace OverLayPrintMacro
 			this.flex.Cols[4].Width = 55;
 			this.flex.Cols[5].Width = 55;
 			this.flex.Cols[6].Width = 55;
+			this.flex.Cols[3].DataType = typeof(decimal);
+			this.flex.Cols[4].DataType = typeof(decimal);
+			this.flex.Cols[5].DataType = typeof(decimal);
+			this.flex.Cols[6].DataType = typeof(decimal);
 			this.flex.Location = new System.Drawing.Point(3, 602);
 			this.flex.Name = "flex";
 			this.flex.Size = new System.Drawing.Size(689, 295);

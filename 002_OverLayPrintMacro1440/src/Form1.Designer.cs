@@ -1214,6 +1214,10 @@ namespace OverLayPrintMacro1440
 			this.flex.Rows.Count = 50;
 			this.flex.Rows.Fixed = 1;
 			this.flex.Cols.Fixed = 1;
+			this.flex.Cols[3].DataType = typeof(decimal);
+			this.flex.Cols[4].DataType = typeof(decimal);
+			this.flex.Cols[5].DataType = typeof(decimal);
+			this.flex.Cols[6].DataType = typeof(decimal);
 			this.flex.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left)));
 			this.flex.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;

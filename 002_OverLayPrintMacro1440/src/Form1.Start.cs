@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using C1.C1Preview;
@@ -131,13 +132,14 @@ namespace OverLayPrintMacro1440
 			};
 		}
 
-		// 印刷設定を AppPath のファイルから復元、無ければ新規
+		// 印刷設定を AppPath のファイルから復元、無いか読めなければ新規
 		private PrinterSettings loadPrinterSettings(string file)
 		{
 			if (!File.Exists(Gdip.GetAppPath() + file)) return new PrinterSettings();
 			using (FileStream fs = new FileStream(Gdip.GetAppPath() + file, FileMode.Open))
 			{
-				return (PrinterSettings)new BinaryFormatter().Deserialize(fs);
+				try { return (PrinterSettings)new BinaryFormatter().Deserialize(fs); }
+				catch (SerializationException) { return new PrinterSettings(); }
 			}
 		}
 
