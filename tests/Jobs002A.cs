@@ -46,29 +46,6 @@ namespace OverLayPrintMacro.Tests
 			return p;
 		}
 
-		// Answers Mono's Open/Save dialog: the file name box is the editable ComboBox (UI.File finds the "Look in" one).
-		static Action<Form> Pick(string path)
-		{
-			return f =>
-			{
-				Func<Control, IEnumerable<Control>> all = null;
-				all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
-				all(f).OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-				UI.Press(all(f).Any(x => x.Text == "Open") ? "Open" : "Save")(f);
-			};
-		}
-
-		// Answers a Mono message box (its text is a field, not a control) that must say the words.
-		static Action<Form> Msg(string words, string button)
-		{
-			return f =>
-			{
-				string s = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-				if (!s.Contains(words)) throw new InvalidOperationException("message without '" + words + "': " + s);
-				UI.Press(button)(f);
-			};
-		}
-
 		static Color Pixel(RenderObject o) { return ((Bitmap)((RenderImage)o).Image).GetPixel(5, 5); }
 
 		static void Mouse(Control c, string on, MouseButtons b, Point p)
@@ -98,12 +75,12 @@ namespace OverLayPrintMacro.Tests
 			using (var f = Start())
 			{
 				string red = Png(Color.Red);
-				UI.Click(f, "buttonLoadImageFilter", false, Pick(red), Msg("下絵ですか", "No"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Says("下絵ですか", "No"));
 				At(Body(f)[0], 0, 0, 210, 297);
 				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[0]).ToArgb());
 				// Only X2 is checked: setting numericUpDown3 re-reads RenderY2 from spinner 4 before spinner 4 is set.
 				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ ", Rows(f)[0]);
-				UI.Click(f, "buttonLoadImageFilter", false, Pick(red), UI.Press("Yes"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("Yes"));
 				At(Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
 				Assert.Single(Body(f));
 				UI.Click(f, "buttonBaseClear", false);
@@ -120,19 +97,19 @@ namespace OverLayPrintMacro.Tests
 				string red = Png(Color.Red);
 				UI.Click(f, "buttonBaseCond", false, UI.Dialog(d => UI.Get<ComboBox>(d, "comboBoxFilter").SelectedIndex = 1));
 				Box(f, 10, 20, 50, 80);
-				UI.Click(f, "buttonLoadImagePart", false, Pick(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
 				UI.Get<CheckBox>(f, "checkBox2").Checked = true;
-				UI.Click(f, "buttonLoadImagePart", false, Pick(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
 				At(Body(f)[1], 10, 20, 40, 60);
 				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[0]).ToArgb());
 				Assert.StartsWith("画像範囲", Rows(f)[0]);
 				Assert.StartsWith("画像フィルタ範囲 ｜ 010.0mm ｜ 020.0mm ｜ 050.0mm ｜ 080.0mm", Rows(f)[1]);
 				Color g = Pixel(Body(f)[1]);    // grey: red × 0.299 in every channel
 				Assert.True(g.R == g.G && g.G == g.B && Math.Abs(g.R - 76) <= 1, g.ToString());
-				UI.Click(f, "buttonLoadImageFilter", false, Pick(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
 				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[2]).ToArgb());
 				UI.Get<CheckBox>(f, "checkBox1").Checked = true;
-				UI.Click(f, "buttonLoadImageFilter", false, Pick(red), UI.Press("No"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
 				Assert.Equal(g, Pixel(Body(f)[3]));
 				Assert.StartsWith("画像フィルタ全面", Rows(f)[3]);
 			}
@@ -149,9 +126,9 @@ namespace OverLayPrintMacro.Tests
 				using (Form s = Opens(f, "buttonScanner"))
 				{
 					UI.Press("btnScan")(s);
-					UI.Run(() => UI.Press("btnSave")(s), Pick(scan));
+					UI.Run(() => UI.Press("btnSave")(s), UI.File(scan));
 				}
-				UI.Click(f, "buttonLoadImageFilter", false, Pick(scan), UI.Press("Yes"));
+				UI.Click(f, "buttonLoadImageFilter", false, UI.File(scan), UI.Press("Yes"));
 				Assert.Equal(Color.Blue.ToArgb(), Pixel(Doc(f).PageLayout.Watermark).ToArgb());
 			}
 		}
@@ -163,7 +140,7 @@ namespace OverLayPrintMacro.Tests
 			using (var f = Start())
 			{
 				string green = Png(Color.Lime);
-				UI.Click(f, "buttonFromXPS", false, d => { UI.Run(() => UI.Press("btnOpen")(d), Pick(green)); UI.Press("btnOK")(d); }, UI.Press("No"));
+				UI.Click(f, "buttonFromXPS", false, d => { UI.Run(() => UI.Press("btnOpen")(d), UI.File(green)); UI.Press("btnOK")(d); }, UI.Press("No"));
 				At(Body(f)[0], 0, 0, 210, 297);
 				Assert.Equal(Color.Lime.ToArgb(), Pixel(Body(f)[0]).ToArgb());
 				Assert.StartsWith("ＸＰＳ全面　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", Rows(f)[0]);
@@ -183,7 +160,7 @@ namespace OverLayPrintMacro.Tests
 				{
 					hidden = !f.Visible;
 					c.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(Keys.Escape) });
-				}, Msg("イメージデータが存在しません", "OK"));
+				}, UI.Says("イメージデータが存在しません", "OK"));
 				Assert.True(hidden && f.Visible);
 				Assert.Empty(Body(f));
 			}
@@ -212,7 +189,7 @@ namespace OverLayPrintMacro.Tests
 			using (Form h = Opens(f, "buttonDigicame"))
 			{
 				Assert.IsType<p2::OverlayPrintOnImage.FrmHosei>(h);
-				UI.Run(() => UI.Press("画像を開く")(h), Pick(photo));
+				UI.Run(() => UI.Press("画像を開く")(h), UI.File(photo));
 				PictureBox pb = h.Controls.OfType<PictureBox>().First();
 				float s = Math.Min(pb.ClientSize.Width / 300f, pb.ClientSize.Height / 300f);
 				foreach (PointF p in q)
@@ -227,7 +204,7 @@ namespace OverLayPrintMacro.Tests
 					Assert.True(d.GetPixel(3, j).R > 200 && d.GetPixel(d.Width - 4, j).R > 200, "edge at y " + j);
 				Assert.True(d.GetPixel(d.Width / 8, d.Height / 8).R < 60);    // the marker stays top left
 				Assert.True(d.GetPixel(d.Width * 7 / 8, d.Height * 7 / 8).R > 200);
-				UI.Run(() => UI.Press("保存")(h), Pick(saved));
+				UI.Run(() => UI.Press("保存")(h), UI.File(saved));
 				using (Bitmap r = new Bitmap(saved)) Assert.Equal(d.Size, r.Size);
 			}
 		}
@@ -279,7 +256,7 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				UI.Click(f, "buttonFont", false, Msg("均等幅フォントだけ", "No"), d =>
+				UI.Click(f, "buttonFont", false, UI.Says("均等幅フォントだけ", "No"), d =>
 				{
 					ListBox sizes = d.Controls.OfType<ListBox>().First(l => l.Items.Contains("20"));
 					sizes.SelectedItem = "20";
@@ -548,7 +525,7 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "button63", false);
 				Assert.Null(Doc(f).PageLayout.Overlay);
 				Align(f, 5);
-				UI.Click(f, "buttonTextPreview", false, Msg("プレビューできません", "OK"));
+				UI.Click(f, "buttonTextPreview", false, UI.Says("プレビューできません", "OK"));
 				Assert.Null(Doc(f).PageLayout.Overlay);
 				Assert.Empty(Body(f));
 			}
@@ -610,13 +587,13 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				UI.Click(f, "buttonEraseLastRender", false, Msg("消去できるデータは有りません", "OK"));
+				UI.Click(f, "buttonEraseLastRender", false, UI.Says("消去できるデータは有りません", "OK"));
 				for (int i = 1; i <= 4; i++)
 				{
 					Box(f, 10 * i, 20, 10 * i + 5, 30);
 					UI.Click(f, "buttonRenderLine", false);
 				}
-				UI.Click(f, "buttonEraseLastRender", false, Msg("最終データを", "Yes"));
+				UI.Click(f, "buttonEraseLastRender", false, UI.Says("最終データを", "Yes"));
 				UI.Click(f, "buttonDeleteRend", false, d =>
 				{
 					ListBox l = UI.Get<ListBox>(d, "listBoxRender");
@@ -626,7 +603,7 @@ namespace OverLayPrintMacro.Tests
 				});
 				Assert.Equal(new[] { 10.0 }, Body(f).Select(o => o.X.Value));
 				Assert.Equal("直線　　　　　　 ｜ 010.0mm ｜ 020.0mm ｜ 015.0mm ｜ 030.0mm ｜ 直線　　　　　　", Rows(f).Single());
-				UI.Click(f, "buttonClearAll", false, Msg("データ全部消去しますか", "Yes"));
+				UI.Click(f, "buttonClearAll", false, UI.Says("データ全部消去しますか", "Yes"));
 				Assert.Empty(Body(f));
 				Assert.Empty(Rows(f));
 			}
