@@ -73,6 +73,7 @@ namespace OverLayPrintMacro.Tests
 				Assert.Empty(Items(f));
 				UI.Click(f, "buttonBaseClear", false);
 				Assert.Null(Doc(f).PageLayout.Watermark);
+				Box(f, 10, 20, 60, 50);
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
 				Box(f, 10, 20, 60, 50);
 				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
@@ -85,6 +86,7 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonLoadImagePart", true, UI.File(red), UI.Press("No"));
 
 				Assert.Equal(new[] { "画像全面", "画像範囲", "ＸＰＳ全面", "画像フィルタ範囲" }, Labels(f));
+				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", Rows(f)[0]);
 				At(Items(f)[0], 0, 0, 210, 297);
 				At(Items(f)[1], 10, 20, 50, 30);
 				At(Items(f)[2], 0, 0, 210, 297);

@@ -78,8 +78,7 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Says("下絵ですか", "No"));
 				At(Body(f)[0], 0, 0, 210, 297);
 				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[0]).ToArgb());
-				// Only X2 is checked: setting numericUpDown3 re-reads RenderY2 from spinner 4 before spinner 4 is set.
-				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ ", Rows(f)[0]);
+				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", Rows(f)[0]);
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("Yes"));
 				At(Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
 				Assert.Single(Body(f));

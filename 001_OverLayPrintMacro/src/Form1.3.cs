@@ -779,9 +779,9 @@ namespace OverLayPrintMacro
             RenderY2 = RenderY.Value + tomm(RenderHeight.Value).Value + "mm";
             //矩形座標関係の数値を編集画面に設置
             numericUpDown1.Value = Convert.ToDecimal(RenderX.Value);
-            numericUpDown2.Value = Convert.ToDecimal(RenderY.Value);
-            numericUpDown3.Value = Convert.ToDecimal(RenderX2.Value);
-            numericUpDown4.Value = Convert.ToDecimal(RenderY2.Value);
+            numericUpDown2.Value = Convert.ToDecimal(RenderImage.Y.Value);
+            numericUpDown3.Value = Convert.ToDecimal(BaseW.Value);
+            numericUpDown4.Value = Convert.ToDecimal(BaseH.Value);
 
             DialogResult = MessageBox.Show("下絵ですか？", "下絵？", MessageBoxButtons.YesNo);
             //矩形領域に画像情報描画または下絵描画

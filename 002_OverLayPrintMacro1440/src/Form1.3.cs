@@ -250,9 +250,9 @@ namespace OverLayPrintMacro1440
                 RenderY2 = (Unit)(RenderY.Value + tomm((Unit)RenderHeight.Value).Value + "mm");
 
                 numericUpDown1.Value = (decimal)RenderX.Value;
-                numericUpDown2.Value = (decimal)RenderY.Value;
-                numericUpDown3.Value = (decimal)RenderX2.Value;
-                numericUpDown4.Value = (decimal)RenderY2.Value;
+                numericUpDown2.Value = (decimal)img2.Y.Value;
+                numericUpDown3.Value = (decimal)BaseW.Value;
+                numericUpDown4.Value = (decimal)BaseH.Value;
 
                 //            どうする？
                 DialogResult = MessageBox.Show("下絵ですか？", "下絵？", MessageBoxButtons.YesNo);
