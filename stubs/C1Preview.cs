@@ -23,7 +23,7 @@ namespace C1.C1Preview
 		readonly string unit;
 		readonly double value;
 
-		public Unit(string text)
+		Unit(string text)
 		{
 			text = text.Trim();
 			int i = text.Length;

@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne's preview controls C1.Win.C1Preview, written from the programs' calls: a control
 // holding a pane that paints page 1 of a C1.C1Preview.C1PrintDocument at a zoom, with its own scroll bars.
 // Document points are page pixels at DpiX/DpiY and zoom 1; PreviewScrollPosition is in the same units and is
-// 0 or negative (the page's top-left is drawn at Margin + PreviewScrollPosition * ZoomFactor).
+// 0 or negative (the page's top-left is drawn at PageMargin + PreviewScrollPosition * ZoomFactor).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -26,7 +26,7 @@ namespace C1.Win.C1Preview
 
 	public class C1PreviewPane : Control
 	{
-		const float Margin = 10;
+		const float PageMargin = 10;
 		readonly HScrollBar hb = new HScrollBar();
 		readonly VScrollBar vb = new VScrollBar();
 		C1PrintDocument doc;
@@ -88,7 +88,7 @@ namespace C1.Win.C1Preview
 			}
 		}
 
-		PointF Origin { get { return new PointF(Margin + pos.X * zoom, Margin + pos.Y * zoom); } }
+		PointF Origin { get { return new PointF(PageMargin + pos.X * zoom, PageMargin + pos.Y * zoom); } }
 
 		public Point DocumentToClient(int page, PointF pt)
 		{
@@ -108,7 +108,7 @@ namespace C1.Win.C1Preview
 			PointF oldPos = pos;
 			float oldZoom = zoom;
 			zoom = Math.Max(0.1f, Math.Min(8f, z));
-			float cw = PagePx.Width * zoom + 2 * Margin, ch = PagePx.Height * zoom + 2 * Margin;
+			float cw = PagePx.Width * zoom + 2 * PageMargin, ch = PagePx.Height * zoom + 2 * PageMargin;
 			int vw = Math.Max(1, ClientSize.Width - vb.Width), vh = Math.Max(1, ClientSize.Height - hb.Height);
 			pos = new PointF(Math.Min(0, Math.Max(p.X, -Math.Max(0, cw - vw) / zoom)), Math.Min(0, Math.Max(p.Y, -Math.Max(0, ch - vh) / zoom)));
 			Bar(hb, cw, vw, -pos.X * zoom);

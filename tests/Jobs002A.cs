@@ -575,7 +575,7 @@ namespace OverLayPrintMacro.Tests
 				Assert.Equal(new[] { "チェック　　　ｘ", "チェック　　　レ" }, Rows(f).Select(r => r.Substring(0, 8)));
 				UI.Click(f, "buttonCheckPreview", false);
 				var p = (RenderText)Doc(f).PageLayout.Overlay;
-				Assert.Equal(new object[] { "P", 20f, Color.AliceBlue, 10.0, 20.0, 10.0 }, new object[] { p.Text, p.Style.FontSize, p.Style.BackColor, p.X.Value, p.Y.Value, p.Height.Value });
+				Assert.Equal(new object[] { "P", 20f, Color.AliceBlue, 10.0, 20.0, 10.0, 10.0 }, new object[] { p.Text, p.Style.FontSize, p.Style.BackColor, p.X.Value, p.Y.Value, p.Width.Value, p.Height.Value });
 				Assert.Equal(2, Body(f).Count);
 			}
 		}

@@ -275,14 +275,6 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Check_preview_is_as_wide_as_its_box()
-		{
-			Box(30, 50, 40, 60);
-			UI.Click(f, "buttonCheckPreview", false);
-			Assert.Equal("RenderText 30,50 10x10", Mm(Doc.PageLayout.Overlay));
-		}
-
-		[Fact]
 		public void Batch_prints_rows_checked_1_writes_2_back_and_stops_on_cancel()
 		{
 			string xls = Xls(Path.Combine(dir, "batch.xls"), new[] { "AB", "", "0" }, new[] { "CD", "", "1" }, new[] { "EF", "", "1" });

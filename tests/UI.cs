@@ -168,8 +168,16 @@ namespace OverLayPrintMacro.Tests
 			return now;
 		}
 
+		// The PDF files in ~/PDF once the queue has no job left (so a late page of an earlier test is counted there).
 		public static string[] Pdfs()
 		{
+			for (int i = 0; i < 150; i++, System.Threading.Thread.Sleep(200))
+			{
+				var lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-o") { UseShellExecute = false, RedirectStandardOutput = true });
+				string jobs = lpstat.StandardOutput.ReadToEnd();
+				lpstat.WaitForExit();
+				if (jobs.Trim() == "") break;
+			}
 			string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 			return Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0];
 		}

@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build OverLayPrintMacro.slnx -nologo -v q
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+runner=$(ls ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 out=$(mktemp)
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1000x24" mono "$runner" tests/bin/Debug/net48/OverLayPrintMacro.Tests.dll -noappdomain -parallel none "$@" > "$out" 2>&1 || true
 cat "$out"

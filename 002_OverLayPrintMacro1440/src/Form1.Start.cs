@@ -36,7 +36,7 @@ namespace OverLayPrintMacro1440
 		private bool grey;
 		// 縦書きで回転して描く文字(Zen1R)と、270度回転層に置く文字(Zen2R)
 		// 回転するとそのまま縦書き用の字形になるので同じ文字を置く
-		private const string Zen1R = "ー―—–‐－（）「」『』【】〔〕［］｛｝〈〉《》＜＞〜～…‥＝", Zen2R = Zen1R;
+		private const string Zen1R = "ー―—‐－（）「」『』【】〔〕［］｛｝〈〉《》＜＞〜～…‥＝", Zen2R = Zen1R;
 		private char[] ofRich1, ofRich2;
 		// 処理状態
 		private string execStr, C1ExcelName, C1SheetName;
