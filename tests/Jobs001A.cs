@@ -18,29 +18,14 @@ namespace OverLayPrintMacro.Tests
 	public class Jobs001A
 	{
 		static Form1 Start() { return UI.Start(() => new Form1()); }
-		static C1PrintDocument Doc(Form f) { return (C1PrintDocument)UI.Field(f, "c1PrintDocument1"); }
-		static List<RenderObject> Items(Form f) { return Doc(f).Body.Children; }
-		static List<string> Rows(Form f) { return (List<string>)UI.Field(f, "listRender"); }
-		static string[] Labels(Form f) { return Rows(f).Select(r => r.Substring(0, 8).TrimEnd('　')).ToArray(); }
+		static string[] Labels(Form f) { return UI.Rows(f).Select(r => r.Substring(0, 8).TrimEnd('　')).ToArray(); }
 		static NumericUpDown Num(Form f, int i) { return UI.Get<NumericUpDown>(f, "numericUpDown" + i); }
 		static void Text(Form f, string s) { UI.Get<RichTextBox>(f, "richTextBox1").Text = s; }
 		static string Caption(Form f, string button) { return UI.Get<Button>(f, button).Text; }
 		static void Set(Form d, string name, decimal v) { UI.Get<NumericUpDown>(d, name).Value = v; }
 		static void Pick(Form d, string name, int i) { UI.Get<ComboBox>(d, name).SelectedIndex = i; }
 
-		static void Box(Form f, decimal x1, decimal y1, decimal x2, decimal y2)
-		{
-			Num(f, 1).Value = x1;
-			Num(f, 2).Value = y1;
-			Num(f, 3).Value = x2;
-			Num(f, 4).Value = y2;
-		}
 
-		// X, Y, Width, Height in mm
-		static void At(RenderObject o, double x, double y, double w, double h)
-		{
-			Assert.Equal(new[] { x, y, w, h }, new[] { o.X.Value, o.Y.Value, o.Width.Value, o.Height.Value }.Select(v => Math.Round(v, 2)).ToArray());
-		}
 
 		static string Png(string dir, Color c)
 		{
@@ -69,30 +54,30 @@ namespace OverLayPrintMacro.Tests
 			{
 				// whole page: Yes makes it the background (not listed), No places it
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Says("下絵ですか", "Yes"));
-				At(Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
-				Assert.Empty(Items(f));
+				UI.At(UI.Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
+				Assert.Empty(UI.Items(f));
 				UI.Click(f, "buttonBaseClear", false);
-				Assert.Null(Doc(f).PageLayout.Watermark);
-				Box(f, 10, 20, 60, 50);
+				Assert.Null(UI.Doc(f).PageLayout.Watermark);
+				UI.Box(f, 10, 20, 60, 50);
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
-				Box(f, 10, 20, 60, 50);
+				UI.Box(f, 10, 20, 60, 50);
 				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
 				// the xps window with an image file (WPF does not run under Mono)
 				UI.Click(f, "buttonFromXPS", false,
 					UI.Dialog(x => UI.Run(() => UI.Get<Button>(x, "btnOpen").PerformClick(), UI.File(red))), UI.Press("No"));
 				// filter settings: the grey preset; Shift then sends the picture through OutImage
 				UI.Click(f, "buttonBaseCond", false, UI.Dialog(d => Pick(d, "comboBoxFilter", 1)));
-				Box(f, 10, 20, 60, 50);
+				UI.Box(f, 10, 20, 60, 50);
 				UI.Click(f, "buttonLoadImagePart", true, UI.File(red), UI.Press("No"));
 
 				Assert.Equal(new[] { "画像全面", "画像範囲", "ＸＰＳ全面", "画像フィルタ範囲" }, Labels(f));
-				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", Rows(f)[0]);
-				At(Items(f)[0], 0, 0, 210, 297);
-				At(Items(f)[1], 10, 20, 50, 30);
-				At(Items(f)[2], 0, 0, 210, 297);
-				At(Items(f)[3], 10, 20, 50, 30);
-				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)((RenderImage)Items(f)[1]).Image).GetPixel(5, 5).ToArgb());
-				Color grey = ((Bitmap)((RenderImage)Items(f)[3]).Image).GetPixel(5, 5);
+				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", UI.Rows(f)[0]);
+				UI.At(UI.Items(f)[0], 0, 0, 210, 297);
+				UI.At(UI.Items(f)[1], 10, 20, 50, 30);
+				UI.At(UI.Items(f)[2], 0, 0, 210, 297);
+				UI.At(UI.Items(f)[3], 10, 20, 50, 30);
+				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)((RenderImage)UI.Items(f)[1]).Image).GetPixel(5, 5).ToArgb());
+				Color grey = ((Bitmap)((RenderImage)UI.Items(f)[3]).Image).GetPixel(5, 5);
 				Assert.All(new int[] { grey.R, grey.G, grey.B }, v => Assert.InRange(v, 74, 78));
 
 				// the scanner window (not modal) scans and saves the page to a file
@@ -124,7 +109,7 @@ namespace OverLayPrintMacro.Tests
 				Assert.Equal(90, Math.Round(((Unit)UI.Field(f, "RenderWidth")).Value));
 
 				// group move: Shift+click on spinner 1, then X1 carries X2 along; again to end it
-				Box(f, 20, 30, 80, 70);
+				UI.Box(f, 20, 30, 80, 70);
 				UI.Mouse(Num(f, 1), MouseButtons.Left, new Point(5, 5), true);
 				Assert.Equal(Color.Aquamarine, Num(f, 2).BackColor);
 				Num(f, 1).Value = 50;
@@ -162,13 +147,13 @@ namespace OverLayPrintMacro.Tests
 				});
 				UI.Click(f, "buttonCharSpace", false, UI.Dialog(d => { Set(d, "numericUpDownLine", 150); Set(d, "numericUpDownSpacing", 0.5m); Set(d, "numericUpDownWidth", 80); }));
 				UI.Click(f, "buttonLineStyle", false, UI.Dialog(d => { Set(d, "numericUpDownWidth", 0.5m); Pick(d, "comboBoxDash", 2); }));
-				Box(f, 20, 30, 100, 40);
+				UI.Box(f, 20, 30, 100, 40);
 				Text(f, "文字");
 				UI.Click(f, "button11", false);
 				UI.Click(f, "buttonRenderLine", false);
-				Style s = Items(f)[0].Style;
+				Style s = UI.Items(f)[0].Style;
 				Assert.Equal(new object[] { 16f, 150f, 80f, 0.5 }, new object[] { s.FontSize, s.LineSpacing, s.CharWidth, s.CharSpacing.Value.Value });
-				LineDef line = Items(f)[1].Style.ShapeLine;
+				LineDef line = UI.Items(f)[1].Style.ShapeLine;
 				Assert.Equal(new object[] { 0.5, DashStyle.Dash }, new object[] { ((Unit)UI.Field(line, "Width")).Value, UI.Field(line, "DashStyle") });
 				Assert.Contains("線種：破線", UI.Get<TextBox>(f, "textBox1").Text);
 
@@ -252,34 +237,34 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			try
 			{
-				Box(f, 20, 30, 100, 50);
+				UI.Box(f, 20, 30, 100, 50);
 				Text(f, "ABC");
 				UI.Click(f, "button11", false);
-				RenderText t = (RenderText)Items(f)[0];
-				At(t, 20, 30, 80, 20);
+				RenderText t = (RenderText)UI.Items(f)[0];
+				UI.At(t, 20, 30, 80, 20);
 				Assert.Equal(new object[] { "ABC", AlignHorzEnum.Left, "IPAMincho", 12f }, new object[] { t.Text, t.Style.TextAlignHorz, t.Style.FontName, t.Style.FontSize });
-				Assert.Equal("文字列　　　　　 ｜ 020.0mm ｜ 030.0mm ｜ 100.0mm ｜ 050.0mm ｜ ABC", Rows(f)[0]);
+				Assert.Equal("文字列　　　　　 ｜ 020.0mm ｜ 030.0mm ｜ 100.0mm ｜ 050.0mm ｜ ABC", UI.Rows(f)[0]);
 				UI.Click(f, "button11", true, UI.Dialog(d => Pick(d, "comboBoxAlign", 1)));
 				Assert.Equal("文字列描画\r中揃　0", Caption(f, "button11"));
 				UI.Click(f, "button11", false);
-				Assert.Equal(AlignHorzEnum.Center, Items(f)[1].Style.TextAlignHorz);
+				Assert.Equal(AlignHorzEnum.Center, UI.Items(f)[1].Style.TextAlignHorz);
 
 				// a box over the 5 mm margin: No keeps the page, Yes shrinks the box
-				Box(f, 0, 0, 100, 50);
+				UI.Box(f, 0, 0, 100, 50);
 				UI.Click(f, "button11", false, UI.Says("マージン外", "No"));
-				Assert.Equal(2, Items(f).Count);
+				Assert.Equal(2, UI.Items(f).Count);
 				UI.Click(f, "button11", false, UI.Says("マージン外", "Yes"));
-				At(Items(f)[2], 5, 5, 95, 45);
+				UI.At(UI.Items(f)[2], 5, 5, 95, 45);
 
 				// one vertical line (mode 5): the column, the 270° layer with the brackets, then X steps one character left
 				UI.Click(f, "button11", true, UI.Dialog(d => Pick(d, "comboBoxAlign", 5)));
 				Assert.Equal("文字列描画\r一行縦変換", Caption(f, "button11"));
-				Box(f, 20, 30, 30, 100);
+				UI.Box(f, 20, 30, 30, 100);
 				Text(f, "ab(c");
 				UI.Click(f, "button11", false);
-				RenderText v1 = (RenderText)Items(f)[3], v2 = (RenderText)Items(f)[4];
+				RenderText v1 = (RenderText)UI.Items(f)[3], v2 = (RenderText)UI.Items(f)[4];
 				Assert.Equal(new object[] { "ａ\rｂ\r　\rｃ\r", 0f, "　　（　", 270f }, new object[] { v1.Text, v1.Style.TextAngle, v2.Text, v2.Style.TextAngle });
-				At(v2, 20, 30, 10, 70);
+				UI.At(v2, 20, 30, 10, 70);
 				Assert.Equal(new[] { "文字縦１列", "文字縦２列" }, Labels(f).Skip(3));
 				Assert.Equal(20 - 12 * 25.4 / 72, (double)Num(f, 1).Value, 3);
 			}
@@ -292,35 +277,35 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			try
 			{
-				Box(f, 20, 30, 100, 40);
+				UI.Box(f, 20, 30, 100, 40);
 				UI.Click(f, "btnevenText", true, UI.Dialog(d => { UI.Get<TextBox>(d, "textBoxFill").Text = "*"; Set(d, "numericUpDownNum", 5); }));
 				Assert.Equal("均等文字列\r半*5字 左", Caption(f, "btnevenText"));
 				Text(f, "AB");
 				UI.Click(f, "btnevenText", false);
-				Assert.Equal("AB***", string.Concat(Items(f).Cast<RenderText>().Select(t => t.Text)));
-				Assert.Equal(new[] { 20, 36, 52, 68, 84.0 }, Items(f).Select(o => Math.Round(o.X.Value, 2)).ToArray());
-				Assert.All(Items(f), o => Assert.Equal(16, o.Width.Value, 3));
+				Assert.Equal("AB***", string.Concat(UI.Items(f).Cast<RenderText>().Select(t => t.Text)));
+				Assert.Equal(new[] { 20, 36, 52, 68, 84.0 }, UI.Items(f).Select(o => Math.Round(o.X.Value, 2)).ToArray());
+				Assert.All(UI.Items(f), o => Assert.Equal(16, o.Width.Value, 3));
 				Assert.Equal(Enumerable.Repeat("均等文字列", 5), Labels(f));
 
 				// rich text (ASCII: Mono writes Japanese RTF wrongly): Shift shows it in the overlay only; a click places it
 				Text(f, "Rich");
 				UI.Click(f, "buttonRenderRichText", true);
-				Assert.Equal(Color.AliceBlue, ((RenderRichText)Doc(f).PageLayout.Overlay).Style.BackColor);
-				Assert.Equal(5, Items(f).Count);
+				Assert.Equal(Color.AliceBlue, ((RenderRichText)UI.Doc(f).PageLayout.Overlay).Style.BackColor);
+				Assert.Equal(5, UI.Items(f).Count);
 				UI.Click(f, "buttonRenderRichText", false);
-				Assert.Null(Doc(f).PageLayout.Overlay);
-				RenderRichText r = (RenderRichText)Items(f)[5];
+				Assert.Null(UI.Doc(f).PageLayout.Overlay);
+				RenderRichText r = (RenderRichText)UI.Items(f)[5];
 				Assert.Equal(UI.Get<RichTextBox>(f, "richTextBox1").Rtf, r.Rtf);
-				At(r, 20, 30, 80, 10);
-				Assert.Equal("リッチテキスト ｜ 020.0mm ｜ 030.0mm ｜ 100.0mm ｜ 040.0mm ｜ Rich", Rows(f)[5].Replace("　", ""));
+				UI.At(r, 20, 30, 80, 10);
+				Assert.Equal("リッチテキスト ｜ 020.0mm ｜ 030.0mm ｜ 100.0mm ｜ 040.0mm ｜ Rich", UI.Rows(f)[5].Replace("　", ""));
 
 				// text preview: an AliceBlue overlay, nothing placed; Shift clears it
 				UI.Click(f, "buttonPreview", false);
-				RenderText p = (RenderText)Doc(f).PageLayout.Overlay;
-				Assert.Equal(new object[] { "Rich", Color.AliceBlue, 6 }, new object[] { p.Text, p.Style.BackColor, Items(f).Count });
-				At(p, 20, 30, 80, 10);
+				RenderText p = (RenderText)UI.Doc(f).PageLayout.Overlay;
+				Assert.Equal(new object[] { "Rich", Color.AliceBlue, 6 }, new object[] { p.Text, p.Style.BackColor, UI.Items(f).Count });
+				UI.At(p, 20, 30, 80, 10);
 				UI.Click(f, "buttonPreview", true);
-				Assert.Null(Doc(f).PageLayout.Overlay);
+				Assert.Null(UI.Doc(f).PageLayout.Overlay);
 			}
 			finally { f.Dispose(); }
 		}
@@ -331,7 +316,7 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			try
 			{
-				Box(f, 10, 20, 60, 40);
+				UI.Box(f, 10, 20, 60, 40);
 				UI.Click(f, "buttonRenderLine", false);
 				UI.Click(f, "buttonRectangle", false);
 				UI.Click(f, "buttonLineStyle", false, UI.Dialog(d => Set(d, "numericUpDownRadius", 3)));
@@ -342,10 +327,10 @@ namespace OverLayPrintMacro.Tests
 				Assert.Equal("チェックマーク\rレ 20", Caption(f, "button25"));
 				UI.Click(f, "button25", false);
 
-				List<RenderObject> o = Items(f);
+				List<RenderObject> o = UI.Items(f);
 				Assert.Equal(new[] { "直線", "矩形", "角丸矩形", "塗潰白色矩形", "塗潰指定色矩形", "チェック　　　レ" }, Labels(f));
 				Assert.Equal(new[] { typeof(RenderLine), typeof(RenderRectangle), typeof(RenderRoundRectangle), typeof(RenderRectangle), typeof(RenderRectangle), typeof(RenderText) }, o.Select(x => x.GetType()));
-				Assert.All(o, x => At(x, 10, 20, 50, 20));
+				Assert.All(o, x => UI.At(x, 10, 20, 50, 20));
 				Assert.Equal(Color.Transparent, o[1].Style.ShapeFillColor);
 				Assert.Equal(3, ((RenderRoundRectangle)o[2]).RoundRectangle.EllipseWidth.Value);
 				Assert.Equal(new[] { Color.White.ToArgb(), Color.Black.ToArgb() }, new[] { o[3].Style.ShapeFillColor.Value.ToArgb(), o[4].Style.ShapeFillColor.Value.ToArgb() });
@@ -361,8 +346,8 @@ namespace OverLayPrintMacro.Tests
 		{
 			string dir = UI.TempDir();
 			Form1 f = Start();
-			Action<int, int> lines = (a, b) => { for (int i = a; i <= b; i++) { Box(f, 10 * i, 10, 10 * i + 5, 20); UI.Click(f, "buttonRenderLine", false); } };
-			Func<int[]> xs = () => Items(f).Select(o => (int)Math.Round(o.X.Value)).ToArray();
+			Action<int, int> lines = (a, b) => { for (int i = a; i <= b; i++) { UI.Box(f, 10 * i, 10, 10 * i + 5, 20); UI.Click(f, "buttonRenderLine", false); } };
+			Func<int[]> xs = () => UI.Items(f).Select(o => (int)Math.Round(o.X.Value)).ToArray();
 			try
 			{
 				lines(1, 2);
@@ -381,10 +366,10 @@ namespace OverLayPrintMacro.Tests
 					lb.SetSelected(3, true);
 				}, "btn1"));
 				Assert.Equal(new[] { 10, 30, 50 }, xs());
-				Assert.Equal(new[] { "010.0mm", "030.0mm", "050.0mm" }, Rows(f).Select(r => r.Substring(11, 7)));
+				Assert.Equal(new[] { "010.0mm", "030.0mm", "050.0mm" }, UI.Rows(f).Select(r => r.Substring(11, 7)));
 				UI.Click(f, "buttonClearAll", false, UI.Says("全部消去", "Yes"));
-				Assert.Empty(Items(f));
-				Assert.Empty(Rows(f));
+				Assert.Empty(UI.Items(f));
+				Assert.Empty(UI.Rows(f));
 			}
 			finally { f.Dispose(); }
 		}
@@ -396,12 +381,12 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			try
 			{
-				Box(f, 20, 30, 100, 50);
+				UI.Box(f, 20, 30, 100, 50);
 				Text(f, "保存する文字");
 				UI.Click(f, "button11", false);
 				UI.Click(f, "buttonRenderLine", false);
 				UI.Click(f, "buttonRectangle", false);
-				string[] rows = Rows(f).ToArray();
+				string[] rows = UI.Rows(f).ToArray();
 				Save(f, path);
 				Assert.Equal(rows, File.ReadAllLines(Path.ChangeExtension(path, ".C1L"), Encoding.GetEncoding(932)));
 				Assert.True(new FileInfo(path).Length > 0);
@@ -410,10 +395,10 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonClearAll", false, UI.Press("Yes"));
 				UI.Click(f, "buttonRenderLoad", false, UI.File(path), UI.Says("ロードしました", "OK"));
 
-				Assert.Equal(rows, Rows(f));
-				Assert.Equal(new[] { typeof(RenderText), typeof(RenderLine), typeof(RenderRectangle) }, Items(f).Select(o => o.GetType()));
-				Assert.All(Items(f), o => At(o, 20, 30, 80, 20));
-				Assert.Equal("保存する文字", ((RenderText)Items(f)[0]).Text);
+				Assert.Equal(rows, UI.Rows(f));
+				Assert.Equal(new[] { typeof(RenderText), typeof(RenderLine), typeof(RenderRectangle) }, UI.Items(f).Select(o => o.GetType()));
+				Assert.All(UI.Items(f), o => UI.At(o, 20, 30, 80, 20));
+				Assert.Equal("保存する文字", ((RenderText)UI.Items(f)[0]).Text);
 				Assert.Equal(3, UI.Field(f, "numOfObjectL"));
 			}
 			finally { f.Dispose(); }
@@ -452,7 +437,7 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			try
 			{
-				Box(f, 10, 10, 50, 20);
+				UI.Box(f, 10, 10, 50, 20);
 				UI.Click(f, "btnevenText", true, UI.Dialog(d =>
 				{
 					UI.Get<TextBox>(d, "textBoxFill").Text = "＊";
@@ -464,12 +449,12 @@ namespace OverLayPrintMacro.Tests
 				{
 					Text(f, s);
 					UI.Click(f, "btnevenText", false);
-					return string.Concat(Items(f).Skip(Items(f).Count - 4).Cast<RenderText>().Select(t => t.Text));
+					return string.Concat(UI.Items(f).Skip(UI.Items(f).Count - 4).Cast<RenderText>().Select(t => t.Text));
 				};
 				Assert.Equal("＊＊AB", even("  AB "));
 				Assert.Equal("ABCD", even("ABCDEF"));
 				Assert.Equal("＊＊＊１", even("１\n２"));
-				Assert.Equal(12, Items(f).Count);
+				Assert.Equal(12, UI.Items(f).Count);
 			}
 			finally { f.Dispose(); }
 		}
@@ -481,16 +466,16 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			try
 			{
-				Box(f, 10, 10, 20, 20);
+				UI.Box(f, 10, 10, 20, 20);
 				string[] text = { "O", "P", "o", "*", "○" }, label = { "ｘ", "レ", "ｏ", "＊", "○" }, cap = { "x", "レ", "o", "*", "○" };
 				for (int m = 1; m <= 5; m++)
 				{
 					UI.Click(f, "button25", true, UI.Dialog(d => Pick(d, "comboBoxMark", m - 1)));
 					Assert.Equal("チェックマーク\r" + cap[m - 1] + " 14", Caption(f, "button25"));
 					UI.Click(f, "button25", false);
-					RenderText t = (RenderText)Items(f).Last();
+					RenderText t = (RenderText)UI.Items(f).Last();
 					Assert.Equal(new object[] { text[m - 1], m <= 2 ? "Wingdings 2" : null, 14f, true }, new object[] { t.Text, t.Style.FontName, t.Style.FontSize, t.Style.FontBold });
-					Assert.Equal("チェック　　　" + label[m - 1], Rows(f).Last().Substring(0, 8));
+					Assert.Equal("チェック　　　" + label[m - 1], UI.Rows(f).Last().Substring(0, 8));
 				}
 			}
 			finally { f.Dispose(); }

@@ -21,15 +21,8 @@ namespace OverLayPrintMacro.Tests
 		const string Font = "IPAGothic_10.5_0,0,255_BL_  _UL_  ", Chars = "100_0mm_100";
 
 		static Form1 Start() { return UI.Start(() => new Form1()); }
-		static C1PrintDocument Doc(Form f) { return (C1PrintDocument)UI.Field(f, "c1PrintDocument1"); }
-		static List<RenderObject> Items(Form f) { return Doc(f).Body.Children; }
 		static C1FlexGrid Grid(Form f) { return UI.Get<C1FlexGrid>(f, "flex"); }
 
-		static void Box(Form f, decimal x1, decimal y1, decimal x2, decimal y2)
-		{
-			decimal[] v = { x1, y1, x2, y2 };
-			for (int i = 0; i < 4; i++) UI.Get<NumericUpDown>(f, "numericUpDown" + (i + 1)).Value = v[i];
-		}
 
 		// Types a macro row as the user does: column 1 the type, 2 the spec, 3-6 the box, 7 the question,
 		// 8 font, 9 line, 10 spacing, 11 the Excel reference.
@@ -40,7 +33,7 @@ namespace OverLayPrintMacro.Tests
 
 		// X, Y, width and height in mm.
 		static string Mm(RenderObject o) { return o.X.Value + "," + o.Y.Value + "," + o.Width.Value + "," + o.Height.Value; }
-		static string[] Places(Form f) { return Items(f).Select(Mm).ToArray(); }
+		static string[] Places(Form f) { return UI.Items(f).Select(Mm).ToArray(); }
 
 		static void Background(Form f, string dir)
 		{
@@ -49,7 +42,7 @@ namespace OverLayPrintMacro.Tests
 
 		static void Text(Form f, string s, decimal x1, decimal y1, decimal x2, decimal y2)
 		{
-			Box(f, x1, y1, x2, y2);
+			UI.Box(f, x1, y1, x2, y2);
 			UI.Get<RichTextBox>(f, "richTextBox1").Text = s;
 			UI.Click(f, "button11", false);
 		}
@@ -132,11 +125,11 @@ namespace OverLayPrintMacro.Tests
 			Form1 f = Start();
 			Background(f, dir);
 			Text(f, "山田太郎", 20, 30, 120, 45);
-			Box(f, 20, 60, 100, 80);
+			UI.Box(f, 20, 60, 100, 80);
 			UI.Click(f, "buttonRectangle", false);
 			UI.Click(f, "buttonRenderLine", false);
 			string[] before = Places(f);
-			RenderObject form = Doc(f).PageLayout.Watermark;
+			RenderObject form = UI.Doc(f).PageLayout.Watermark;
 			// Shift: the printer, then the offsets (not written to toolset.ini).
 			UI.Click(f, "buttonPrintWObase", true, UI.Pdf, UI.Dialog(d =>
 			{
@@ -149,7 +142,7 @@ namespace OverLayPrintMacro.Tests
 			UI.Click(f, "buttonPrintWObase", false, UI.Pdf);
 			Assert.True(new FileInfo(UI.NewPdfs(pdfs, 1).Single()).Length > 1000);
 			Assert.Equal(before, Places(f));
-			Assert.Same(form, Doc(f).PageLayout.Watermark);
+			Assert.Same(form, UI.Doc(f).PageLayout.Watermark);
 			f.Dispose();
 		}
 
@@ -158,14 +151,14 @@ namespace OverLayPrintMacro.Tests
 		{
 			Form1 f = Start();
 			C1FlexGrid g = Grid(f);
-			Box(f, 10, 20, 60, 30);
+			UI.Box(f, 10, 20, 60, 30);
 			g[1, 1] = "チェックＭｋ";
 			g.Row = 1;
 			UI.Click(f, "buttonCopyToGrid", false, UI.Says("1 行目に座標、フォント等", "OK"));
 			Assert.Equal(new object[] { "チェックＭｋ", "x,14", 10m, 20m, 60m, 30m, null, "IPAMincho_12_0,0,0_  _  _  _  ", "0.1mm_0,0,0_実線_0mm", "100_0mm_100" },
 				Enumerable.Range(1, 10).Select(c => g[1, c]));
 			Assert.Equal(2, g.Row);
-			Box(f, 15, 25, 65, 35);
+			UI.Box(f, 15, 25, 65, 35);
 			UI.Click(f, "buttonCopyToGrid", true, UI.Says("2 行目に座標データのみ", "OK"));
 			Assert.Equal(new object[] { 15m, 25m, 65m, 35m, null }, Enumerable.Range(3, 4).Concat(new[] { 8 }).Select(c => g[2, c]));
 			Assert.Equal(3, g.Row);
@@ -216,7 +209,7 @@ namespace OverLayPrintMacro.Tests
 			Assert.Equal(new[] { "氏名", "住所" }, asked);
 			Assert.Equal(6, Grid(f).Row);
 
-			List<RenderObject> o = Items(f);
+			List<RenderObject> o = UI.Items(f);
 			Assert.Equal(new[] { "10,10,90,10", "180,10,10,70", "180,10,10,70", "10,30,90,0", "10,40,50,30", "70,40,10,10" }, o.Select(Mm));
 			Assert.Equal(6, ((List<string>)UI.Field(f, "listRender")).Count);
 			RenderText name = (RenderText)o[0];
@@ -244,7 +237,7 @@ namespace OverLayPrintMacro.Tests
 			Row(f, 4, "Excelレンジ", null, 10, 50, 100, 80, null, null, "0.3mm_0,0,0_実線_0mm", null, "c(Sheet1,A1-B2)");
 			UI.Click(f, "button37", false, UI.File(xls));
 
-			List<RenderObject> o = Items(f);
+			List<RenderObject> o = UI.Items(f);
 			// The line's cell D3 is blank, so no line.
 			Assert.Equal(new[] { "10,10,90,10", "10,30,40,10", "10,50,90,30" }, o.Select(Mm));
 			Assert.Equal("りんご", ((RenderText)o[0]).Text);
@@ -268,7 +261,7 @@ namespace OverLayPrintMacro.Tests
 			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B4", 1));
 			Assert.Equal(2, UI.NewPdfs(before, 2).Length);
 			Assert.Equal(new[] { "2", "0", "2" }, new[] { 1, 2, 3 }.Select(r => Cell(xls, r, 1)));
-			Assert.Empty(Items(f));
+			Assert.Empty(UI.Items(f));
 			Assert.True(UI.Get<Button>(f, "button37").Enabled);
 			Assert.False(UI.Get<Button>(f, "button50").Visible);
 			f.Dispose();
@@ -286,7 +279,7 @@ namespace OverLayPrintMacro.Tests
 			Row(f, 2, "縦一行", null, 180, 10, 190, 80, null, Font, null, Chars, "c(Sheet1,C2)");
 			UI.Click(f, "buttonPrint", true, UI.Pdf);
 			var drawn = new List<int>();
-			Func<string, Action<Form>> ask = key => d => { drawn.Add(Items(f).Count); UI.Press(key)(d); };
+			Func<string, Action<Form>> ask = key => d => { drawn.Add(UI.Items(f).Count); UI.Press(key)(d); };
 			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B3", 2), ask("No"), ask("Cancel"));
 			Assert.Equal(new[] { 3, 1 }, drawn);
 			string[] before = UI.Pdfs();
@@ -334,7 +327,7 @@ namespace OverLayPrintMacro.Tests
 			Background(f, dir);
 			Text(f, "山田太郎", 20, 30, 120, 45);
 			UI.Click(f, "buttonRenderLine", false);
-			Box(f, 130, 30, 180, 60);
+			UI.Box(f, 130, 30, 180, 60);
 			UI.Click(f, "buttonLoadImagePart", false, UI.File(FormImage(dir)), UI.Says("下絵ですか？", "No"));
 			UI.Click(f, "buttonPrintWObase", true, UI.Pdf, UI.Dialog(d =>
 			{
@@ -342,20 +335,20 @@ namespace OverLayPrintMacro.Tests
 				UI.Get<NumericUpDown>(d, "numericUpDownY").Value = -1.5m;
 			}));
 			string[] before = Places(f);
-			RenderObject form = Doc(f).PageLayout.Watermark;
+			RenderObject form = UI.Doc(f).PageLayout.Watermark;
 			string[] during = null;
 			RenderObject formDuring = form;
 			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B2", 4), d =>
 			{
 				during = Places(f);
-				formDuring = Doc(f).PageLayout.Watermark;
+				formDuring = UI.Doc(f).PageLayout.Watermark;
 				UI.Press("No")(d);
 			});
 			Assert.Equal(new[] { "20,30,100,15", "20,30,100,15", "130,30,50,30" }, before);
 			Assert.Equal(new[] { "22.5,28.5,100,15", "22.5,28.5,100,15", "132.5,28.5,50,30" }, during);
 			Assert.Null(formDuring);
 			Assert.Equal(before, Places(f));
-			Assert.Same(form, Doc(f).PageLayout.Watermark);
+			Assert.Same(form, UI.Doc(f).PageLayout.Watermark);
 			Assert.Equal("3", Cell(xls, 1, 1));
 			f.Dispose();
 		}

@@ -19,21 +19,10 @@ namespace OverLayPrintMacro.Tests
 	public class Jobs002A
 	{
 		static F2 Start() { return UI.Start(() => new F2()); }
-		static C1PrintDocument Doc(Form f) { return (C1PrintDocument)UI.Field(f, "c1PrintDocument1"); }
-		static List<RenderObject> Body(Form f) { return Doc(f).Body.Children; }
-		static List<string> Rows(Form f) { return (List<string>)UI.Field(f, "listRender"); }
 		static NumericUpDown Nud(Form f, int n) { return UI.Get<NumericUpDown>(f, "numericUpDown" + n); }
 		static RichTextBox Rich(Form f) { return UI.Get<RichTextBox>(f, "richTextBox1"); }
 
-		static void Box(Form f, decimal x1, decimal y1, decimal x2, decimal y2)
-		{
-			Nud(f, 1).Value = x1; Nud(f, 2).Value = y1; Nud(f, 3).Value = x2; Nud(f, 4).Value = y2;
-		}
 
-		static void At(RenderObject o, double x, double y, double w, double h)
-		{
-			Assert.Equal(new[] { x, y, w, h }, new[] { o.X.Value, o.Y.Value, o.Width.Value, o.Height.Value }.Select(v => Math.Round(v, 2)));
-		}
 
 		static string Png(Color c)
 		{
@@ -76,14 +65,14 @@ namespace OverLayPrintMacro.Tests
 			{
 				string red = Png(Color.Red);
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Says("下絵ですか", "No"));
-				At(Body(f)[0], 0, 0, 210, 297);
-				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[0]).ToArgb());
-				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", Rows(f)[0]);
+				UI.At(UI.Items(f)[0], 0, 0, 210, 297);
+				Assert.Equal(Color.Red.ToArgb(), Pixel(UI.Items(f)[0]).ToArgb());
+				Assert.StartsWith("画像全面　　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", UI.Rows(f)[0]);
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("Yes"));
-				At(Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
-				Assert.Single(Body(f));
+				UI.At(UI.Doc(f).PageLayout.Watermark, 0, 0, 210, 297);
+				Assert.Single(UI.Items(f));
 				UI.Click(f, "buttonBaseClear", false);
-				Assert.Null(Doc(f).PageLayout.Watermark);
+				Assert.Null(UI.Doc(f).PageLayout.Watermark);
 			}
 		}
 
@@ -95,22 +84,22 @@ namespace OverLayPrintMacro.Tests
 			{
 				string red = Png(Color.Red);
 				UI.Click(f, "buttonBaseCond", false, UI.Dialog(d => UI.Get<ComboBox>(d, "comboBoxFilter").SelectedIndex = 1));
-				Box(f, 10, 20, 50, 80);
+				UI.Box(f, 10, 20, 50, 80);
 				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
 				UI.Get<CheckBox>(f, "checkBox2").Checked = true;
 				UI.Click(f, "buttonLoadImagePart", false, UI.File(red), UI.Press("No"));
-				At(Body(f)[1], 10, 20, 40, 60);
-				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[0]).ToArgb());
-				Assert.StartsWith("画像範囲", Rows(f)[0]);
-				Assert.StartsWith("画像フィルタ範囲 ｜ 010.0mm ｜ 020.0mm ｜ 050.0mm ｜ 080.0mm", Rows(f)[1]);
-				Color g = Pixel(Body(f)[1]);    // grey: red × 0.299 in every channel
+				UI.At(UI.Items(f)[1], 10, 20, 40, 60);
+				Assert.Equal(Color.Red.ToArgb(), Pixel(UI.Items(f)[0]).ToArgb());
+				Assert.StartsWith("画像範囲", UI.Rows(f)[0]);
+				Assert.StartsWith("画像フィルタ範囲 ｜ 010.0mm ｜ 020.0mm ｜ 050.0mm ｜ 080.0mm", UI.Rows(f)[1]);
+				Color g = Pixel(UI.Items(f)[1]);    // grey: red × 0.299 in every channel
 				Assert.True(g.R == g.G && g.G == g.B && Math.Abs(g.R - 76) <= 1, g.ToString());
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
-				Assert.Equal(Color.Red.ToArgb(), Pixel(Body(f)[2]).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), Pixel(UI.Items(f)[2]).ToArgb());
 				UI.Get<CheckBox>(f, "checkBox1").Checked = true;
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(red), UI.Press("No"));
-				Assert.Equal(g, Pixel(Body(f)[3]));
-				Assert.StartsWith("画像フィルタ全面", Rows(f)[3]);
+				Assert.Equal(g, Pixel(UI.Items(f)[3]));
+				Assert.StartsWith("画像フィルタ全面", UI.Rows(f)[3]);
 			}
 		}
 
@@ -128,7 +117,7 @@ namespace OverLayPrintMacro.Tests
 					UI.Run(() => UI.Press("btnSave")(s), UI.File(scan));
 				}
 				UI.Click(f, "buttonLoadImageFilter", false, UI.File(scan), UI.Press("Yes"));
-				Assert.Equal(Color.Blue.ToArgb(), Pixel(Doc(f).PageLayout.Watermark).ToArgb());
+				Assert.Equal(Color.Blue.ToArgb(), Pixel(UI.Doc(f).PageLayout.Watermark).ToArgb());
 			}
 		}
 
@@ -140,9 +129,9 @@ namespace OverLayPrintMacro.Tests
 			{
 				string green = Png(Color.Lime);
 				UI.Click(f, "buttonFromXPS", false, d => { UI.Run(() => UI.Press("btnOpen")(d), UI.File(green)); UI.Press("btnOK")(d); }, UI.Press("No"));
-				At(Body(f)[0], 0, 0, 210, 297);
-				Assert.Equal(Color.Lime.ToArgb(), Pixel(Body(f)[0]).ToArgb());
-				Assert.StartsWith("ＸＰＳ全面　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", Rows(f)[0]);
+				UI.At(UI.Items(f)[0], 0, 0, 210, 297);
+				Assert.Equal(Color.Lime.ToArgb(), Pixel(UI.Items(f)[0]).ToArgb());
+				Assert.StartsWith("ＸＰＳ全面　　　 ｜ 000.0mm ｜ 000.0mm ｜ 210.0mm ｜ 297.0mm", UI.Rows(f)[0]);
 			}
 		}
 
@@ -161,7 +150,7 @@ namespace OverLayPrintMacro.Tests
 					c.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(Keys.Escape) });
 				}, UI.Says("イメージデータが存在しません", "OK"));
 				Assert.True(hidden && f.Visible);
-				Assert.Empty(Body(f));
+				Assert.Empty(UI.Items(f));
 			}
 		}
 
@@ -229,7 +218,7 @@ namespace OverLayPrintMacro.Tests
 				for (int n = 1; n <= 4; n++) Assert.InRange(Nud(f, n).Value, mm[n - 1] - 0.3m, mm[n - 1] + 0.3m);
 				Point ps = (Point)UI.Field(f, "pointStart"), pe = (Point)UI.Field(f, "pointEnd");
 				Assert.True(Math.Abs(ps.X - a.X) <= 1 && Math.Abs(ps.Y - a.Y) <= 1 && Math.Abs(pe.X - e.X) <= 1 && Math.Abs(pe.Y - e.Y) <= 1, ps + " " + pe);
-				Box(f, 30, 40, 90, 70);
+				UI.Box(f, 30, 40, 90, 70);
 				UI.Click(f, "numericUpDown1", true);
 				Nud(f, 1).Value = 50;
 				Nud(f, 2).Value = 100;
@@ -238,14 +227,14 @@ namespace OverLayPrintMacro.Tests
 				Nud(f, 1).Value = 60;
 				Assert.Equal(110m, Nud(f, 3).Value);
 				UI.Click(f, "buttonRectangle", false);
-				At(Body(f)[0], 60, 100, 50, 30);
+				UI.At(UI.Items(f)[0], 60, 100, 50, 30);
 				UI.Click(f, "label2", false);
 				Assert.Equal(0.5m, Nud(f, 4).Increment);
 				UI.Click(f, "label2", false);
 				Assert.Equal(0.1m, Nud(f, 1).Increment);
 				UI.Click(f, "buttonMaxArea", false);
 				UI.Click(f, "buttonRectangle", false);
-				At(Body(f)[1], 0, 0, 210, 297);
+				UI.At(UI.Items(f)[1], 0, 0, 210, 297);
 			}
 		}
 
@@ -276,13 +265,13 @@ namespace OverLayPrintMacro.Tests
 				}));
 				Assert.Contains("20 Pt  行間 150% 字間 0.5mm　字幅　80%", UI.Get<TextBox>(f, "textBox2").Text);
 				Assert.Contains("幅 0.5mm  線種：破線", UI.Get<TextBox>(f, "textBox1").Text);
-				Box(f, 10, 20, 100, 40);
+				UI.Box(f, 10, 20, 100, 40);
 				Rich(f).Text = "書式";
 				UI.Click(f, "buttonRenderText", false);
 				UI.Click(f, "buttonRenderLine", false);
-				Style t = Body(f)[0].Style;
+				Style t = UI.Items(f)[0].Style;
 				Assert.Equal(new object[] { 20f, true, 150f, 80f, (Unit)"0.5mm" }, new object[] { t.FontSize, t.FontUnderline, t.LineSpacing, t.CharWidth, t.CharSpacing });
-				LineDef l = Body(f)[1].Style.ShapeLine;
+				LineDef l = UI.Items(f)[1].Style.ShapeLine;
 				Assert.Equal(new object[] { (Unit)"0.5mm", Color.Red.ToArgb(), DashStyle.Dash }, new[] { UI.Field(l, "Width"), ((Color)UI.Field(l, "Color")).ToArgb(), UI.Field(l, "DashStyle") });
 			}
 		}
@@ -293,12 +282,12 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 10, 20, 60, 30);
+				UI.Box(f, 10, 20, 60, 30);
 				UI.Click(f, "buttonSetFontSize", false);
 				Assert.Equal("x 24", UI.Get<Button>(f, "button55").Text);
 				Rich(f).Text = "大";
 				UI.Click(f, "buttonRenderText", false);
-				Assert.Equal(24f, Body(f)[0].Style.FontSize);
+				Assert.Equal(24f, UI.Items(f)[0].Style.FontSize);
 				Nud(f, 4).Value = 50;
 				UI.Click(f, "buttonSetAreaHeight", false);
 				Assert.Equal(40m, Nud(f, 2).Value);
@@ -317,7 +306,7 @@ namespace OverLayPrintMacro.Tests
 				using (var f = Start())
 				{
 					Func<Form, ListBox> list = d => UI.Get<ListBox>(d, "listBoxRender");
-					Box(f, 10, 20, 60, 35);
+					UI.Box(f, 10, 20, 60, 35);
 					UI.Click(f, "buttonSetFontSize", false);
 					UI.Click(f, "button59", false, d => { list(d).SelectedIndex = 5; UI.Press("btn1")(d); },
 						UI.Dialog(d => UI.Get<TextBox>(d, "textBoxAnswer").Text = "試験用"));
@@ -333,7 +322,7 @@ namespace OverLayPrintMacro.Tests
 					Assert.Contains("36 Pt", UI.Get<TextBox>(f, "textBox2").Text);
 					Rich(f).Text = "呼出";
 					UI.Click(f, "buttonRenderText", false);
-					Assert.Equal(36f, Body(f)[0].Style.FontSize);
+					Assert.Equal(36f, UI.Items(f)[0].Style.FontSize);
 				}
 			}
 			finally { File.WriteAllBytes(ini, keep); }
@@ -396,17 +385,17 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 20, 30, 80, 40);
+				UI.Box(f, 20, 30, 80, 40);
 				Rich(f).Text = "横書き";
 				UI.Click(f, "buttonRenderText", false);
 				UI.Click(f, "button53", false, UI.Dialog(d => UI.Get<ComboBox>(d, "comboBoxAlign").SelectedIndex = 2));
 				Assert.Equal("右揃　0°", UI.Get<Button>(f, "button53").Text);
 				UI.Click(f, "buttonRenderText", false);
-				var t = Body(f).Cast<RenderText>().ToList();
-				At(t[1], 20, 30, 60, 10);
+				var t = UI.Items(f).Cast<RenderText>().ToList();
+				UI.At(t[1], 20, 30, 60, 10);
 				Assert.Equal(new object[] { "横書き", AlignHorzEnum.Left, 0f, "IPAMincho", 12f, false }, new object[] { t[0].Text, t[0].Style.TextAlignHorz, t[0].Style.TextAngle, t[0].Style.FontName, t[0].Style.FontSize, t[0].Style.WordWrap });
 				Assert.Equal(AlignHorzEnum.Right, t[1].Style.TextAlignHorz);
-				Assert.Equal("文字列　　　　　 ｜ 020.0mm ｜ 030.0mm ｜ 080.0mm ｜ 040.0mm ｜ 横書き", Rows(f)[1]);
+				Assert.Equal("文字列　　　　　 ｜ 020.0mm ｜ 030.0mm ｜ 080.0mm ｜ 040.0mm ｜ 横書き", UI.Rows(f)[1]);
 			}
 		}
 
@@ -418,13 +407,13 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 20, 30, 80, 90);
+				UI.Box(f, 20, 30, 80, 90);
 				Rich(f).Text = "AB\nCDE";
 				Align(f, 3);
 				UI.Click(f, "buttonRenderText", false);
 				Align(f, 4);
 				UI.Click(f, "buttonRenderText", false);
-				Assert.Equal(new[] { "ＡＣ\rＢＤ\r　Ｅ\r", "ＣＡ\rＤＢ\rＥ　\r" }, Body(f).Cast<RenderText>().Select(t => t.Text));
+				Assert.Equal(new[] { "ＡＣ\rＢＤ\r　Ｅ\r", "ＣＡ\rＤＢ\rＥ　\r" }, UI.Items(f).Cast<RenderText>().Select(t => t.Text));
 				Assert.Equal("縦書　右揃　0°", UI.Get<Button>(f, "button53").Text);
 			}
 		}
@@ -438,23 +427,23 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 50, 30, 60, 90);
+				UI.Box(f, 50, 30, 60, 90);
 				Rich(f).Text = "あー（い\nうえ";
 				Align(f, 5);
 				Assert.Equal("一行縦変換", UI.Get<Button>(f, "button53").Text);
 				UI.Click(f, "buttonRenderText", false);
-				var t = Body(f).Cast<RenderText>().ToList();
+				var t = UI.Items(f).Cast<RenderText>().ToList();
 				Assert.Equal(new[] { "あ\r　\r　\rい\r", "　ー（　" }, t.Select(x => x.Text));
 				Assert.Equal(new float?[] { 0, 270 }, t.Select(x => x.Style.TextAngle));
-				Assert.StartsWith("文字縦１列", Rows(f)[0]);
-				Assert.StartsWith("文字縦２列", Rows(f)[1]);
-				At(t[0], 50, 30, 10, 60);
+				Assert.StartsWith("文字縦１列", UI.Rows(f)[0]);
+				Assert.StartsWith("文字縦２列", UI.Rows(f)[1]);
+				UI.At(t[0], 50, 30, 10, 60);
 				Assert.Equal(50 - 12 * 25.4 / 72, (double)Nud(f, 1).Value, 3);
-				Box(f, 50, 30, 60, 90);
+				UI.Box(f, 50, 30, 60, 90);
 				Align(f, 6);
 				UI.Click(f, "buttonRenderText", false);
 				double y = Math.Round(90 - 4 * 12 * 25.4 / 72, 3);
-				Assert.Equal(new[] { y, y }, Body(f).Skip(2).Select(x => Math.Round(x.Y.Value, 3)));
+				Assert.Equal(new[] { y, y }, UI.Items(f).Skip(2).Select(x => Math.Round(x.Y.Value, 3)));
 			}
 		}
 
@@ -464,7 +453,7 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 10, 20, 60, 30);
+				UI.Box(f, 10, 20, 60, 30);
 				Rich(f).Text = " AB \nX";
 				Func<bool, Action<Form>> set = left => UI.Dialog(d =>
 				{
@@ -477,10 +466,10 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonEvenText", false);
 				UI.Click(f, "button54", false, set(false));
 				UI.Click(f, "buttonEvenText", false);
-				var t = Body(f).Cast<RenderText>().ToList();
+				var t = UI.Items(f).Cast<RenderText>().ToList();
 				Assert.Equal("AB******AB", string.Concat(t.Select(x => x.Text)));
-				for (int i = 0; i < 5; i++) At(t[i], 10 + 10 * i, 20, 10, 10);
-				Assert.Equal(10, Rows(f).Count(r => r.StartsWith("均等文字列　　　 ｜ 010.0mm ｜ 020.0mm ｜ 060.0mm ｜ 030.0mm")));
+				for (int i = 0; i < 5; i++) UI.At(t[i], 10 + 10 * i, 20, 10, 10);
+				Assert.Equal(10, UI.Rows(f).Count(r => r.StartsWith("均等文字列　　　 ｜ 010.0mm ｜ 020.0mm ｜ 060.0mm ｜ 030.0mm")));
 			}
 		}
 
@@ -490,17 +479,17 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 15, 25, 75, 45);
+				UI.Box(f, 15, 25, 75, 45);
 				RichTextBox rb = Rich(f);
 				rb.Text = "リッチ";
 				rb.SelectAll();
 				UI.Click(f, "buttonBold", false);
 				UI.Click(f, "buttonRenderRichText", false);
-				var r = (RenderRichText)Body(f)[0];
-				At(r, 15, 25, 60, 20);
+				var r = (RenderRichText)UI.Items(f)[0];
+				UI.At(r, 15, 25, 60, 20);
 				Assert.Equal(rb.Rtf, r.Rtf);
 				Assert.Contains("\\b", r.Rtf);
-				Assert.Equal("リッチテキスト　 ｜ 015.0mm ｜ 025.0mm ｜ 075.0mm ｜ 045.0mm ｜ リッチ", Rows(f)[0]);
+				Assert.Equal("リッチテキスト　 ｜ 015.0mm ｜ 025.0mm ｜ 075.0mm ｜ 045.0mm ｜ リッチ", UI.Rows(f)[0]);
 			}
 		}
 
@@ -511,22 +500,22 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 15, 25, 75, 45);
+				UI.Box(f, 15, 25, 75, 45);
 				Rich(f).Text = "見本";
 				UI.Click(f, "buttonTextPreview", false);
-				var t = (RenderText)Doc(f).PageLayout.Overlay;
+				var t = (RenderText)UI.Doc(f).PageLayout.Overlay;
 				Assert.Equal(new object[] { "見本", Color.AliceBlue, 12f }, new object[] { t.Text, t.Style.BackColor, t.Style.FontSize });
-				At(t, 15, 25, 60, 20);
+				UI.At(t, 15, 25, 60, 20);
 				UI.Click(f, "button58", false);
-				var r = (RenderRichText)Doc(f).PageLayout.Overlay;
+				var r = (RenderRichText)UI.Doc(f).PageLayout.Overlay;
 				Assert.Equal(new object[] { Rich(f).Rtf, Color.AliceBlue }, new object[] { r.Rtf, r.Style.BackColor });
-				At(r, 15, 25, 60, 20);
+				UI.At(r, 15, 25, 60, 20);
 				UI.Click(f, "button63", false);
-				Assert.Null(Doc(f).PageLayout.Overlay);
+				Assert.Null(UI.Doc(f).PageLayout.Overlay);
 				Align(f, 5);
 				UI.Click(f, "buttonTextPreview", false, UI.Says("プレビューできません", "OK"));
-				Assert.Null(Doc(f).PageLayout.Overlay);
-				Assert.Empty(Body(f));
+				Assert.Null(UI.Doc(f).PageLayout.Overlay);
+				Assert.Empty(UI.Items(f));
 			}
 		}
 
@@ -536,7 +525,7 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 10, 20, 60, 50);
+				UI.Box(f, 10, 20, 60, 50);
 				UI.Click(f, "buttonRenderLine", false);
 				UI.Click(f, "buttonRectangle", false);
 				UI.Click(f, "buttonLineStyle", false, UI.Dialog(d =>
@@ -545,12 +534,12 @@ namespace OverLayPrintMacro.Tests
 					UI.Get<NumericUpDown>(d, "numericUpDownRadius").Value = 3;
 				}));
 				foreach (string b in new[] { "buttonRectangle", "buttonWhiteRectangle", "button52" }) UI.Click(f, b, false);
-				var o = Body(f);
+				var o = UI.Items(f);
 				Assert.Equal(new[] { "RenderLine", "RenderRectangle", "RenderRoundRectangle", "RenderRectangle", "RenderRectangle" }, o.Select(x => x.GetType().Name));
-				foreach (var x in o) At(x, 10, 20, 50, 30);
+				foreach (var x in o) UI.At(x, 10, 20, 50, 30);
 				Assert.Equal((Unit)"3mm", ((RenderRoundRectangle)o[2]).RoundRectangle.EllipseWidth);
 				Assert.Equal(new Color?[] { Color.Transparent, Color.Transparent, Color.White, Color.Blue }, o.Skip(1).Select(x => x.Style.ShapeFillColor));
-				Assert.Equal(new[] { "直線　　　　　　", "矩形　　　　　　", "角丸矩形　　　　", "塗潰白色矩形　　", "塗潰指定色矩形　" }, Rows(f).Select(r => r.Substring(0, r.IndexOf(" ｜"))));
+				Assert.Equal(new[] { "直線　　　　　　", "矩形　　　　　　", "角丸矩形　　　　", "塗潰白色矩形　　", "塗潰指定色矩形　" }, UI.Rows(f).Select(r => r.Substring(0, r.IndexOf(" ｜"))));
 			}
 		}
 
@@ -560,7 +549,7 @@ namespace OverLayPrintMacro.Tests
 		{
 			using (var f = Start())
 			{
-				Box(f, 10, 20, 20, 30);
+				UI.Box(f, 10, 20, 20, 30);
 				UI.Click(f, "buttonCheck", false);
 				UI.Click(f, "button55", false, UI.Dialog(d =>
 				{
@@ -569,14 +558,14 @@ namespace OverLayPrintMacro.Tests
 				}));
 				Assert.Equal("レ 20", UI.Get<Button>(f, "button55").Text);
 				UI.Click(f, "buttonCheck", false);
-				var t = Body(f).Cast<RenderText>().ToList();
+				var t = UI.Items(f).Cast<RenderText>().ToList();
 				Assert.Equal(new object[] { "O", 14f, "P", 20f }, new object[] { t[0].Text, t[0].Style.FontSize, t[1].Text, t[1].Style.FontSize });
-				At(t[1], 10, 20, 10, 10);
-				Assert.Equal(new[] { "チェック　　　ｘ", "チェック　　　レ" }, Rows(f).Select(r => r.Substring(0, 8)));
+				UI.At(t[1], 10, 20, 10, 10);
+				Assert.Equal(new[] { "チェック　　　ｘ", "チェック　　　レ" }, UI.Rows(f).Select(r => r.Substring(0, 8)));
 				UI.Click(f, "buttonCheckPreview", false);
-				var p = (RenderText)Doc(f).PageLayout.Overlay;
+				var p = (RenderText)UI.Doc(f).PageLayout.Overlay;
 				Assert.Equal(new object[] { "P", 20f, Color.AliceBlue, 10.0, 20.0, 10.0, 10.0 }, new object[] { p.Text, p.Style.FontSize, p.Style.BackColor, p.X.Value, p.Y.Value, p.Width.Value, p.Height.Value });
-				Assert.Equal(2, Body(f).Count);
+				Assert.Equal(2, UI.Items(f).Count);
 			}
 		}
 
@@ -589,7 +578,7 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonEraseLastRender", false, UI.Says("消去できるデータは有りません", "OK"));
 				for (int i = 1; i <= 4; i++)
 				{
-					Box(f, 10 * i, 20, 10 * i + 5, 30);
+					UI.Box(f, 10 * i, 20, 10 * i + 5, 30);
 					UI.Click(f, "buttonRenderLine", false);
 				}
 				UI.Click(f, "buttonEraseLastRender", false, UI.Says("最終データを", "Yes"));
@@ -600,11 +589,11 @@ namespace OverLayPrintMacro.Tests
 					l.SetSelected(2, true);
 					UI.Press("btn1")(d);
 				});
-				Assert.Equal(new[] { 10.0 }, Body(f).Select(o => o.X.Value));
-				Assert.Equal("直線　　　　　　 ｜ 010.0mm ｜ 020.0mm ｜ 015.0mm ｜ 030.0mm ｜ 直線　　　　　　", Rows(f).Single());
+				Assert.Equal(new[] { 10.0 }, UI.Items(f).Select(o => o.X.Value));
+				Assert.Equal("直線　　　　　　 ｜ 010.0mm ｜ 020.0mm ｜ 015.0mm ｜ 030.0mm ｜ 直線　　　　　　", UI.Rows(f).Single());
 				UI.Click(f, "buttonClearAll", false, UI.Says("データ全部消去しますか", "Yes"));
-				Assert.Empty(Body(f));
-				Assert.Empty(Rows(f));
+				Assert.Empty(UI.Items(f));
+				Assert.Empty(UI.Rows(f));
 			}
 		}
 	}

@@ -34,11 +34,6 @@ namespace OverLayPrintMacro.Tests
 		List<string> Rows { get { return (List<string>)UI.Field(f, "listRender"); } }
 		C1FlexGrid Flex { get { return UI.Get<C1FlexGrid>(f, "flex"); } }
 
-		void Box(decimal x1, decimal y1, decimal x2, decimal y2)
-		{
-			decimal[] v = { x1, y1, x2, y2 };
-			for (int i = 0; i < 4; i++) UI.Get<NumericUpDown>(f, "numericUpDown" + (i + 1)).Value = v[i];
-		}
 
 		// Grid row r, columns 1.. from the given cells.
 		void Row(int r, params object[] cells)
@@ -110,9 +105,9 @@ namespace OverLayPrintMacro.Tests
 		[Fact]
 		public void Layout_saves_C1D_and_C1L_then_loads_the_same_page()
 		{
-			Box(20, 30, 80, 50);
+			UI.Box(f, 20, 30, 80, 50);
 			UI.Click(f, "buttonRectangle", false);
-			Box(10, 100, 60, 120);
+			UI.Box(f, 10, 100, 60, 120);
 			UI.Click(f, "buttonRenderLine", false);
 			string c1d = Path.Combine(dir, "lay.C1D");
 			string[] page = Body.Select(Mm).ToArray(), rows = Rows.ToArray();
@@ -132,7 +127,7 @@ namespace OverLayPrintMacro.Tests
 		public void Print_with_the_background_to_the_PDF_queue()
 		{
 			Background();
-			Box(100, 100, 120, 120);
+			UI.Box(f, 100, 100, 120, 120);
 			UI.Click(f, "button52", false);
 			string[] before = UI.Pdfs();
 			UI.Click(f, "buttonPrint", false, UI.Pdf);
@@ -143,9 +138,9 @@ namespace OverLayPrintMacro.Tests
 		public void Print_without_the_background_shifts_by_the_offsets_and_restores_every_item()
 		{
 			Background();
-			Box(100, 100, 120, 120);
+			UI.Box(f, 100, 100, 120, 120);
 			UI.Click(f, "button52", false);
-			Box(30, 150, 60, 160);
+			UI.Box(f, 30, 150, 60, 160);
 			UI.Click(f, "buttonRenderLine", false);
 			RenderObject wm = Doc.PageLayout.Watermark;
 			string[] page = Body.Select(Mm).ToArray(), before = UI.Pdfs();
@@ -162,13 +157,13 @@ namespace OverLayPrintMacro.Tests
 			C1FlexGrid g = Flex;
 			g.Row = 1;
 			g[1, 1] = "チェックＭｋ";
-			Box(10, 20, 30, 25);
+			UI.Box(f, 10, 20, 30, 25);
 			UI.Click(f, "buttonCopyToGrid", false, UI.Says("1 行目", "OK"));
 			Assert.Equal(new object[] { "x,14", 10m, 20m, 30m, 25m, null, "IPAMincho_12_0,0,0_  _  _  _  ", "0.1mm_0,0,0_実線_0mm", "100_0mm_100" },
 				Enumerable.Range(2, 9).Select(c => g[1, c]));
 			Assert.Equal(2, g.Row);
 			g[2, 8] = Font;
-			Box(40, 50, 60, 70);
+			UI.Box(f, 40, 50, 60, 70);
 			UI.Click(f, "button51", false, UI.Press("OK"));
 			Assert.Equal(new object[] { null, 40m, 50m, 60m, 70m, null, Font }, Enumerable.Range(2, 7).Select(c => g[2, c]));
 			g.Col = 8;

@@ -48,6 +48,24 @@ namespace OverLayPrintMacro.Tests
 			catch (TargetInvocationException e) { throw e.InnerException; }
 		}
 
+		// What a job produced: the document, its body objects and the listRender rows of a program's Form1.
+		public static C1.C1Preview.C1PrintDocument Doc(Form f) { return (C1.C1Preview.C1PrintDocument)Field(f, "c1PrintDocument1"); }
+		public static List<C1.C1Preview.RenderObject> Items(Form f) { return Doc(f).Body.Children; }
+		public static List<string> Rows(Form f) { return (List<string>)Field(f, "listRender"); }
+
+		// The working box, typed into the four spinners (X1, Y1, X2, Y2 in mm).
+		public static void Box(Form f, decimal x1, decimal y1, decimal x2, decimal y2)
+		{
+			decimal[] v = { x1, y1, x2, y2 };
+			for (int i = 0; i < 4; i++) Get<NumericUpDown>(f, "numericUpDown" + (i + 1)).Value = v[i];
+		}
+
+		// An object's X, Y, Width and Height in mm, to 0.01 mm.
+		public static void At(C1.C1Preview.RenderObject o, double x, double y, double w, double h)
+		{
+			Xunit.Assert.Equal(new[] { x, y, w, h }, new[] { o.X.Value, o.Y.Value, o.Width.Value, o.Height.Value }.Select(v => Math.Round(v, 2)).ToArray());
+		}
+
 		// A mouse press on a control, as Windows Forms raises it (Shift held when asked).
 		public static void Mouse(Control c, MouseButtons b, System.Drawing.Point p, bool shift)
 		{
