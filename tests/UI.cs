@@ -196,7 +196,7 @@ namespace OverLayPrintMacro.Tests
 				lpstat.WaitForExit();
 				if (jobs.Trim() == "") break;
 			}
-			string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+			string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 			return Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0];
 		}
 
