@@ -64,8 +64,8 @@ namespace C1.C1Preview
 		internal Pen Pen() { return new Pen(Color, (float)Width.Mm) { DashStyle = DashStyle }; }
 	}
 
-	// Unset (null) values fall back to the document's Style, then to the painter's defaults. JustifyLastLine,
-	// CharWidth and CharSpacing are kept and saved but not drawn.
+	// Unset (null) values fall back to the document's Style, then to the painter's defaults. JustifyLastLine is
+	// kept and saved but not drawn.
 	public class Style
 	{
 		internal Style() { }
@@ -113,24 +113,41 @@ namespace C1.C1Preview
 	public class RenderRichText : RenderObject
 	{
 		string rtf;
-		internal string Plain;
-		internal Font RtfFont;
-		internal Color RtfColor;
+		internal List<TextRun> Runs;
 
-		public string Rtf { get { return rtf; } set { rtf = value; Plain = null; } }
+		public string Rtf { get { return rtf; } set { rtf = value; Runs = null; } }
 
+		// One run for each stretch of characters in the same font and colour.
 		internal void Parse()
 		{
-			if (Plain != null || rtf == null) return;
+			if (Runs != null || rtf == null) return;
+			Runs = new List<TextRun>();
 			using (RichTextBox rb = new RichTextBox())
 			{
 				rb.Rtf = rtf;
-				Plain = rb.Text;
-				rb.Select(0, 0);
-				RtfFont = rb.SelectionFont == null ? null : (Font)rb.SelectionFont.Clone();
-				RtfColor = rb.SelectionColor;
+				string text = rb.Text;
+				for (int i = 0; i < text.Length; i++)
+				{
+					rb.Select(i, 1);
+					Font f = rb.SelectionFont;
+					TextRun run = new TextRun(text[i].ToString(), f.Name, f.SizeInPoints, f.Style, rb.SelectionColor);
+					TextRun last = Runs.LastOrDefault();
+					if (last != null && last.Name == run.Name && last.Size == run.Size && last.Style == run.Style && last.Color.ToArgb() == run.Color.ToArgb()) last.Text += run.Text;
+					else Runs.Add(run);
+				}
 			}
 		}
+	}
+
+	// Text in one font and colour: the whole of a RenderText, or one stretch of a RenderRichText.
+	internal class TextRun
+	{
+		internal string Text, Name;
+		internal float Size;
+		internal FontStyle Style;
+		internal Color Color;
+
+		internal TextRun(string text, string name, float size, FontStyle style, Color color) { Text = text; Name = name; Size = size; Style = style; Color = color; }
 	}
 
 	public class RenderImage : RenderObject { public Image Image { get; set; } }
@@ -282,66 +299,84 @@ namespace C1.C1Preview
 			{
 				if (((RenderImage)o).Image != null) g.DrawImage(((RenderImage)o).Image, r);
 			}
-			else if (o is RenderText || o is RenderRichText)
+			else if (o is RenderText)
 			{
 				Style d = Style;
-				string text = o is RenderText ? ((RenderText)o).Text : null;
 				FontStyle fs = (s.FontBold ?? d.FontBold ?? false ? FontStyle.Bold : 0) | (s.FontItalic ?? d.FontItalic ?? false ? FontStyle.Italic : 0)
 					| (s.FontUnderline ?? d.FontUnderline ?? false ? FontStyle.Underline : 0) | (s.FontStrikeout ?? d.FontStrikeout ?? false ? FontStyle.Strikeout : 0);
-				string name = s.FontName ?? d.FontName ?? "Arial";
-				float size = s.FontSize ?? d.FontSize ?? 10;
-				Color color = s.TextColor ?? d.TextColor ?? Color.Black;
-				RenderRichText rt = o as RenderRichText;
-				if (rt != null)
-				{
-					rt.Parse();
-					text = rt.Plain;
-					if (rt.RtfFont != null) { name = rt.RtfFont.Name; size = rt.RtfFont.SizeInPoints; fs = rt.RtfFont.Style; color = rt.RtfColor; }
-				}
-				if (string.IsNullOrEmpty(text)) return;
-				using (Font f = new Font(name, size * 25.4f / 72, fs & ~(FontStyle.Underline | FontStyle.Strikeout), GraphicsUnit.World))
-				using (Brush b = new SolidBrush(color))
-					DrawText(g, text, f, fs, b, r, s);
+				string text = ((RenderText)o).Text;
+				if (!string.IsNullOrEmpty(text))
+					DrawText(g, new List<TextRun> { new TextRun(text, s.FontName ?? d.FontName ?? "Arial", s.FontSize ?? d.FontSize ?? 10, fs, s.TextColor ?? d.TextColor ?? Color.Black) }, r, s);
+			}
+			else if (o is RenderRichText)
+			{
+				RenderRichText rt = (RenderRichText)o;
+				rt.Parse();
+				if (rt.Runs != null && rt.Runs.Count > 0) DrawText(g, rt.Runs, r, s);
 			}
 		}
 
-		// Text from the top of its box, line by line (CR, LF or CRLF; so LineSpacing applies); angle 270 runs it top to bottom.
-		// Underline and strikeout are drawn here, as libgdiplus loses them under a transform.
-		static void DrawText(Graphics g, string text, Font f, FontStyle fs, Brush b, RectangleF r, Style s)
+		// Text from the top of its box, line by line (CR, LF or CRLF; so LineSpacing applies), one character at a time so
+		// that CharSpacing (mm between characters) and CharWidth (% of the normal width) apply. A line that is too long
+		// breaks after its last space that fits, else before the character that does not fit. Angles 90, 180 and 270
+		// run the text from the box's bottom-left, bottom-right and top-right corner; other angles turn it about the
+		// box's centre. Underline and strikeout are drawn here, as libgdiplus loses them under a transform.
+		static void DrawText(Graphics g, List<TextRun> runs, RectangleF r, Style s)
 		{
+			float a = ((s.TextAngle ?? 0) % 360 + 360) % 360, cw = (s.CharWidth ?? 100) / 100, sp = (float)(s.CharSpacing ?? (Unit)0).Mm;
+			bool side = a == 90 || a == 270, wrap = s.WordWrap ?? true;
+			float w = side ? r.Height : r.Width, y = 0;
 			GraphicsState st = g.Save();
-			g.TranslateTransform(r.X, r.Y);
-			float w = r.Width;
-			if (s.TextAngle == 270) { g.TranslateTransform(r.Width, 0); g.RotateTransform(90); w = r.Height; }
-			bool wrap = s.WordWrap ?? true;
-			FontFamily ff = f.FontFamily;
-			float em = ff.GetEmHeight(f.Style), lh = f.Size * ff.GetLineSpacing(f.Style) / em, asc = f.Size * ff.GetCellAscent(f.Style) / em, y = 0;
-			using (StringFormat sf = new StringFormat(StringFormatFlags.NoClip | StringFormatFlags.LineLimit))
+			g.SmoothingMode = SmoothingMode.AntiAlias;
+			g.TranslateTransform(r.X + r.Width / 2, r.Y + r.Height / 2);
+			g.RotateTransform(-a);
+			g.TranslateTransform(-(side ? r.Height : r.Width) / 2, -(side ? r.Width : r.Height) / 2);
+			Font[] fonts = runs.Select(u => new Font(u.Name, u.Size * 25.4f / 72, u.Style & ~(FontStyle.Underline | FontStyle.Strikeout), GraphicsUnit.World)).ToArray();
+			Brush[] brushes = runs.Select(u => (Brush)new SolidBrush(u.Color)).ToArray();
+			float[] lh = fonts.Select(f => f.Size * f.FontFamily.GetLineSpacing(f.Style) / f.FontFamily.GetEmHeight(f.Style)).ToArray();
+			float[] asc = fonts.Select(f => f.Size * f.FontFamily.GetCellAscent(f.Style) / f.FontFamily.GetEmHeight(f.Style)).ToArray();
+			using (StringFormat sf = new StringFormat(StringFormat.GenericTypographic))
 			{
-				sf.Alignment = s.TextAlignHorz == AlignHorzEnum.Center ? StringAlignment.Center : s.TextAlignHorz == AlignHorzEnum.Right ? StringAlignment.Far : StringAlignment.Near;
-				if (!wrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
-				foreach (string para in text.Replace("\r\n", "\n").Split('\n', '\r'))
+				sf.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoClip;
+				var chars = runs.SelectMany((u, i) => u.Text.Replace("\r\n", "\n").Replace('\r', '\n').Select(c => new { c, i })).ToList();
+				float[] cwd = chars.Select(x => x.c == '\n' ? 0 : g.MeasureString(x.c.ToString(), fonts[x.i], PointF.Empty, sf).Width * cw).ToArray();
+				int k = 0, n = chars.Count;
+				do
 				{
-					string rest = para;
-					do
+					int e = k, next;
+					for (float x = 0; e < n && chars[e].c != '\n' && (!wrap || e == k || x + cwd[e] <= w); e++) x += cwd[e] + sp;
+					next = e < n && chars[e].c == '\n' ? e + 1 : e;
+					int space = next == e && e < n ? chars.FindLastIndex(e - 1, e - k, x => x.c == ' ') : -1;
+					if (space > k) { e = space; next = space + 1; }
+					List<int> used = Enumerable.Range(k, Math.Max(1, e - k)).Select(j => chars[j].i).ToList();    // an empty line: its line end's run
+					float lineH = used.Max(i => lh[i]), top = used.Max(i => asc[i]);
+					float lw = Enumerable.Range(k, e - k).Sum(j => cwd[j] + sp) - (e > k ? sp : 0);
+					float left = s.TextAlignHorz == AlignHorzEnum.Center ? (w - lw) / 2 : s.TextAlignHorz == AlignHorzEnum.Right ? w - lw : 0;
+					for (int j = k; j < e; j++)
 					{
-						int n = rest.Length, lines;
-						RectangleF lr = new RectangleF(0, y, w, lh * 1.5f);
-						if (wrap && n > 0) g.MeasureString(rest, f, lr.Size, sf, out n, out lines);
-						string line = rest.Substring(0, Math.Min(rest.Length, Math.Max(1, n)));
-						g.DrawString(line, f, b, lr, sf);
-						if ((fs & (FontStyle.Underline | FontStyle.Strikeout)) != 0 && line.Trim().Length > 0)
-						{
-							sf.SetMeasurableCharacterRanges(new[] { new CharacterRange(0, line.Length) });
-							RectangleF tb = g.MeasureCharacterRanges(line, f, lr, sf)[0].GetBounds(g);
-							if ((fs & FontStyle.Underline) != 0) g.FillRectangle(b, tb.X, y + asc + f.Size * 0.08f, tb.Width, f.Size / 16);
-							if ((fs & FontStyle.Strikeout) != 0) g.FillRectangle(b, tb.X, y + asc - f.Size * 0.25f, tb.Width, f.Size / 16);
-						}
-						rest = rest.Substring(line.Length);
-						y += lh * (s.LineSpacing ?? 100) / 100;
-					} while (rest.Length > 0);
-				}
+						TextRun u = runs[chars[j].i];
+						Font f = fonts[chars[j].i];
+						Brush b = brushes[chars[j].i];
+						float adv = cwd[j] + (j < e - 1 ? sp : 0);
+						if (cw == 1) g.DrawString(chars[j].c.ToString(), f, b, left, y + top - asc[chars[j].i], sf);
+						else    // libgdiplus draws text unscaled under a scale of one axis, so a narrowed character goes as a path
+							using (GraphicsPath path = new GraphicsPath())
+							using (Matrix m = new Matrix(cw, 0, 0, 1, left, y + top - asc[chars[j].i]))
+							{
+								path.AddString(chars[j].c.ToString(), f.FontFamily, (int)f.Style, f.Size, PointF.Empty, sf);
+								path.Transform(m);
+								g.FillPath(b, path);
+							}
+						if ((u.Style & FontStyle.Underline) != 0) g.FillRectangle(b, left, y + top + f.Size * 0.08f, adv, f.Size / 16);
+						if ((u.Style & FontStyle.Strikeout) != 0) g.FillRectangle(b, left, y + top - f.Size * 0.25f, adv, f.Size / 16);
+						left += cwd[j] + sp;
+					}
+					y += lineH * (s.LineSpacing ?? 100) / 100;
+					k = next;
+				} while (k < n);
 			}
+			foreach (Font f in fonts) f.Dispose();
+			foreach (Brush b in brushes) b.Dispose();
 			g.Restore(st);
 		}
 

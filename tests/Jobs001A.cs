@@ -145,14 +145,22 @@ namespace OverLayPrintMacro.Tests
 					size.SelectedIndex = size.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("16");
 					UI.Press("OK")(d);
 				});
-				UI.Click(f, "buttonCharSpace", false, UI.Dialog(d => { Set(d, "numericUpDownLine", 150); Set(d, "numericUpDownSpacing", 0.5m); Set(d, "numericUpDownWidth", 80); }));
+				UI.Click(f, "buttonCharSpace", false, UI.Dialog(d => { Set(d, "numericUpDownLine", 150); Set(d, "numericUpDownSpacing", 2); Set(d, "numericUpDownWidth", 80); }));
 				UI.Click(f, "buttonLineStyle", false, UI.Dialog(d => { Set(d, "numericUpDownWidth", 0.5m); Pick(d, "comboBoxDash", 2); }));
 				UI.Box(f, 20, 30, 100, 40);
-				Text(f, "文字");
+				Text(f, "文字文字");
 				UI.Click(f, "button11", false);
+				double[] spaced = UI.Ink(f, 20, 30, 100, 40);
 				UI.Click(f, "buttonRenderLine", false);
 				Style s = UI.Items(f)[0].Style;
-				Assert.Equal(new object[] { 16f, 150f, 80f, 0.5 }, new object[] { s.FontSize, s.LineSpacing, s.CharWidth, s.CharSpacing.Value.Value });
+				Assert.Equal(new object[] { 16f, 150f, 80f, 2.0 }, new object[] { s.FontSize, s.LineSpacing, s.CharWidth, s.CharSpacing.Value.Value });
+				// the preview narrowed each character to 80 % and put 2 mm between them: the same text at 0 mm and 100 % for comparison
+				UI.Click(f, "buttonCharSpace", false, UI.Dialog(d => { Set(d, "numericUpDownSpacing", 0); Set(d, "numericUpDownWidth", 100); }));
+				UI.Box(f, 20, 60, 100, 70);
+				UI.Click(f, "button11", false);
+				double[] plain = UI.Ink(f, 20, 60, 100, 70);
+				Assert.InRange(spaced[2] - spaced[0], 0.8 * (plain[2] - plain[0]) + 6 - 0.5, 0.8 * (plain[2] - plain[0]) + 6 + 0.5);
+				UI.Box(f, 20, 30, 100, 40);
 				LineDef line = UI.Items(f)[1].Style.ShapeLine;
 				Assert.Equal(new object[] { 0.5, DashStyle.Dash }, new object[] { ((Unit)UI.Field(line, "Width")).Value, UI.Field(line, "DashStyle") });
 				Assert.Contains("線種：破線", UI.Get<TextBox>(f, "textBox1").Text);
@@ -267,6 +275,19 @@ namespace OverLayPrintMacro.Tests
 				UI.At(v2, 20, 30, 10, 70);
 				Assert.Equal(new[] { "文字縦１列", "文字縦２列" }, Labels(f).Skip(3));
 				Assert.Equal(20 - 12 * 25.4 / 72, (double)Num(f, 1).Value, 3);
+
+				// the dialog's angle turns what the preview shows: 90 and 180 fill the box from a corner, 45 turns about its centre
+				UI.Box(f, 110, 40, 140, 70);
+				Text(f, "ABC");
+				double[] up = null;
+				foreach (int a in new[] { 0, 90, 180, 45 })
+				{
+					UI.Click(f, "button11", true, UI.Dialog(d => { Pick(d, "comboBoxAlign", 0); Set(d, "numericUpDownAngle", a); }));
+					UI.Click(f, "button11", false);
+					double[] ink = UI.Ink(f, 100, 30, 150, 80);
+					UI.Near(UI.Turned(up = up ?? ink, new double[] { 110, 40, 140, 70 }, a), ink, a == 45 ? 1 : 0.6);
+					UI.Click(f, "buttonEraseLastRender", false, UI.Says("最終データ", "Yes"));
+				}
 			}
 			finally { f.Dispose(); }
 		}
@@ -287,8 +308,12 @@ namespace OverLayPrintMacro.Tests
 				Assert.All(UI.Items(f), o => Assert.Equal(16, o.Width.Value, 3));
 				Assert.Equal(Enumerable.Repeat("均等文字列", 5), Labels(f));
 
-				// rich text (ASCII: Mono writes Japanese RTF wrongly): Shift shows it in the overlay only; a click places it
-				Text(f, "Rich");
+				// rich text (ASCII: Mono writes Japanese RTF wrongly), its last word bold and red: Shift shows it in the overlay only; a click places it
+				Text(f, "Rich RED");
+				UI.Get<RichTextBox>(f, "richTextBox1").Select(5, 3);
+				UI.Click(f, "buttonBold", false);
+				((ColorDialog)UI.Field(f, "colorDialog1")).Color = Color.Red;
+				UI.Click(f, "button48", false, UI.Press("OK"));
 				UI.Click(f, "buttonRenderRichText", true);
 				Assert.Equal(Color.AliceBlue, ((RenderRichText)UI.Doc(f).PageLayout.Overlay).Style.BackColor);
 				Assert.Equal(5, UI.Items(f).Count);
@@ -297,12 +322,14 @@ namespace OverLayPrintMacro.Tests
 				RenderRichText r = (RenderRichText)UI.Items(f)[5];
 				Assert.Equal(UI.Get<RichTextBox>(f, "richTextBox1").Rtf, r.Rtf);
 				UI.At(r, 20, 30, 80, 10);
-				Assert.Equal("リッチテキスト ｜ 020.0mm ｜ 030.0mm ｜ 100.0mm ｜ 040.0mm ｜ Rich", UI.Rows(f)[5].Replace("　", ""));
+				Assert.Equal("リッチテキスト ｜ 020.0mm ｜ 030.0mm ｜ 100.0mm ｜ 040.0mm ｜ Rich RED", UI.Rows(f)[5].Replace("　", ""));
+				// the preview draws the red word red, after the plain one
+				Assert.InRange(UI.Ink(f, 20, 30, 100, 40, c => c.R > 200 && c.G < 80)[0], 25, 40);
 
 				// text preview: an AliceBlue overlay, nothing placed; Shift clears it
 				UI.Click(f, "buttonPreview", false);
 				RenderText p = (RenderText)UI.Doc(f).PageLayout.Overlay;
-				Assert.Equal(new object[] { "Rich", Color.AliceBlue, 6 }, new object[] { p.Text, p.Style.BackColor, UI.Items(f).Count });
+				Assert.Equal(new object[] { "Rich RED", Color.AliceBlue, 6 }, new object[] { p.Text, p.Style.BackColor, UI.Items(f).Count });
 				UI.At(p, 20, 30, 80, 10);
 				UI.Click(f, "buttonPreview", true);
 				Assert.Null(UI.Doc(f).PageLayout.Overlay);

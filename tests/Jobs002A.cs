@@ -254,7 +254,7 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonCharSpace", false, UI.Dialog(d =>
 				{
 					UI.Get<NumericUpDown>(d, "numericUpDownLine").Value = 150;
-					UI.Get<NumericUpDown>(d, "numericUpDownSpacing").Value = 0.5m;
+					UI.Get<NumericUpDown>(d, "numericUpDownSpacing").Value = 2;
 					UI.Get<NumericUpDown>(d, "numericUpDownWidth").Value = 80;
 				}));
 				UI.Click(f, "buttonLineStyle", false, UI.Dialog(d =>
@@ -263,14 +263,25 @@ namespace OverLayPrintMacro.Tests
 					UI.Get<Button>(d, "btnColor").BackColor = Color.Red;
 					UI.Get<ComboBox>(d, "comboBoxDash").SelectedIndex = 2;
 				}));
-				Assert.Contains("20 Pt  行間 150% 字間 0.5mm　字幅　80%", UI.Get<TextBox>(f, "textBox2").Text);
+				Assert.Contains("20 Pt  行間 150% 字間 2mm　字幅　80%", UI.Get<TextBox>(f, "textBox2").Text);
 				Assert.Contains("幅 0.5mm  線種：破線", UI.Get<TextBox>(f, "textBox1").Text);
 				UI.Box(f, 10, 20, 100, 40);
-				Rich(f).Text = "書式";
+				Rich(f).Text = "書式書式";
 				UI.Click(f, "buttonRenderText", false);
+				double[] spaced = UI.Ink(f, 10, 20, 100, 40);
 				UI.Click(f, "buttonRenderLine", false);
 				Style t = UI.Items(f)[0].Style;
-				Assert.Equal(new object[] { 20f, true, 150f, 80f, (Unit)"0.5mm" }, new object[] { t.FontSize, t.FontUnderline, t.LineSpacing, t.CharWidth, t.CharSpacing });
+				Assert.Equal(new object[] { 20f, true, 150f, 80f, (Unit)"2mm" }, new object[] { t.FontSize, t.FontUnderline, t.LineSpacing, t.CharWidth, t.CharSpacing });
+				// the preview narrowed each character to 80 % and put 2 mm between them (the underline spans it): the same text at 0 mm and 100 %
+				UI.Click(f, "buttonCharSpace", false, UI.Dialog(d =>
+				{
+					UI.Get<NumericUpDown>(d, "numericUpDownSpacing").Value = 0;
+					UI.Get<NumericUpDown>(d, "numericUpDownWidth").Value = 100;
+				}));
+				UI.Box(f, 10, 60, 100, 80);
+				UI.Click(f, "buttonRenderText", false);
+				double[] plain = UI.Ink(f, 10, 60, 100, 80);
+				Assert.InRange(spaced[2] - spaced[0], 0.8 * (plain[2] - plain[0]) + 6 - 0.5, 0.8 * (plain[2] - plain[0]) + 6 + 0.5);
 				LineDef l = UI.Items(f)[1].Style.ShapeLine;
 				Assert.Equal(new object[] { (Unit)"0.5mm", Color.Red.ToArgb(), DashStyle.Dash }, new[] { UI.Field(l, "Width"), ((Color)UI.Field(l, "Color")).ToArgb(), UI.Field(l, "DashStyle") });
 			}
@@ -396,6 +407,19 @@ namespace OverLayPrintMacro.Tests
 				Assert.Equal(new object[] { "横書き", AlignHorzEnum.Left, 0f, "IPAMincho", 12f, false }, new object[] { t[0].Text, t[0].Style.TextAlignHorz, t[0].Style.TextAngle, t[0].Style.FontName, t[0].Style.FontSize, t[0].Style.WordWrap });
 				Assert.Equal(AlignHorzEnum.Right, t[1].Style.TextAlignHorz);
 				Assert.Equal("文字列　　　　　 ｜ 020.0mm ｜ 030.0mm ｜ 080.0mm ｜ 040.0mm ｜ 横書き", UI.Rows(f)[1]);
+
+				// the dialog's angle turns what the preview shows: 90 and 180 fill the box from a corner, 45 turns about its centre
+				UI.Box(f, 90, 60, 120, 90);
+				Rich(f).Text = "ABC";
+				double[] up = null;
+				foreach (int a in new[] { 0, 90, 180, 45 })
+				{
+					UI.Click(f, "button53", false, UI.Dialog(d => { UI.Get<ComboBox>(d, "comboBoxAlign").SelectedIndex = 0; UI.Get<NumericUpDown>(d, "numericUpDownAngle").Value = a; }));
+					UI.Click(f, "buttonRenderText", false);
+					double[] ink = UI.Ink(f, 80, 50, 130, 100);
+					UI.Near(UI.Turned(up = up ?? ink, new double[] { 90, 60, 120, 90 }, a), ink, a == 45 ? 1 : 0.6);
+					UI.Click(f, "buttonEraseLastRender", false, UI.Says("最終データを", "Yes"));
+				}
 			}
 		}
 
@@ -481,15 +505,20 @@ namespace OverLayPrintMacro.Tests
 			{
 				UI.Box(f, 15, 25, 75, 45);
 				RichTextBox rb = Rich(f);
-				rb.Text = "リッチ";
-				rb.SelectAll();
+				rb.Text = "Rich RED";    // ASCII: Mono writes Japanese RTF wrongly
+				rb.Select(5, 3);
 				UI.Click(f, "buttonBold", false);
+				((ColorDialog)UI.Field(f, "colorDialog1")).Color = Color.Red;
+				UI.Click(f, "button48", false, UI.Press("OK"));
 				UI.Click(f, "buttonRenderRichText", false);
 				var r = (RenderRichText)UI.Items(f)[0];
 				UI.At(r, 15, 25, 60, 20);
 				Assert.Equal(rb.Rtf, r.Rtf);
 				Assert.Contains("\\b", r.Rtf);
-				Assert.Equal("リッチテキスト　 ｜ 015.0mm ｜ 025.0mm ｜ 075.0mm ｜ 045.0mm ｜ リッチ", UI.Rows(f)[0]);
+				Assert.Equal("リッチテキスト　 ｜ 015.0mm ｜ 025.0mm ｜ 075.0mm ｜ 045.0mm ｜ Rich RED", UI.Rows(f)[0]);
+				// the preview draws the bold red word red, after the plain one in black
+				double[] red = UI.Ink(f, 15, 25, 75, 45, c => c.R > 200 && c.G < 80), black = UI.Ink(f, 15, 25, 75, 45, c => c.R < 80);
+				Assert.True(red[0] > black[2], string.Join(",", red.Concat(black)));
 			}
 		}
 

@@ -53,6 +53,46 @@ namespace OverLayPrintMacro.Tests
 		public static List<C1.C1Preview.RenderObject> Items(Form f) { return Doc(f).Body.Children; }
 		public static List<string> Rows(Form f) { return (List<string>)Field(f, "listRender"); }
 
+		// The box (mm) around what the preview pane shows between x1,y1 and x2,y2 (mm): its dark pixels, or the ones `ink` picks.
+		public static double[] Ink(Form f, double x1, double y1, double x2, double y2, Func<System.Drawing.Color, bool> ink = null)
+		{
+			var pane = ((C1.Win.C1Preview.C1PrintPreviewControl)Field(f, "c1PrintPreviewControl1")).PreviewPane;
+			Func<double, double, System.Drawing.Point> px = (x, y) => pane.DocumentToClient(0, new System.Drawing.PointF((float)(x * pane.DpiX / 25.4), (float)(y * pane.DpiY / 25.4)));
+			System.Drawing.Point a = px(x1, y1), b = px(x2, y2);
+			int[] r = { int.MaxValue, int.MaxValue, -1, -1 };
+			using (var bmp = new System.Drawing.Bitmap(pane.Width, pane.Height))
+			{
+				pane.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+				for (int y = a.Y; y < b.Y; y++)
+					for (int x = a.X; x < b.X; x++)
+						if ((ink ?? (c => c.GetBrightness() < 0.5f))(bmp.GetPixel(x, y))) r = new[] { Math.Min(r[0], x), Math.Min(r[1], y), Math.Max(r[2], x + 1), Math.Max(r[3], y + 1) };
+			}
+			if (r[2] < 0) return null;
+			int page;
+			System.Drawing.PointF p1, p2;
+			pane.ClientToDocument(new System.Drawing.Point(r[0], r[1]), out page, out p1);
+			pane.ClientToDocument(new System.Drawing.Point(r[2], r[3]), out page, out p2);
+			return new[] { p1.X * 25.4 / pane.DpiX, p1.Y * 25.4 / pane.DpiY, p2.X * 25.4 / pane.DpiX, p2.Y * 25.4 / pane.DpiY };
+		}
+
+		// Where text drawn upright with the ink box `up` goes at an angle (counterclockwise): 90, 180 and 270 fill the
+		// box x1,y1,x2,y2 from a corner, other angles turn about its centre.
+		public static double[] Turned(double[] up, double[] box, double angle)
+		{
+			bool side = angle == 90 || angle == 270;
+			double w = side ? box[3] - box[1] : box[2] - box[0], h = side ? box[2] - box[0] : box[3] - box[1];
+			double c = Math.Cos(angle * Math.PI / 180), s = Math.Sin(angle * Math.PI / 180);
+			var p = new[] { up[0], up[2] }.SelectMany(x => new[] { up[1], up[3] }, (x, y) => new { u = x - box[0] - w / 2, v = y - box[1] - h / 2 })
+				.Select(q => new[] { (box[0] + box[2]) / 2 + q.u * c + q.v * s, (box[1] + box[3]) / 2 - q.u * s + q.v * c }).ToList();
+			return new[] { p.Min(q => q[0]), p.Min(q => q[1]), p.Max(q => q[0]), p.Max(q => q[1]) };
+		}
+
+		// Two ink boxes (mm) agree to `mm`.
+		public static void Near(double[] want, double[] got, double mm)
+		{
+			Xunit.Assert.True(got != null && want.Zip(got, (a, b) => Math.Abs(a - b)).Max() <= mm, string.Join(", ", want.Select(v => v.ToString("0.0"))) + " <> " + (got == null ? "nothing" : string.Join(", ", got.Select(v => v.ToString("0.0")))));
+		}
+
 		// The working box, typed into the four spinners (X1, Y1, X2, Y2 in mm).
 		public static void Box(Form f, decimal x1, decimal y1, decimal x2, decimal y2)
 		{
