@@ -130,8 +130,10 @@ namespace C1.C1Preview
 				{
 					rb.Select(i, 1);
 					Font f = rb.SelectionFont;
-					TextRun run = new TextRun(text[i].ToString(), f.Name, f.SizeInPoints, f.Style, rb.SelectionColor);
 					TextRun last = Runs.LastOrDefault();
+					// Mono gives the last character of RTF that ends without \par no colour: it keeps the one before it
+					Color c = !rb.SelectionColor.IsEmpty ? rb.SelectionColor : last == null ? Color.Black : last.Color;
+					TextRun run = new TextRun(text[i].ToString(), f.Name, f.SizeInPoints, f.Style, c);
 					if (last != null && last.Name == run.Name && last.Size == run.Size && last.Style == run.Style && last.Color.ToArgb() == run.Color.ToArgb()) last.Text += run.Text;
 					else Runs.Add(run);
 				}
