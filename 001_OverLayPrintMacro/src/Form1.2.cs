@@ -19,8 +19,8 @@ namespace OverLayPrintMacro
             {
                 // In grouped editing, moving the top edge moves the bottom edge by RenderHeight so
                 // the box keeps its height. Setting numericUpDown4 raises its own handler, which
-                // redraws the cross and resets the render size, so this branch does not redraw
-                // itself.
+                // redraws the cross and resets the render size before the new top is stored, so
+                // the cross is drawn again below.
                 numericUpDown4.Value = numericUpDown2.Value + Convert.ToDecimal(RenderHeight.Value);
                 // Assigning Value raises this handler again, so a negative entry is processed once
                 // more as 0.
@@ -35,6 +35,8 @@ namespace OverLayPrintMacro
 				pointScreen=this.PointToScreen(pS);
 				pointClient=pictureBox1.PointToClient(pointScreen);
 				pointStart.Y=pointClient.Y+picOffY;
+                crossFlag = true;
+                DrawCrossOnPicture();
             }
             else
             {
@@ -382,6 +384,7 @@ namespace OverLayPrintMacro
                         TextBox radius = textBox1;
                         radius.Text = radius.Text + " 矩形角半径 " + (string)C1Radius;
                 gr3.Clear(pictureBox3.BackColor);
+                pen3.Dispose();
                 pen3 = new Pen(C1lfColor);
                 // The line width value is used directly as the pen width in pixels. The sample is
                 // an 84-pixel line drawn at y = 3.

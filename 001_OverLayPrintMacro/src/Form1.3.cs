@@ -77,7 +77,7 @@ namespace OverLayPrintMacro
                 {
                     int count = FormList.returnValue;//フォーム下部のボタン番号
                     // A value of -1 means no slot was chosen, so nothing is saved.
-                    if (count == -1) { return; }
+                    if (count == -1) { FormList.Dispose(); return; }
                     String regWord = inputAnswer("設定ワードは？", "フォント/ライン設定登録", "日本語環境");
                     this.saveFontsSet(count, regWord);
                     FormList.Dispose();
@@ -138,9 +138,11 @@ namespace OverLayPrintMacro
                 FormList.btn1name = "呼び出し";
                 if (FormList.ShowDialog(this) != DialogResult.Yes)
                 {
+                    FormList.Dispose();
                     return;
                 }
                 int count = FormList.returnValue;//フォーム下部のボタン番号
+                FormList.Dispose();
                 this.loadFontsSet(count);
                 return;
             }
@@ -256,7 +258,7 @@ namespace OverLayPrintMacro
             // loaded.
             if (c1PrintDocument1.PageLayout.Watermark == null)
             {
-                MessageBox.Show("現在のデータでは下絵データが有りません。\\上の通常印刷のアイコンをクリックして印刷してください。");
+                MessageBox.Show("現在のデータでは下絵データが有りません。\n上の通常印刷のアイコンをクリックして印刷してください。");
                 return;
             }
             //プリンタの用紙と給紙トレイ設定
@@ -822,7 +824,7 @@ namespace OverLayPrintMacro
             else
             {
                 int count = FormList.returnValue;//フォーム下部のボタン番号
-                if (count == 0) return;
+                if (count == -1) { FormList.Dispose(); return; }
                 // Indices are removed from the highest down so earlier removals don't shift the
                 // ones still to go, which assumes returnList is in ascending order. Body.Children
                 // and listRender are removed together so they stay index-aligned.

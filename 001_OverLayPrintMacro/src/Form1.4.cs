@@ -19,26 +19,6 @@ namespace OverLayPrintMacro
 {
 	public partial class Form1: System.Windows.Forms.Form
 	{
-		// 印刷設定ファイルの復元で許可する型を限定
-		private sealed class PrinterSettingsBinder : SerializationBinder
-		{
-			/// <summary>
-			/// Only types from the System.Drawing assembly in the System.Drawing.Printing
-			/// namespace, plus TriState, are allowed. Anything else throws, and the load handler
-			/// shows the error and rethrows it.
-			/// </summary>
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				Assembly drawing = typeof(PrinterSettings).Assembly;
-				if (assemblyName != null && assemblyName.StartsWith("System.Drawing,")
-					&& (typeName.StartsWith("System.Drawing.Printing.") || typeName == "System.Drawing.TriState")) {
-					// Passing true makes an unknown name throw instead of returning null.
-					return drawing.GetType(typeName, true);
-				}
-				throw new SerializationException("許可されていない型です: " + typeName);
-			}
-		}
-
 		private void btnRenderSave(object sender, System.EventArgs e)
 		{
       System.Windows.Forms.SaveFileDialog svf = new System.Windows.Forms.SaveFileDialog();
@@ -158,6 +138,13 @@ namespace OverLayPrintMacro
 			ldf.FilterIndex = 1;
 			ldf.RestoreDirectory = true;
 			if (ldf.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+				// The list file is checked before anything is replaced, so a layout without it
+				// leaves the current work as it is.
+				String listFile = Path.ChangeExtension(ldf.FileName, null) + ".C1L";
+				if (!File.Exists(listFile)) {
+					MessageBox.Show(listFile + " が有りません。");
+					return;
+				}
 				c1PrintDocument1.Body.Children.Clear();
 				listRender.Clear();
 				c1PrintDocument1.Load(ldf.FileName);
@@ -166,7 +153,6 @@ namespace OverLayPrintMacro
 				String s2 = Path.ChangeExtension(s1, null);
 				String fileName2 = s2+".C1L";
 
-        // The .C1L file must exist, or this throws after the document has already been replaced.
         System.IO.StreamReader myFile = new StreamReader(fileName2, System.Text.Encoding.GetEncoding(932));
 				while (myFile.Peek()>-1) {
 					listRender.Add(myFile.ReadLine());

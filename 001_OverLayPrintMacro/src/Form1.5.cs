@@ -107,6 +107,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					execStr = form2.rtfMacroText;
@@ -188,6 +191,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					execStr = form3.rtfMacroText;
@@ -272,6 +278,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					string shoge15 = form8.rtfMacroText.Trim(); 
@@ -435,6 +444,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					string shoge14 = form14.rtfMacroText.Trim(); 
@@ -580,6 +592,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					execStr = form4.rtfMacroText;
@@ -648,9 +663,8 @@ namespace OverLayPrintMacro
 					string [] words = str_EvenMacro.Split(delimiter); 
 
 					// Column 2 is split on apostrophes, e.g. "x'*'10": part 1 is the fill
-					// character and part 2 the width. With fewer than three parts, words[2] throws
-					// IndexOutOfRangeException before this check can return.
-					if(words[2] == "" || words[1] == "") {
+					// character and part 2 the width. With fewer than three parts the row is not run.
+					if(words.Length < 3 || words[2] == "" || words[1] == "") {
 						execFlag = false;
 						return;
 					}
@@ -685,6 +699,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					string M1input = form5.rtfMacroText.Trim() ; 
@@ -782,7 +799,7 @@ namespace OverLayPrintMacro
 					
 					words = str_EvenMacro.Split(delimiter); 
 
-					if(words[2] == "" || words[1] == "") {
+					if(words.Length < 3 || words[2] == "" || words[1] == "") {
 						execFlag = false;
 						return;
 					}
@@ -815,6 +832,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						} 
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					string M2input = form6.rtfMacroText.Trim() ;
@@ -898,8 +918,8 @@ namespace OverLayPrintMacro
 					wp7.Y = this.Location.Y + 7;
 					form7.LP = wp7;
                      
-					if(C1Japanese)richTextBox1.ImeMode = ImeMode.On;
-					else richTextBox1.ImeMode = ImeMode.Off;
+					if(C1Japanese)form7.imm = ImeMode.On;
+					else form7.imm = ImeMode.Off;
 
 					form7.question = Convert.ToString(flex[flex.Row,7]);   // 設問内容を表示
 
@@ -911,6 +931,9 @@ namespace OverLayPrintMacro
 							flex.Row += 1;
 							return;	// データ入力なし
 						}
+					} else {
+						execFlag = false;
+						return;	// キャンセル
 					}
 
 					execStr = form7.rtfMacroText;
@@ -1032,11 +1055,11 @@ namespace OverLayPrintMacro
 
 					try {
 						// The first character of column 2 is looked up in "xレo*○" and shifted by
-						// one, so the marks map to 1–5. A character not in the list gives 0, which
-						// no case below handles, so ri1 gets no text. An empty column 2 makes
-						// Substring throw, and the catch returns with the row unchanged.
+						// one, so the marks map to 1–5. An empty column 2 makes Substring throw, and
+						// the catch returns with the row unchanged.
 						M1checkmark = "xレo*○".IndexOf(Convert.ToString(flex[flex.Row,2]).Substring(0,1)) + 1;
 					} catch {
+						execFlag = false;
 						return;
 					}
 
@@ -1049,8 +1072,12 @@ namespace OverLayPrintMacro
 					char[] delimiter2 = new char[]{','};
 
 					// Column 2 is also split on commas, and field 1 is the point size, e.g.
-					// "x,14". Without a comma, words2[1] throws IndexOutOfRangeException.
+					// "x,14". A character not in the list (0) or no size leaves the row unchanged.
 					string [] words2 = checkStr.Split(delimiter2); 
+					if(M1checkmark == 0 || words2.Length < 2) {
+						execFlag = false;
+						return;
+					}
 
 					// フォント記号種類確定
 
@@ -1125,6 +1152,10 @@ namespace OverLayPrintMacro
 
 						case 4:
 							renderType = "チェック　　　＊";
+							break;
+
+						case 5:
+							renderType = "チェック　　　O";
 							break;
 					}
 

@@ -52,12 +52,11 @@ namespace OverLayPrintMacro
                     
                 }
                 
-                // Empty text clears the overlay and returns before Generate, so the preview is not
-                // rebuilt in this case.
+                // Empty text clears the overlay, and the preview is rebuilt without it.
                 if(richTextBox1.Text.Trim() == "")
                 {
                     c1PrintDocument1.PageLayout.Overlay = null;
-                  
+                    c1PrintDocument1.Generate();
                     return;
                 }
                

@@ -45,7 +45,7 @@ namespace OverLayPrintMacro
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // xlsxの時
-                if (dialog.FileName.Contains(".XLSX") || dialog.FileName.Contains(".xlsx"))
+                if (dialog.FileName.ToLower().EndsWith(".xlsx"))
                 {
                     // .xlsx is loaded as OpenXml; the .xls branch below uses the default format.
                     wb.Load(dialog.FileName, FileFormat.OpenXml, true);
@@ -54,7 +54,7 @@ namespace OverLayPrintMacro
                     excelXFlag = true;
                 }
                 // xls時
-                else if (dialog.FileName.Contains(".XLS") || dialog.FileName.Contains(".xls"))
+                else if (dialog.FileName.ToLower().EndsWith(".xls"))
                 {
                     // The warning about an open file does not stop the load.
                     if (isFileExcelOpen(dialog.FileName))
@@ -131,10 +131,15 @@ namespace OverLayPrintMacro
                         C1SheetName = SelExDialog.sheetName;
 
                         // Each reference is read as exactly one column letter followed by the row
-                        // number, so "C2" gives 2. With a two-letter column such as "AA5" the
-                        // remainder "A5" makes Convert.ToInt32 throw.
-                        int cellStartInt = Convert.ToInt32(SelExDialog.cell.Substring(1, SelExDialog.cell.Length - 1));
-                        int cellEndInt = Convert.ToInt32(SelExDialog.cellend.Substring(1, SelExDialog.cellend.Length - 1));
+                        // number, so "C2" gives 2. Any other form, such as the two-letter column
+                        // of "AA5", is refused and no row is run.
+                        int cellStartInt, cellEndInt;
+                        if (!int.TryParse(SelExDialog.cell.Substring(1, SelExDialog.cell.Length - 1), out cellStartInt)
+                            | !int.TryParse(SelExDialog.cellend.Substring(1, SelExDialog.cellend.Length - 1), out cellEndInt))
+                        {
+                            MessageBox.Show("エクセルのセルの指定が違います。");
+                            cellEndInt = cellStartInt - 1;
+                        }
 
                         // The check column is the letter of the end reference. With start "C2" and
                         // end "F9", rows 2 to 9 are processed and column F both selects and
@@ -168,15 +173,14 @@ namespace OverLayPrintMacro
                             {
                                 execFlag = true;
 
-                                // In repeat mode these checks sit outside the switch, so break
-                                // leaves the whole while loop. A layout row missing its font,
-                                // character setting or X position stops every later layout row for
-                                // this data row. In the single-pass branch below, such a row is
-                                // only skipped.
+                                // A layout row missing its font, character setting or X position is
+                                // skipped, as in the single-pass branch below, and the later layout
+                                // rows are still drawn.
                                 if (Convert.ToString(flex[flex.Row, 8]) == "")
                                 {
                                     execFlag = false;
-                                    break;
+                                    flex.Row++;
+                                    continue;
                                 }
 
                                 // Font and character settings are applied per layout row before
@@ -186,14 +190,16 @@ namespace OverLayPrintMacro
                                 if (Convert.ToString(flex[flex.Row, 10]) == "")
                                 {
                                     execFlag = false;
-                                    break;
+                                    flex.Row++;
+                                    continue;
                                 }
                                 gridToChar(Convert.ToString(flex[flex.Row, 10]));
 
                                 if (Convert.ToString(flex[flex.Row, 3]).Trim() == "")
                                 {
                                     execFlag = false;
-                                    break;
+                                    flex.Row++;
+                                    continue;
                                 }
 
                                 // Columns 3 to 6 must hold plain numbers; the millimetre unit is
@@ -473,10 +479,10 @@ namespace OverLayPrintMacro
                                     if (ExcelPrintOpt == 1)
                                     {
                                         // With no objects in the body there is nothing to print,
-                                        // and the method returns.
+                                        // and the row is left as it is.
                                         if (c1PrintDocument1.Body.Children.Count == 0)
                                         {
-                                            return;
+                                            break;
                                         }
 
                                         // 白紙の場合の印字ストップ
@@ -496,7 +502,7 @@ namespace OverLayPrintMacro
                                     {
                                         if (c1PrintDocument1.Body.Children.Count == 0)
                                         {
-                                            return;
+                                            break;
                                         }
 
                                         psr.Copies = 1;
@@ -563,14 +569,15 @@ namespace OverLayPrintMacro
                                         // 下絵抜き全部
                                         if (c1PrintDocument1.Body.Children.Count == 0)
                                         {
-                                            return;
+                                            break;
                                         }
                                         // Without a background there is nothing to leave out, so
-                                        // the method returns after the message.
+                                        // the run ends after the message, as the last row would.
                                         if (c1PrintDocument1.PageLayout.Watermark == null)
                                         {
                                             MessageBox.Show("現在のデータでは下絵データが有りません。");
-                                            return;
+                                            i = intCelCnt;
+                                            break;
                                         }
 
                                         // The background is kept in this local so it can be put
@@ -690,12 +697,13 @@ namespace OverLayPrintMacro
                                         // 下絵抜き個別
                                         if (c1PrintDocument1.Body.Children.Count == 0)
                                         {
-                                            return;
+                                            break;
                                         }
                                         if (c1PrintDocument1.PageLayout.Watermark == null)
                                         {
-                                            MessageBox.Show("現在のデータでは下絵データが有りません。" + @"\" + "上の通常印刷のアイコンをクリックして印刷してください。");
-                                            return;
+                                            MessageBox.Show("現在のデータでは下絵データが有りません。" + "\n" + "上の通常印刷のアイコンをクリックして印刷してください。");
+                                            i = intCelCnt;
+                                            break;
                                         }
 
 
@@ -766,10 +774,12 @@ namespace OverLayPrintMacro
 
                                             // 現在処理中の実行確認メッセージ判定
                                             canceled = false;
-                                            // Unlike Cancel in option 2, the background and the
-                                            // offsets are still restored below before the
-                                            // returnFlag check returns.
+                                            // As in option 2 this row's objects are erased here;
+                                            // the background and the offsets are still restored
+                                            // below before the returnFlag check returns.
                                             returnFlag = true;
+                                            eraseLastRenders(baseOfRenderCount - 1, c1PrintDocument1.Body.Children.Count - 1);
+                                            cntR = 0;
 
                                         }
                                         else if (result == DialogResult.Yes)
@@ -1240,9 +1250,9 @@ namespace OverLayPrintMacro
                                 try
                                 {
                                     // The first character of column 2 picks the mark by its
-                                    // position in "xレo*○", giving 1 to 5. A character not in the
-                                    // list gives 0, which matches no case below. An empty column 2
-                                    // makes Substring throw, and the catch skips the element.
+                                    // position in "xレo*○", giving 1 to 5, or 0 for a character not
+                                    // in the list. An empty column 2 makes Substring throw, and the
+                                    // catch skips the element.
                                     M1checkmark = "xレo*○".IndexOf(Convert.ToString(flex[flex.Row, 2]).Substring(0, 1)) + 1;
                                 }
                                 catch
@@ -1250,9 +1260,14 @@ namespace OverLayPrintMacro
                                     break;
                                 }
                                 // Column 2 must also hold a comma followed by the font size:
-                                // "レ,12" gives mark 2 at 12pt. This split is outside the try, so a
-                                // missing size throws.
+                                // "レ,12" gives mark 2 at 12pt. A mark not in the list or a
+                                // missing size skips the element.
                                 String[] wks = Convert.ToString(flex[flex.Row, 2]).Split(new char[] { ',' });
+                                if (M1checkmark == 0 || wks.Length < 2)
+                                {
+                                    execFlag = false;
+                                    break;
+                                }
                                 float fontSize2 = Convert.ToSingle(wks[1]);
 
                                 switch (M1checkmark)

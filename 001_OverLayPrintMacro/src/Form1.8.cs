@@ -57,23 +57,36 @@ namespace OverLayPrintMacro
             catch
             {
                 MessageBox.Show("EXCELのデータか確認して下さい。");
+                objExcel.Quit();
                 openFileDialog1.Dispose();
 
                 return "";
             }
             // getSheetIndex returns a 1-based position because the Interop Sheets collection is
-            // 1-based. It returns 0 when no sheet has that name.
-            objSheet = (_Worksheet) objBook.Sheets[getSheetIndex(k[0],objBook.Sheets)];
+            // 1-based. It returns 0 when no sheet has that name, and that sheet, like a range
+            // that cannot be read, closes the book and gives an empty string.
+            try
+            {
+                objSheet = (_Worksheet) objBook.Sheets[getSheetIndex(k[0],objBook.Sheets)];
 
-            string l = k[1];
-            // The part after the comma must hold two corners joined by "-", such as "A1-C3". They
-            // become the first and second arguments of Range.
-            string[] m2 = l.Split(new char[] { '-' });
+                string l = k[1];
+                // The part after the comma must hold two corners joined by "-", such as
+                // "A1-C3". They become the first and second arguments of Range.
+                string[] m2 = l.Split(new char[] { '-' });
 
-            objRange = objSheet.Range[m2[0], m2[1]];
-            // Copy puts the range on the clipboard. Both the RTF paste and Clipboard.GetImage
-            // below read from there, so this must come before them.
-            objRange.Copy(Type.Missing);
+                objRange = objSheet.Range[m2[0], m2[1]];
+                // Copy puts the range on the clipboard. Both the RTF paste and Clipboard.GetImage
+                // below read from there, so this must come before them.
+                objRange.Copy(Type.Missing);
+            }
+            catch
+            {
+                MessageBox.Show("エクセルのセルの指定が違います。");
+                objBook.Close(Type.Missing, Type.Missing, Type.Missing);
+                objExcel.Quit();
+                if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
+                return "";
+            }
 
             richTextBox1.Clear();
             if (excelImageflag == false)
@@ -153,9 +166,10 @@ namespace OverLayPrintMacro
             int n_colCount = c1.IndexOf(k[1].Substring(0, 1));
             if (n_colCount < 0) return "";
 
-            // The rest is the 1-based row number. Text that is not a number makes Convert.ToInt32
-            // throw.
-            int n_rowCount = Convert.ToInt32(k[1].Substring(1, k[1].Length - 1));
+            // The rest is the 1-based row number. Text that is not a number, as in "AA2", gives
+            // an empty string.
+            int n_rowCount;
+            if (!int.TryParse(k[1].Substring(1, k[1].Length - 1), out n_rowCount)) return "";
 
             if (n_rowCount < 1) return "";
 
@@ -290,9 +304,8 @@ namespace OverLayPrintMacro
         {
             if (richTextBox1.SelectionFont == null) return;
             Font f = richTextBox1.SelectionFont;
-            // Only the name and size are carried over. Bold, italic, underline and strikeout are
-            // dropped from the selection.
-            richTextBox1.SelectionFont = new Font(f.Name, (float)numericUpDown6.Value);
+            // The name and style are kept and only the size changes.
+            richTextBox1.SelectionFont = new Font(f.Name, (float)numericUpDown6.Value, f.Style);
         }
 
         private void comboBox1_SelectedIndexChanged(Object sender, EventArgs e)

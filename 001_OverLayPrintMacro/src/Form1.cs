@@ -556,6 +556,7 @@ namespace OverLayPrintMacro
             // copy, and sourceImage is left unchanged.
             g.DrawImage(sourceImage, new Rectangle(0, 0, w, h), 0, 0, w, h, GraphicsUnit.Pixel, ia);
             g.Dispose();
+            ia.Dispose();
 
 
             if (th < 1f & th > 0f)
@@ -575,9 +576,8 @@ namespace OverLayPrintMacro
             {
                 return;
             }
-            // One wheel notch is 120. A positive delta zooms out and a negative one zooms in. A
-            // delta smaller than 120 divides to 0 and zooms in.
-            if (e.Delta / 120 > 0)
+            // A positive delta zooms out and a negative one zooms in.
+            if (e.Delta > 0)
             {
                 c1PrintPreviewControl1.PreviewPane.DoZoomOut();
             }
@@ -659,8 +659,9 @@ namespace OverLayPrintMacro
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
             if (groupNumEdit) {
-                // Group mode moves X2 by the same amount as X1. SetRenderSize is not called in
-                // this branch, so RenderWidth still holds the old width and X2 − X1 stays fixed.
+                // Group mode moves X2 by the same amount as X1. numericUpDown3's handler redraws
+                // and sets the render size before the new start is stored, so the cross is drawn
+                // again below; X2 − X1 keeps the old RenderWidth.
                 numericUpDown3.Value = numericUpDown1.Value + System.Convert.ToDecimal(RenderWidth.Value);
                 // Assigning Value inside its own ValueChanged raises the event again, so the clamp
                 // reruns this handler with 0.
@@ -672,6 +673,8 @@ namespace OverLayPrintMacro
                 pointScreen = this.PointToScreen(p);
                 pointClient = pictureBox1.PointToClient(pointScreen);
                 pointStart.X = pointClient.X + picOffX;
+                crossFlag = true;
+                DrawCrossOnPicture();
             }
             else {
                 if (numericUpDown1.Value < 0) numericUpDown1.Value = 0;

@@ -19,11 +19,12 @@ namespace OverLayPrintMacro1440
         /// </summary>
         private void button58_Click(object sender, EventArgs e)
         {
-            // The overlay is dropped first, so a blank text box leaves none. The preview is not
-            // regenerated on that early return.
+            // The overlay is dropped first, so a blank text box leaves none, and the preview is
+            // rebuilt without it.
             c1PrintDocument1.PageLayout.Overlay  = null;
             if (richTextBox1.Text.Trim() == "")
             {
+                c1PrintDocument1.Generate();
                 return;
             }
 
@@ -78,17 +79,15 @@ namespace OverLayPrintMacro1440
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // The extension is matched as a substring in all upper or all lower case only.
-                // ".xlsx" is tested first because ".xls" is contained in it. Mixed case such as
-                // ".Xlsx" reaches the error branch.
-                if (openFileDialog1.FileName.Contains(".XLSX") || openFileDialog1.FileName.Contains(".xlsx"))
+                // The extension is matched at the end of the path in any casing.
+                if (openFileDialog1.FileName.ToLower().EndsWith(".xlsx"))
                 {
                     wb.Load(openFileDialog1.FileName, FileFormat.OpenXml, true);
                     C1ExcelName = openFileDialog1.FileName;
                     openFileDialog1.Dispose();
                     excelXFlag = true;
                 }
-                else if (openFileDialog1.FileName.Contains(".XLS") || openFileDialog1.FileName.Contains(".xls"))
+                else if (openFileDialog1.FileName.ToLower().EndsWith(".xls"))
                 {
                     // For .xls files the user is only warned. Loading goes ahead after the
                     // message.
@@ -144,11 +143,16 @@ namespace OverLayPrintMacro1440
                     }
                     C1ExcelName = frm10.excelName;
                     C1SheetName = frm10.sheetName;
-                    // The cell is a single column letter plus a row number, so "A12" gives 12. A
-                    // two-letter column such as "AA12" leaves "A12" here, and Convert.ToInt32
-                    // throws.
-                    int RowNum = Convert.ToInt32(frm10.cell.Substring(1, frm10.cell.Length-1));
-                    int RowNumEnd = Convert.ToInt32(frm10.cellend.Substring(1, frm10.cellend.Length - 1));
+                    // The cell is a single column letter plus a row number, so "A12" gives 12. Any
+                    // other form, such as the two-letter column of "AA12", is refused and no row
+                    // is run.
+                    int RowNum, RowNumEnd;
+                    if (!int.TryParse(frm10.cell.Substring(1, frm10.cell.Length-1), out RowNum)
+                        | !int.TryParse(frm10.cellend.Substring(1, frm10.cellend.Length - 1), out RowNumEnd))
+                    {
+                        MessageBox.Show("エクセルのセルの指定が違います。");
+                        RowNumEnd = RowNum - 1;
+                    }
                     // The check column is the letter of the end cell, and rows run from the start
                     // row to the end row. "A5" to "D40" gives 36 rows checked in column D. An end
                     // row before the start row gives no iterations.
@@ -167,9 +171,8 @@ namespace OverLayPrintMacro1440
                         flex.Row = 1;
                         ExcelMacro = true;
 
-                        // A blank column 8, 10 or 3 ends the layout rows for this data row only.
-                        // Whatever was already rendered is still generated and checked for
-                        // printing.
+                        // A layout row with a blank column 8, 10 or 3 is skipped, and the later
+                        // layout rows are still drawn.
                         while (Convert.ToString(flex[flex.Row, 1]).Trim() != "")
                         {
                             execFlag = true;
@@ -177,20 +180,23 @@ namespace OverLayPrintMacro1440
                             if (Convert.ToString(flex[flex.Row, 8]) == "")
                             {
                                 execFlag = false;
-                                break;
+                                flex.Row = flex.Row + 1;
+                                continue;
                             }
                             gridToFont(Convert.ToString(flex[flex.Row, 8]));
                             if (Convert.ToString(flex[flex.Row, 10]) == "")
                             {
                                 execFlag = false;
-                                break;
+                                flex.Row = flex.Row + 1;
+                                continue;
                             }
                             gridToChar(Convert.ToString(flex[flex.Row, 10]));
 
                             if (Convert.ToString(flex[flex.Row, 3]).Trim() == "")
                             {
                                 execFlag = false;
-                                break;
+                                flex.Row = flex.Row + 1;
+                                continue;
                             }
                             // Only column 3 is tested for blank. Columns 4 to 6 are used as they
                             // stand. Corners 20,30 and 80,35 give a 60mm by 5mm box.
@@ -443,11 +449,11 @@ namespace OverLayPrintMacro1440
                             switch (ExcelPrintOpt)
                             {
                                 case 1:
-                                    // An empty body returns straight out of the handler. That
-                                    // skips the erase, the save and the button restore below.
+                                    // An empty body has nothing to print, and the row is left as
+                                    // it is.
                                     if (c1PrintDocument1.Body.Children.Count == 0)      // ドキュメントbodyのレンダーの数
                                     {
-                                        return;
+                                        break;
                                     }
                                     // One copy of page 1 only is printed.
                                     psr.Copies = short.Parse("1");
@@ -458,7 +464,7 @@ namespace OverLayPrintMacro1440
                                 case 2:
                                     if (c1PrintDocument1.Body.Children.Count == 0)      // ドキュメントbodyのレンダーの数
                                     {
-                                        return;
+                                        break;
                                     }
                                     psr.Copies = short.Parse("1");
                                     c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
@@ -497,15 +503,16 @@ namespace OverLayPrintMacro1440
                                 case 3:
                                     if (c1PrintDocument1.Body.Children.Count == 0)      // ドキュメントbodyのレンダーの数
                                     {
-                                        return;
+                                        break;
                                     }
                                     // Options 3 and 4 print without the background image, so they
-                                    // need a watermark to remove. Without one, they stop the whole
-                                    // run.
+                                    // need a watermark to remove. Without one, the run ends after
+                                    // this row, as after the last row.
                                     if (c1PrintDocument1.PageLayout.Watermark == null)
                                     {
                                         MessageBox.Show("現在のデータでは下絵データが有りません。");
-                                        return;
+                                        k1 = loopCount;
+                                        break;
                                     }
 
                                     RenderObject riWatermark = new RenderImage();
@@ -609,12 +616,13 @@ namespace OverLayPrintMacro1440
                                 case 4:
                                     if (c1PrintDocument1.Body.Children.Count == 0)      // ドキュメントbodyのレンダーの数
                                     {
-                                        return;
+                                        break;
                                     }
                                     if (c1PrintDocument1.PageLayout.Watermark == null)
                                     {
-                                        MessageBox.Show("現在のデータでは下絵データが有りません。\\上の通常印刷のアイコンをクリックして印刷してください。");
-                                        return;
+                                        MessageBox.Show("現在のデータでは下絵データが有りません。\n上の通常印刷のアイコンをクリックして印刷してください。");
+                                        k1 = loopCount;
+                                        break;
                                     }
                                     RenderObject riWatermark2 = new RenderImage();
                                     riWatermark2 = c1PrintDocument1.PageLayout.Watermark;
@@ -669,6 +677,8 @@ namespace OverLayPrintMacro1440
                                         button37.Enabled = true;
                                         canceled = false;
                                         returnFlag = true;
+                                        eraseLastRenders(generateCnt - 1, c1PrintDocument1.Body.Children.Count - 1);
+                                        dataCnt = 0;
                                     }
                                     else if (fx == DialogResult.Yes)
                                     {

@@ -336,6 +336,7 @@ namespace OverLayPrintMacro1440
             //以下イメージライン表示
             gr3.Clear(pictureBox3.BackColor);
 
+            pen3.Dispose();
             pen3 = new System.Drawing.Pen(C1lfColor);
 
             // The sample line uses C1lfWidth.Value directly as the pen width in pixels. The line

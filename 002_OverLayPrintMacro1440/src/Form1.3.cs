@@ -234,6 +234,7 @@ namespace OverLayPrintMacro1440
                     // 印刷向け画像フィルター
                     renderType= "画像フィルタ全面";
                     img2.Image = OutImage(bmp); 
+                    bmp.Dispose();
                 }
                 img2.X ="0mm";
                 img2.Y = "0mm";
@@ -293,8 +294,9 @@ namespace OverLayPrintMacro1440
                 f2.btn1name = "該当データ消去";
                 if (f2.ShowDialog(this) == DialogResult.Yes)
                 {
-                    if (f2.returnValue == 0)
+                    if (f2.returnValue == -1)
                     {
+                        f2.Dispose();
                         return;
                     }
                     for (int poi = f2.returnList.Count - 1; poi > -1; poi--)
@@ -440,6 +442,14 @@ namespace OverLayPrintMacro1440
 
             if (openfiledialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
+                // The list file is checked before anything is replaced, so a layout without it
+                // leaves the current work as it is.
+                string listFile = openfiledialog.FileName.Substring(0, openfiledialog.FileName.LastIndexOf(".")) + ".C1L";
+                if (!System.IO.File.Exists(listFile))
+                {
+                    MessageBox.Show(listFile + " が有りません。");
+                    return;
+                }
                 c1PrintDocument1.Body.Children.Clear();
                 listRender.Clear();
                 c1PrintDocument1.Load(openfiledialog.FileName);
@@ -464,6 +474,7 @@ namespace OverLayPrintMacro1440
                 {
                     System.IO.FileStream fsBIN = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Open);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binaryFormatter.Binder = new PrinterSettingsBinder();
                     ps = null;
                     try
                     {
@@ -484,6 +495,7 @@ namespace OverLayPrintMacro1440
                 {
                     FileStream fsBIN = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Open);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    binaryFormatter.Binder = new PrinterSettingsBinder();
                     psr = null;
                     try
                     {

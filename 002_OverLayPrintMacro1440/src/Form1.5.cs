@@ -404,7 +404,7 @@ namespace OverLayPrintMacro1440
 					// Column 2 is split on apostrophes. Part 1 is the fill character and part 2 is
 					// the target length, e.g. x'*'8 gives fill "*" and length 8.
 					M1tmpAry1 = M1tmp1.Split( Convert.ToChar( "'" ) );
-					if ((M1tmpAry1[2] == "") || (M1tmpAry1[1] == ""))
+					if ((M1tmpAry1.Length < 3) || (M1tmpAry1[2] == "") || (M1tmpAry1[1] == ""))
 					{
 						execFlag = false;
 						return;
@@ -488,7 +488,7 @@ namespace OverLayPrintMacro1440
 					string M1tmp3 = Convert.ToString(flex[flex.Row,2]).Trim();
 					string[] M1tmpAry3;
 					M1tmpAry3 = M1tmp3.Split( Convert.ToChar( "'" ) );
-					if ((M1tmpAry3[2] == "") || (M1tmpAry3[1] == ""))
+					if ((M1tmpAry3.Length < 3) || (M1tmpAry3[2] == "") || (M1tmpAry3[1] == ""))
 					{
 						execFlag = false;
 						return;
@@ -558,8 +558,8 @@ namespace OverLayPrintMacro1440
 					fp8.X = Location.X + 389;
 					fp8.Y = Location.Y + 7;
 					dlg8.LP = fp8;
-					if (C1Japanese) richTextBox1.ImeMode = ImeMode.On;
-					else richTextBox1.ImeMode = ImeMode.Off;
+					if (C1Japanese) dlg8.imm = ImeMode.On;
+					else dlg8.imm = ImeMode.Off;
 					dlg8.question = Convert.ToString(flex[flex.Row, 7]);
 					dlg8.richStyle = 2;
 					if (dlg8.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
@@ -638,16 +638,22 @@ namespace OverLayPrintMacro1440
 					RenderHeight = "10mm";
 					RenderText ct1 = new RenderText();
 					// The first character of column 2 picks the mark: its position in "xレo*○" plus
-					// 1, giving 1 to 5. A character not in the list gives 0, which matches no case
-					// below. An empty column 2 makes Substring throw, and the step returns.
+					// 1, giving 1 to 5, or 0 for a character not in the list. An empty column 2
+					// makes Substring throw, and the step returns.
 					try { M1checkmark = ("xレo*○".IndexOf(Convert.ToString(flex[flex.Row, 2]).Substring(0, 1)) + 1); }
-					catch { return; }
+					catch { execFlag = false; return; }
 					// フォント情報
 					string M1tmpC1 = Convert.ToString(flex[flex.Row, 2]);
 					string[] strAry1;
 					// Column 2 reads as "mark,size". For example, "レ,12" gives mark 2 at 12
-					// points. The part after the comma must parse as a number.
+					// points. The part after the comma must parse as a number. A mark not in the
+					// list or a missing size leaves the step where it is.
 					strAry1 = M1tmpC1.Split(new Char[] { ',' });
+					if (M1checkmark == 0 || strAry1.Length < 2)
+					{
+						execFlag = false;
+						return;
+					}
 					float M1fsize = Convert.ToSingle(strAry1[1]);
 					Font myFont;
 					switch (M1checkmark)
@@ -700,6 +706,9 @@ namespace OverLayPrintMacro1440
 							break;
 						case 4:
 							renderType = "チェック　　　＊";
+							break;
+						case 5:
+							renderType = "チェック　　　O";
 							break;
 					}
 					RenderNumAdd(renderType);

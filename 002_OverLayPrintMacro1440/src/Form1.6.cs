@@ -39,10 +39,10 @@ namespace OverLayPrintMacro1440
 				StreamWriter cout = new System.IO.StreamWriter(strPathName,
 					false, System.Text.Encoding.GetEncoding(932));
 				string str;
-				// Rows are written until the first row with a blank type column, so rows after a
-				// gap are never saved. Each line holds columns 1 to 11 joined by '|', and load
-				// splits on '|', so cell text must not contain it.
-				for (int i = 1;  Convert.ToString(flex[i,1]).Trim() != "";i++)
+				// Rows are written until the first row with a blank type column or the end of the
+				// grid, so rows after a gap are never saved. Each line holds columns 1 to 11 joined
+				// by '|', and load splits on '|', so cell text must not contain it.
+				for (int i = 1;  i < flex.Rows.Count && Convert.ToString(flex[i,1]).Trim() != "";i++)
 				{
 					str = Convert.ToString(flex[i,1])+"|";
 					str = str + Convert.ToString(flex[i,2])+"|";
@@ -455,6 +455,7 @@ namespace OverLayPrintMacro1440
 								jikan.lineSpacing + "_"
 								+ jikan.charSpacing + "mm_" + jikan.charWidth;
 						}
+						jikan.Dispose();
 						// The text box is refreshed even after Cancel, so it always shows the
 						// stored value.
 						this.textBox3.Text = gridCharToText3(

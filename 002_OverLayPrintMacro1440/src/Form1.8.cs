@@ -41,17 +41,15 @@ namespace OverLayPrintMacro1440
 			//戻り値がtrueである場合、選択したすべてのファイルを開く。
 			if (openFD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-              // ".xls" is a substring of ".xlsx", so this test has to come before the .xls branch.
-              // Contains matches anywhere in the full path and only in these two casings, so a
-              // mixed-case extension such as ".Xlsx" falls through to the .xls branch.
-              if (openFD.FileName.Contains(".XLSX") || openFD.FileName.Contains(".xlsx"))
+              // The extension is matched at the end of the path in any casing.
+              if (openFD.FileName.ToLower().EndsWith(".xlsx"))
               {
                 wb.Load(openFD.FileName, FileFormat.OpenXml, true);
                   C1ExcelName = openFD.FileName;
                   openFD.Dispose();
                 excelXFlag = true;
               }
-              else if (openFD.FileName.Contains(".XLS") || openFD.FileName.Contains(".xls"))
+              else if (openFD.FileName.ToLower().EndsWith(".xls"))
               {
                   // The message only informs the user, and loading goes ahead once it is closed.
                   if (isFileExcelOpen(openFD.FileName))
@@ -442,9 +440,8 @@ namespace OverLayPrintMacro1440
 							try
 							{
 								// Takes the position of column 2's first character in "xレo*○" plus
-								// one, giving 1 to 5. A character not in that string gives 0, and
-								// then neither switch below matches. If column 2 is empty,
-								// Substring throws, and the catch ends this row.
+								// one, giving 1 to 5, or 0 for a character not in that string. If
+								// column 2 is empty, Substring throws, and the catch ends this row.
 								M1checkmark = "xレo*○".IndexOf(System.Convert.ToString(this.flex[this.flex.Row, 2]).Substring(0, 1)) + 1;
 							}
 							catch
@@ -458,8 +455,13 @@ namespace OverLayPrintMacro1440
 							grdMark = M1checkPt.Split(di);
 							float fontM1checkPtSize;
 							// Column 2 must hold the mark, a comma and a point size. For example
-							// "レ,12" gives mark 2 at 12pt. A value without a comma has no
-							// grdMark[1].
+							// "レ,12" gives mark 2 at 12pt. A mark not in the list or a value
+							// without a comma ends this row.
+							if (M1checkmark == 0 || grdMark.Length < 2)
+							{
+								execFlag = false;
+								break;
+							}
 							fontM1checkPtSize = System.Convert.ToSingle(grdMark[1]);
 							switch (M1checkmark)
 							{

@@ -91,23 +91,34 @@ namespace OverLayPrintMacro1440{
 				);
 			} catch {
 				MessageBox.Show("EXCELのデータか確認して下さい。");
+				objExcel.Quit();
 				this.openFileDialog1.Dispose();
 				return "";
 			}
 
 			
-			//*** objBook.Worksheets[number or name string].select() する必要はない
-			objSheet=(Excel.Worksheet)objBook.Sheets[getSheetIndex(cellSection[0],objBook.Sheets)]; //***問題なし openするだけでアクティブか
+			// A sheet name that is not in the book (index 0) or a range that cannot be read closes
+			// the book, quits the application and gives "".
+			try{
+				//*** objBook.Worksheets[number or name string].select() する必要はない
+				objSheet=(Excel.Worksheet)objBook.Sheets[getSheetIndex(cellSection[0],objBook.Sheets)]; //***問題なし openするだけでアクティブか
 
-			// The part after the comma must hold exactly one "-" between the first and last cell.
-			// The two halves go straight to get_Range.
-			cellColRow=cellSection[1].Split(new char[]{'-'});
-			objRange=objSheet.get_Range(cellColRow[0],cellColRow[1]);
+				// The part after the comma must hold exactly one "-" between the first and last cell.
+				// The two halves go straight to get_Range.
+				cellColRow=cellSection[1].Split(new char[]{'-'});
+				objRange=objSheet.get_Range(cellColRow[0],cellColRow[1]);
 
  							//■"＄B＄2:＄C14"　　2013-5-26 動作ＯＫ
 
                                                 ///クリップボードにテーブル内をセットする
-			objRange.Copy(Type.Missing);
+				objRange.Copy(Type.Missing);
+			} catch {
+				MessageBox.Show("エクセルのセルの指定が違います。");
+				objBook.Close(Type.Missing,Type.Missing,Type.Missing);
+				objExcel.Quit();
+				if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
+				return "";
+			}
 
 			// The box is cleared in both modes, so the image path also leaves the editor empty.
 			richTextBox1.Clear();
@@ -182,11 +193,12 @@ namespace OverLayPrintMacro1440{
 
 			string jjCol="ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 			// Only the first character is taken as the column, so only single-letter columns A–Z
-			// can be addressed. For AB3, the rest "B3" is not a number and Convert.ToInt32 throws.
+			// can be addressed. For AB3, the rest "B3" is not a number and gives "".
 			int kkRow=jjCol.IndexOf(cellCS[1].Substring(0,1));
 			if(kkRow<0)return "";
 
-			int llColumn=Convert.ToInt32(cellCS[1].Substring(1,cellCS[1].Length-1));
+			int llColumn;
+			if(!int.TryParse(cellCS[1].Substring(1,cellCS[1].Length-1), out llColumn))return "";
 			if(llColumn<1)return "";
 
 			XLSheet ds =wb.Sheets[iiSheet];
@@ -313,7 +325,7 @@ namespace OverLayPrintMacro1440{
             if(this.richTextBox1.SelectionFont == null) return;
             Font old = this.richTextBox1.SelectionFont;
 
-			    this.richTextBox1.SelectionFont = new Font( old.Name,(Single)numericUpDown6.Value);
+			    this.richTextBox1.SelectionFont = new Font( old.Name,(Single)numericUpDown6.Value,old.Style);
         }
                    
         private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -884,7 +896,7 @@ namespace OverLayPrintMacro1440{
             // was chosen.
             if(ff.ShowDialog(this) == DialogResult.Yes){
                 int bb = ff.returnValue;
-                if(bb == -1)return;
+                if(bb == -1){ ff.Dispose(); return; }
                 string keyJson = inputAnswer("設定ワードは？" ,"フォント/ライン設定登録","日本語環境");
                 saveFontsSet(bb , keyJson);         
             }

@@ -138,7 +138,7 @@ namespace OverLayPrintMacro1440
 			if (!File.Exists(Gdip.GetAppPath() + file)) return new PrinterSettings();
 			using (FileStream fs = new FileStream(Gdip.GetAppPath() + file, FileMode.Open))
 			{
-				try { return (PrinterSettings)new BinaryFormatter().Deserialize(fs); }
+				try { return (PrinterSettings)new BinaryFormatter { Binder = new PrinterSettingsBinder() }.Deserialize(fs); }
 				catch (SerializationException) { return new PrinterSettings(); }
 			}
 		}

@@ -434,6 +434,7 @@ namespace OverLayPrintMacro1440 {
             gg.DrawImage( sourceImage, new Rectangle(0, 0, W, H), 0, 0, W, H, GraphicsUnit.Pixel, ia);
             
             gg.Dispose();
+            ia.Dispose();
 
             if ((th < 1f) & (th > 0f)) {
                 // BitMap→IplImageの変換
@@ -450,7 +451,7 @@ namespace OverLayPrintMacro1440 {
             if ((Control.ModifierKeys & Keys.Shift) != Keys.Shift) {
                 return;
             }
-            if ((int)(e.Delta) / 120 > 0) {
+            if (e.Delta > 0) {
                 c1PrintPreviewControl1.PreviewPane.DoZoomOut();
             } else {
                 c1PrintPreviewControl1.PreviewPane.DoZoomIn();
@@ -530,7 +531,7 @@ namespace OverLayPrintMacro1440 {
             if (groupNumEdit) {
                 // In group mode, X2 follows X at the current width, so the box moves instead of
                 // resizing. Setting numericUpDown3 fires its handler, which redraws and recomputes
-                // the size, so this branch does neither itself.
+                // the size before the new start is stored, so the cross is drawn again below.
                 numericUpDown3.Value = numericUpDown1.Value + Convert.ToDecimal(RenderWidth.Value);
                 if (numericUpDown1.Value < 0) numericUpDown1.Value = 0;
 
@@ -543,6 +544,8 @@ namespace OverLayPrintMacro1440 {
                 pointScreen = this.PointToScreen(pt);
                 pointClient = pictureBox1.PointToClient(pointScreen);
                 pointStart.X = pointClient.X + picOffX;
+                crossFlag = true;
+                DrawCrossOnPicture();
             } else {
                 if (numericUpDown1.Value < 0) numericUpDown1.Value = 0;
 
@@ -599,7 +602,7 @@ namespace OverLayPrintMacro1440 {
 
             if (groupNumEdit) {
                 // In group mode, Y2 follows Y at the current height. numericUpDown4's handler does
-                // the redraw and the size update.
+                // the size update; the cross is drawn again below with the new start.
                 numericUpDown4.Value = numericUpDown2.Value + Convert.ToDecimal(RenderHeight.Value);
                 if (numericUpDown2.Value < 0) numericUpDown2.Value = 0;
 
@@ -609,6 +612,8 @@ namespace OverLayPrintMacro1440 {
                 pointScreen = this.PointToScreen(pt);
                 pointClient = pictureBox1.PointToClient(pointScreen);
                 pointStart.Y = pointClient.Y + picOffY;
+                crossFlag = true;
+                DrawCrossOnPicture();
             } else {
                 if (numericUpDown2.Value < 0) numericUpDown2.Value = 0;
 
