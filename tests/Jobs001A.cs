@@ -108,15 +108,18 @@ namespace OverLayPrintMacro.Tests
 				Assert.Equal(new[] { 30, 40, 120, 90.0 }, box().Select(x => Math.Round(x)).ToArray());
 				Assert.Equal(90, Math.Round(((Unit)UI.Field(f, "RenderWidth")).Value));
 
-				// group move: Shift+click on spinner 1, then X1 carries X2 along; again to end it
+				// group move: Shift+click on spinner 1, then X1 carries X2 along and Y1 carries Y2, and the
+				// start cross follows (it stayed at the old start); again to end it
 				UI.Box(f, 20, 30, 80, 70);
 				UI.Mouse(Num(f, 1), MouseButtons.Left, new Point(5, 5), true);
 				Assert.Equal(Color.Aquamarine, Num(f, 2).BackColor);
 				Num(f, 1).Value = 50;
-				Assert.Equal(new[] { 50, 30, 110, 70.0 }, box());
+				Num(f, 2).Value = 40;
+				Assert.Equal(new[] { 50, 40, 110, 80.0 }, box());
+				Assert.True(UI.StartCross(f));
 				UI.Mouse(Num(f, 1), MouseButtons.Left, new Point(5, 5), true);
 				Num(f, 1).Value = 40;
-				Assert.Equal(new[] { 40, 30, 110, 70.0 }, box());
+				Assert.Equal(new[] { 40, 40, 110, 80.0 }, box());
 
 				// label2: step 0.5, again 0.1
 				UI.Click(f, "label2", false);
@@ -212,8 +215,10 @@ namespace OverLayPrintMacro.Tests
 				Assert.True(rb.SelectionFont.Bold);
 				UI.Click(f, "buttonBold", true);
 				Assert.False(rb.SelectionFont.Bold);
+				// the size keeps the style (bold was dropped)
+				UI.Click(f, "buttonBold", false);
 				Num(f, 6).Value = 20;
-				Assert.Equal(20f, rb.SelectionFont.Size);
+				Assert.Equal(new object[] { 20f, true }, new object[] { rb.SelectionFont.Size, rb.SelectionFont.Bold });
 				((ColorDialog)UI.Field(f, "colorDialog1")).Color = Color.Red;
 				UI.Click(f, "button48", false, UI.Press("OK"));
 				Assert.Equal(new[] { Color.Red.ToArgb(), Color.Red.ToArgb() }, new[] { rb.SelectionColor.ToArgb(), UI.Get<Button>(f, "button48").ForeColor.ToArgb() });
@@ -427,6 +432,11 @@ namespace OverLayPrintMacro.Tests
 				Assert.All(UI.Items(f), o => UI.At(o, 20, 30, 80, 20));
 				Assert.Equal("保存する文字", ((RenderText)UI.Items(f)[0]).Text);
 				Assert.Equal(3, UI.Field(f, "numOfObjectL"));
+				// without its .C1L a layout is refused before the page is replaced (it threw after)
+				File.Delete(Path.ChangeExtension(path, ".C1L"));
+				UI.Click(f, "buttonRenderLine", false);
+				UI.Click(f, "buttonRenderLoad", false, UI.File(path), UI.Says(".C1L が有りません", "OK"));
+				Assert.Equal(new[] { 4, 4 }, new[] { UI.Items(f).Count, UI.Rows(f).Count });
 			}
 			finally { f.Dispose(); }
 		}

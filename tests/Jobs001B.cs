@@ -222,6 +222,21 @@ namespace OverLayPrintMacro.Tests
 			Assert.IsType<RenderLine>(o[3]);
 			Assert.Equal(3, Assert.IsType<RenderRoundRectangle>(o[4]).RoundRectangle.EllipseWidth.Value);
 			Assert.Equal("P", ((RenderText)o[5]).Text);
+
+			// Cancel in the input draws nothing and stays on the row (it drew the empty text and went on);
+			// an even spec without its width and a mark without its size are not run (they threw).
+			Row(f, 6, "文字列左", null, 10, 80, 100, 90, "名前", Font, null, Chars);
+			Row(f, 7, "均等文字左", "'*", 10, 100, 100, 110, "番号", Font, null, Chars);
+			Row(f, 8, "チェックＭｋ", "レ", 70, 60, null, null, "確認？");
+			UI.Click(f, "button33", false, UI.Press("btnCancel"));
+			Assert.Equal(6, Grid(f).Row);
+			Grid(f).Row = 7;
+			UI.Click(f, "button33", false);
+			Assert.Equal(7, Grid(f).Row);
+			Grid(f).Row = 8;
+			UI.Click(f, "button33", false, UI.Says("確認？", "Yes"));
+			Assert.Equal(8, Grid(f).Row);
+			Assert.Equal(6, UI.Items(f).Count);
 			f.Dispose();
 		}
 
@@ -253,14 +268,16 @@ namespace OverLayPrintMacro.Tests
 		public void J14_batch_prints_rows_marked_1_and_writes_2()
 		{
 			string dir = UI.TempDir();
-			string xls = Book(dir, new[] { "名前", "印刷" }, new[] { "山田", "1" }, new[] { "鈴木", "0" }, new[] { "佐藤", "1" });
+			// The last row is blank: nothing to print, so it is left at 1 and the run goes on to its end
+			// (it returned there with the book unsaved and the buttons switched).
+			string xls = Book(dir, new[] { "名前", "印刷" }, new[] { "山田", "1" }, new[] { "鈴木", "0" }, new[] { "佐藤", "1" }, new[] { null, "1" });
 			Form1 f = Start();
 			Row(f, 1, "文字列左", null, 20, 30, 120, 45, null, Font, null, Chars, "c(Sheet1,A2)");
 			UI.Click(f, "buttonPrint", true, UI.Pdf);
 			string[] before = UI.Pdfs();
-			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B4", 1));
+			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B5", 1));
 			Assert.Equal(2, UI.NewPdfs(before, 2).Length);
-			Assert.Equal(new[] { "2", "0", "2" }, new[] { 1, 2, 3 }.Select(r => Cell(xls, r, 1)));
+			Assert.Equal(new[] { "2", "0", "2", "1" }, new[] { 1, 2, 3, 4 }.Select(r => Cell(xls, r, 1)));
 			Assert.Empty(UI.Items(f));
 			Assert.True(UI.Get<Button>(f, "button37").Enabled);
 			Assert.False(UI.Get<Button>(f, "button50").Visible);
@@ -286,6 +303,39 @@ namespace OverLayPrintMacro.Tests
 			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B3", 1));
 			Assert.Single(UI.NewPdfs(before, 1));
 			Assert.Equal(new[] { "3", "2" }, new[] { 1, 2 }.Select(r => Cell(xls, r, 1)));
+			f.Dispose();
+		}
+
+		// The mends of Form1.7.cs: a layout row without a font is skipped and the rows below it are still drawn
+		// (it ended the layout); options 3 and 4 without a background, and cells of a two-letter column, end
+		// the run with the buttons back (it returned, or threw); Cancel in option 4 erases the row's objects.
+		[Fact]
+		public void Batch_skips_rows_and_ends_cleanly()
+		{
+			string dir = UI.TempDir();
+			string xls = Book(dir, new[] { "名前", "印刷" }, new[] { "山田", "1" }, new[] { "鈴木", "1" });
+			Form1 f = Start();
+			Row(f, 1, "直線", null, 10, 45, 50, 45, null, null, "0.3mm_0,0,0_実線_0mm");
+			Row(f, 2, "文字列左", null, 20, 30, 120, 45, null, Font, null, Chars, "c(Sheet1,A2)");
+			Action ended = () =>
+			{
+				Assert.Empty(UI.Items(f));
+				Assert.True(UI.Get<Button>(f, "button37").Enabled);
+				Assert.False(UI.Get<Button>(f, "button50").Visible);
+				Assert.False((bool)UI.Field(f, "ExcelMacro"));
+			};
+			foreach (int option in new[] { 3, 4 })
+			{
+				UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B3", option), UI.Says("下絵データが有りません", "OK"));
+				ended();
+			}
+			UI.Click(f, "button37", true, UI.File(xls), Batch("AA2", "B3", 1), UI.Says("セルの指定が違います", "OK"));
+			ended();
+			Background(f, dir);
+			var drawn = new List<int>();
+			UI.Click(f, "button37", true, UI.File(xls), Batch("A2", "B3", 4), d => { drawn.Add(UI.Items(f).Count); UI.Press("Cancel")(d); });
+			Assert.Equal(new[] { 1 }, drawn);
+			ended();
 			f.Dispose();
 		}
 
@@ -409,15 +459,18 @@ namespace OverLayPrintMacro.Tests
 			UI.SetField(f, "C1ExcelName", xls);
 			Func<string, string> cell = s => (string)UI.Call(f, "cellString", s), range = s => (string)UI.Call(f, "getRangeObj", s);
 			Assert.Equal(new[] { "りんご", "3", "" }, new[] { "c(Sheet1,A2)", "c(Sheet1,B2)", "c(Sheet1,C9)" }.Select(cell));
-			foreach (string bad in new[] { "Sheet1,A2", "c(Sheet1,A2", "c(Sheet2,A2)", "c(Sheet1,a2)", "c(Sheet1,A0)", "" })
+			foreach (string bad in new[] { "Sheet1,A2", "c(Sheet1,A2", "c(Sheet2,A2)", "c(Sheet1,a2)", "c(Sheet1,A0)", "c(Sheet1,AA2)", "" })
 				Assert.Equal("", cell(bad));
 
 			foreach (string bad in new[] { "c(Sheet1,A2)", "(Sheet1,A1-B2)", "c(Sheet1,A1-B2" })
 				Assert.Equal("", range(bad));
 			Assert.Equal("Excel Range", range("c(Sheet1,A1-B2)"));
+			// a sheet that is not in the book closes it and gives "" (it threw)
+			string r = null;
+			UI.Run(() => r = range("c(Sheet2,A1-B2)"), UI.Says("エクセルのセルの指定が違います。", "OK"));
+			Assert.Equal("", r);
 			Assert.Contains("りんご", UI.Get<RichTextBox>(f, "richTextBox1").Text);
 			UI.SetField(f, "C1ExcelName", Path.Combine(dir, "none.xls"));
-			string r = null;
 			UI.Run(() => r = range("c(Sheet1,A1-B2)"), UI.Says("EXCELのデータか確認して下さい。", "OK"));
 			Assert.Equal("", r);
 			f.Dispose();

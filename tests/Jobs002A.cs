@@ -223,6 +223,7 @@ namespace OverLayPrintMacro.Tests
 				Nud(f, 1).Value = 50;
 				Nud(f, 2).Value = 100;
 				Assert.Equal(new decimal[] { 110, 130 }, new[] { Nud(f, 3).Value, Nud(f, 4).Value });
+				Assert.True(UI.StartCross(f));   // it stayed at the old start
 				UI.Click(f, "numericUpDown2", true);
 				Nud(f, 1).Value = 60;
 				Assert.Equal(110m, Nud(f, 3).Value);
@@ -352,7 +353,8 @@ namespace OverLayPrintMacro.Tests
 				UI.Click(f, "buttonBold", true);
 				Assert.Equal(FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, rb.SelectionFont.Style);
 				Nud(f, 6).Value = 20;
-				Assert.Equal(20f, rb.SelectionFont.Size);
+				// the size keeps the style (it was dropped)
+				Assert.Equal(new object[] { 20f, FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout }, new object[] { rb.SelectionFont.Size, rb.SelectionFont.Style });
 				ComboBox cb = UI.Get<ComboBox>(f, "comboBox1");
 				cb.SelectedItem = cb.Items.Cast<string>().First(n => n != rb.SelectionFont.Name);
 				Assert.Equal(cb.SelectedItem, rb.SelectionFont.Name);

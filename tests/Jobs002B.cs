@@ -121,6 +121,9 @@ namespace OverLayPrintMacro.Tests
 			UI.Click(f, "buttonRenderLoad", false, UI.File(c1d), UI.Says("ロードしました", "OK"));
 			Assert.Equal(page, Body.Select(Mm));
 			Assert.Equal(rows, Rows);
+			// a .C1O that holds anything but printer settings is refused by the binder (it was made, then cast)
+			using (FileStream s = File.Create(Path.Combine(dir, "lay.C1O"))) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(s, new System.Collections.ArrayList());
+			Assert.Throws<SerializationException>(() => UI.Click(f, "buttonRenderLoad", false, UI.File(c1d), UI.Says("prtSetWO", "OK")));
 		}
 
 		[Fact]
@@ -238,6 +241,9 @@ namespace OverLayPrintMacro.Tests
 			Row(2, "矩形", "", "10", "50", "60", "70", "枠？", "", "0.2mm_255,0,0_実線_3mm");
 			Row(3, "均等文字右", "'＊'5", "100", "20", "150", "30", "", Font, "", Char);
 			Row(4, "チェックＭｋ", "レ,12", "5", "5", "", "", "済？");
+			Row(5, "チェックＭｋ", "○,12", "5", "20", "", "", "丸？");
+			Row(6, "チェックＭｋ", "z,12", "5", "35", "", "", "z？");
+			Row(7, "均等文字左", "'＊", "100", "40", "150", "50", "", Font, "", Char);
 			UI.Click(f, "button33", false, d =>
 			{
 				Assert.Equal("氏名は？", UI.Get<Label>(d, "labelQuestion").Text);
@@ -255,6 +261,15 @@ namespace OverLayPrintMacro.Tests
 			Assert.Equal(new[] { "P", "RenderText 5,5 10x10" }, new[] { ((RenderText)Body[7]).Text, Mm(Body[7]) });
 			Assert.Equal(5, Flex.Row);
 			Assert.Contains("山田", Rows[0]);
+			// the fifth mark is listed as such (it took the label before it); an unknown mark and an even spec
+			// without its width are not run and the row stays (one was added empty, the other threw)
+			UI.Click(f, "button33", false, UI.Says("丸？", "Yes"));
+			Assert.StartsWith("チェック　　　O", Rows.Last());
+			UI.Click(f, "button33", false, UI.Says("z？", "Yes"));
+			Assert.Equal(6, Flex.Row);
+			Flex.Row = 7;
+			UI.Click(f, "button33", false);
+			Assert.Equal(new[] { 7, 9 }, new[] { Flex.Row, Body.Count });
 		}
 
 		[Fact]
@@ -264,7 +279,11 @@ namespace OverLayPrintMacro.Tests
 			Row(1, "文字列左", "", "20", "30", "100", "40", "", Font, "", Char, "c(Sheet1,B2)");
 			Row(2, "チェックＭｋ", "x,14", "30", "50", "", "", "", "", "", "", "c(Sheet1,C2)");
 			Row(3, "直線", "", "5", "6", "7", "8", "", "", "0.1mm_0,0,0_実線_0mm", "", "c(Sheet1,C3)");
-			UI.Click(f, "button37", false, UI.File(xls));
+			// not run: a mark without its size (it threw), a cell of column AA, a range on a sheet not in the book
+			Row(4, "チェックＭｋ", "レ", "30", "70", "", "", "", "", "", "", "c(Sheet1,C2)");
+			Row(5, "文字列左", "", "20", "80", "100", "90", "", Font, "", Char, "c(Sheet1,AA2)");
+			Row(6, "Excelレンジ", "", "20", "100", "100", "120", "", "", "0.1mm_0,0,0_実線_0mm", "", "c(Sheet2,B2-C2)");
+			UI.Click(f, "button37", false, UI.File(xls), UI.Says("エクセルのセルの指定が違います。", "OK"));
 			Assert.Equal(new[] { "RenderText 20,30 80x10", "RenderText 30,50 10x10" }, Body.Select(Mm));
 			Assert.Equal(new[] { "東京都", "O" }, Body.Select(o => ((RenderText)o).Text));
 		}
@@ -290,6 +309,36 @@ namespace OverLayPrintMacro.Tests
 			Assert.Equal(new[] { "0", "2", "1" }, Enumerable.Range(1, 3).Select(r => sh.GetRow(r).GetCell(3).ToString()));
 			Assert.Empty(Body);
 			Assert.True(UI.Get<Button>(f, "button37").Enabled && !UI.Get<Button>(f, "button50").Visible);
+		}
+
+		// A layout row without a font is skipped and the rows below are still drawn (it ended the layout); options 3
+		// and 4 without a background and a two-letter column end the run with the buttons back (it returned, or
+		// threw); Cancel in option 4 erases the row's objects (they stayed).
+		[Fact]
+		public void Batch_skips_rows_and_ends_cleanly()
+		{
+			string xls = Xls(Path.Combine(dir, "batch.xls"), new[] { "AB", "", "1" });
+			Row(1, "直線", "", "5", "6", "7", "8", "", "", "0.1mm_0,0,0_実線_0mm");
+			Row(2, "文字列左", "", "20", "30", "100", "40", "", Font, "", Char, "c(Sheet1,B2)");
+			Action ended = () =>
+			{
+				Assert.Empty(Body);
+				Assert.True(UI.Get<Button>(f, "button37").Enabled && !UI.Get<Button>(f, "button50").Visible);
+				Assert.False((bool)UI.Field(f, "ExcelMacro"));
+			};
+			Func<string, int, Action<Form>> sel = (start, option) => Set("textBoxCell", start, Set("textBoxCellEnd", "D2", Set("radioButtonOpt" + option, true)));
+			foreach (int option in new[] { 3, 4 })
+			{
+				UI.Click(f, "button61", false, UI.File(xls), sel("B2", option), UI.Says("下絵データが有りません", "OK"));
+				ended();
+			}
+			UI.Click(f, "button61", false, UI.File(xls), sel("AA2", 1), UI.Says("セルの指定が違います", "OK"));
+			ended();
+			Background();
+			var drawn = new List<int>();
+			UI.Click(f, "button61", false, UI.File(xls), sel("B2", 4), d => { drawn.Add(Body.Count); UI.Press("Cancel")(d); });
+			Assert.Equal(new[] { 1 }, drawn);
+			ended();
 		}
 
 		[Fact]

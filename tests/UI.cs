@@ -93,6 +93,14 @@ namespace OverLayPrintMacro.Tests
 			Xunit.Assert.True(got != null && want.Zip(got, (a, b) => Math.Abs(a - b)).Max() <= mm, string.Join(", ", want.Select(v => v.ToString("0.0"))) + " <> " + (got == null ? "nothing" : string.Join(", ", got.Select(v => v.ToString("0.0")))));
 		}
 
+		// Whether both red lines of the working box's start cross run through pointStart.
+		public static bool StartCross(Form f)
+		{
+			System.Drawing.Point p = (System.Drawing.Point)Field(f, "pointStart");
+			var b = (System.Drawing.Bitmap)Get<PictureBox>(f, "pictureBox1").Image;
+			return b.GetPixel(p.X, 1).ToArgb() == System.Drawing.Color.Red.ToArgb() && b.GetPixel(1, p.Y).ToArgb() == System.Drawing.Color.Red.ToArgb();
+		}
+
 		// The working box, typed into the four spinners (X1, Y1, X2, Y2 in mm).
 		public static void Box(Form f, decimal x1, decimal y1, decimal x2, decimal y2)
 		{
