@@ -114,9 +114,10 @@ namespace OverLayPrintMacro.Tests
 				UI.Mouse(Num(f, 1), MouseButtons.Left, new Point(5, 5), true);
 				Assert.Equal(Color.Aquamarine, Num(f, 2).BackColor);
 				Num(f, 1).Value = 50;
-				Num(f, 2).Value = 40;
-				Assert.Equal(new[] { 50, 40, 110, 80.0 }, box());
 				Assert.True(UI.StartCross(f));
+				Num(f, 2).Value = 40;
+				Assert.True(UI.StartCross(f));
+				Assert.Equal(new[] { 50, 40, 110, 80.0 }, box());
 				UI.Mouse(Num(f, 1), MouseButtons.Left, new Point(5, 5), true);
 				Num(f, 1).Value = 40;
 				Assert.Equal(new[] { 40, 40, 110, 80.0 }, box());

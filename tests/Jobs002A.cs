@@ -221,9 +221,10 @@ namespace OverLayPrintMacro.Tests
 				UI.Box(f, 30, 40, 90, 70);
 				UI.Click(f, "numericUpDown1", true);
 				Nud(f, 1).Value = 50;
-				Nud(f, 2).Value = 100;
-				Assert.Equal(new decimal[] { 110, 130 }, new[] { Nud(f, 3).Value, Nud(f, 4).Value });
 				Assert.True(UI.StartCross(f));   // it stayed at the old start
+				Nud(f, 2).Value = 100;
+				Assert.True(UI.StartCross(f));
+				Assert.Equal(new decimal[] { 110, 130 }, new[] { Nud(f, 3).Value, Nud(f, 4).Value });
 				UI.Click(f, "numericUpDown2", true);
 				Nud(f, 1).Value = 60;
 				Assert.Equal(110m, Nud(f, 3).Value);
