@@ -489,13 +489,13 @@ namespace OverLayPrintMacro
             // All four boxes are in millimetres. Width and height are absolute differences, so
             // they are never negative whichever corner came first. X and Y stay at the first
             // point.
-            RenderX = (Unit)(numericUpDown1.Value.ToString() + "mm");
-            RenderY = (Unit)(numericUpDown2.Value.ToString() + "mm");
-            RenderX2 = (Unit)(numericUpDown3.Value.ToString() + "mm");
-            RenderY2 = (Unit)(numericUpDown4.Value.ToString() + "mm");
+            RenderX = numericUpDown1.Value.ToString() + "mm";
+            RenderY = numericUpDown2.Value.ToString() + "mm";
+            RenderX2 = numericUpDown3.Value.ToString() + "mm";
+            RenderY2 = numericUpDown4.Value.ToString() + "mm";
 
-            RenderWidth = (Unit)(Math.Abs(numericUpDown3.Value - numericUpDown1.Value).ToString() + "mm");
-            RenderHeight = (Unit)(Math.Abs(numericUpDown4.Value - numericUpDown2.Value).ToString() + "mm");
+            RenderWidth = Math.Abs(numericUpDown3.Value - numericUpDown1.Value).ToString() + "mm";
+            RenderHeight = Math.Abs(numericUpDown4.Value - numericUpDown2.Value).ToString() + "mm";
         }
 
         /// <summary>

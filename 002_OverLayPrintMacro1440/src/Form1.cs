@@ -258,7 +258,7 @@ namespace OverLayPrintMacro1440 {
             LineDef lf = new LineDef(C1lfWidth, C1lfColor, C1lfDashStyle);
             // Only a radius of exactly 0mm gives a plain rectangle. Any other radius becomes the
             // corner ellipse width and height.
-            if (C1Radius == (Unit)"0mm") {
+            if (C1Radius == "0mm") {
                 RenderRectangle rect = new RenderRectangle();
                 rect.X = RenderX;
                 rect.Y = RenderY;
@@ -368,14 +368,14 @@ namespace OverLayPrintMacro1440 {
             }
         }
         private void SetRenderSize() {
-            RenderX = (Unit)(numericUpDown1.Value + "mm");
-            RenderY = (Unit)(numericUpDown2.Value + "mm");
-            RenderX2 = (Unit)(numericUpDown3.Value + "mm");
-            RenderY2 = (Unit)(numericUpDown4.Value + "mm");
+            RenderX = numericUpDown1.Value + "mm";
+            RenderY = numericUpDown2.Value + "mm";
+            RenderX2 = numericUpDown3.Value + "mm";
+            RenderY2 = numericUpDown4.Value + "mm";
             // Width and height are absolute, so rectangles and text boxes always extend right and
             // down from X/Y, whichever way the end point lies.
-            RenderWidth = (Unit)(Math.Abs(numericUpDown3.Value - numericUpDown1.Value) + "mm");
-            RenderHeight = (Unit)(Math.Abs(numericUpDown4.Value - numericUpDown2.Value) + "mm");
+            RenderWidth = Math.Abs(numericUpDown3.Value - numericUpDown1.Value) + "mm";
+            RenderHeight = Math.Abs(numericUpDown4.Value - numericUpDown2.Value) + "mm";
         }
         /// <summary>
         /// 使用していたリソースをすべて解放します。
