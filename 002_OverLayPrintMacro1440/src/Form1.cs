@@ -292,10 +292,10 @@ namespace OverLayPrintMacro1440 {
         /// <param name="str">レンダーしたい文字</param>
         private void RenEvenText(string str) {
             int zz;
-            Unit ccvalue;
+            Unit Wid;
             Unit jj = RenderX;
 
-            ccvalue = Convert.ToString(Convert.ToDouble(RenderWidth.Value) / C1numEvenText) + "mm";
+            Wid = Convert.ToString(Convert.ToDouble(RenderWidth.Value) / C1numEvenText) + "mm";
 
             for (zz = 0; zz < C1numEvenText; zz++) {
                 C1.C1Preview.RenderText txt = new C1.C1Preview.RenderText();
@@ -321,7 +321,7 @@ namespace OverLayPrintMacro1440 {
                 + ((RenderX2.Value - RenderX.Value) * zz / C1numEvenText)
                 ) + "mm";
                 txt.Y = RenderY;
-                txt.Width = ccvalue;
+                txt.Width = Wid;
                 txt.Height = RenderHeight;
                 // フォーカスを合わしているSection()へ上記定義で生成したテキストオブジェクトを渡し描画します
                 c1PrintDocument1.Body.Children.Add(txt);
@@ -333,10 +333,10 @@ namespace OverLayPrintMacro1440 {
         // マクロ用
         private void RenEvenTextMacro(string str) {
             int zz;
-            Unit ccvalue;
+            Unit Wid;
             Unit jj = RenderX;
 
-            ccvalue = Convert.ToString(Convert.ToDouble(RenderWidth.Value) / M1numEvenText) + "mm";
+            Wid = Convert.ToString(Convert.ToDouble(RenderWidth.Value) / M1numEvenText) + "mm";
 
             for (zz = 0; zz < M1numEvenText; zz++) {
                 C1.C1Preview.RenderText txt = new C1.C1Preview.RenderText();
@@ -359,7 +359,7 @@ namespace OverLayPrintMacro1440 {
                 + ((RenderX2.Value - RenderX.Value) * zz / M1numEvenText)
                 ) + "mm";
                 txt.Y = RenderY;
-                txt.Width = ccvalue;
+                txt.Width = Wid;
                 txt.Height = RenderHeight;
                 // フォーカスを合わしているSection()へ上記定義で生成したテキストオブジェクトを渡し描画します
                 c1PrintDocument1.Body.Children.Add(txt);
