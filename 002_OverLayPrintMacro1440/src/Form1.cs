@@ -391,9 +391,9 @@ namespace OverLayPrintMacro1440 {
         }
 
         private Bitmap OutImage(Bitmap sourceImage) {
-            float kk, ll, mm;
+            float rr1, gg1, bb1;
 
-            if (grey) { kk = r1; ll = g1; mm = b1; } else { kk = 0f; ll = 0f; mm = 0f; }
+            if (grey) { rr1 = r1; gg1 = g1; bb1 = b1; } else { rr1 = 0f; gg1 = 0f; bb1 = 0f; }
 
             //ColorMatrix によるカラーマトリックスの作成
             float[][] aa = new float[5][];
@@ -402,18 +402,17 @@ namespace OverLayPrintMacro1440 {
             // likewise green and blue through g1 and b1, which gives a weighted grey. Otherwise
             // each channel keeps only its own gain. a1 in column 3 adds every colour channel into
             // alpha.
-            aa[0] = new float[5] { r1, kk, kk, a1, 0f };
-            aa[1] = new float[5] { ll, g1, ll, a1, 0f };
-            aa[2] = new float[5] { mm, mm, b1, a1, 0f };
+            aa[0] = new float[5] { r1, rr1, rr1, a1, 0f };
+            aa[1] = new float[5] { gg1, g1, gg1, a1, 0f };
+            aa[2] = new float[5] { bb1, bb1, b1, a1, 0f };
             aa[3] = new float[5] { 0f, 0f, 0f, 1f, 0f };
             // The last row holds constant offsets added to each output channel after the gains.
             aa[4] = new float[5] { r2, g2, b2, a2, 1f };
 
-            float[][] cm = aa;
             // マウスポインタを砂時計にする
             Cursor.Current = Cursors.WaitCursor;
 
-            ColorMatrix matrix = new ColorMatrix(cm);
+            ColorMatrix matrix = new ColorMatrix(aa);
             ImageAttributes ia = new ImageAttributes();
 
             //ImageAttributes の作成 ガンマ補正
