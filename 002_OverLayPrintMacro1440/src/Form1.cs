@@ -472,11 +472,11 @@ namespace OverLayPrintMacro1440 {
                         numericUpDown1.Value =
                         (decimal)(pointFStart.X
                         * 25.4f
-                        / (float)c1PrintPreviewControl1.PreviewPane.DpiX);
+                        / c1PrintPreviewControl1.PreviewPane.DpiX);
                         numericUpDown2.Value =
                         (decimal)(pointFStart.Y
                         * 25.4f
-                        / (float)c1PrintPreviewControl1.PreviewPane.DpiY);
+                        / c1PrintPreviewControl1.PreviewPane.DpiY);
                         break;
                     }
                 case System.Windows.Forms.MouseButtons.Right: {
@@ -485,11 +485,11 @@ namespace OverLayPrintMacro1440 {
                         numericUpDown3.Value =
                         (decimal)(pointFEnd.X
                         * 25.4f
-                        / (float)c1PrintPreviewControl1.PreviewPane.DpiX);
+                        / c1PrintPreviewControl1.PreviewPane.DpiX);
                         numericUpDown4.Value =
                         (decimal)(pointFEnd.Y
                         * 25.4f
-                        / (float)c1PrintPreviewControl1.PreviewPane.DpiY);
+                        / c1PrintPreviewControl1.PreviewPane.DpiY);
                         break;
                     }
             }
@@ -537,7 +537,7 @@ namespace OverLayPrintMacro1440 {
                 // mm to pane pixels: mm * dpi / 25.4. Example: 100mm at 96dpi is 377.95px. The
                 // pane point then goes through screen coordinates into pictureBox1 coordinates,
                 // plus the picture offset.
-                pointFStart.X = (float)numericUpDown1.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
+                pointFStart.X = (float)numericUpDown1.Value * c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
 
                 pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFStart);
                 pointScreen = this.PointToScreen(pt);
@@ -548,7 +548,7 @@ namespace OverLayPrintMacro1440 {
             } else {
                 if (numericUpDown1.Value < 0) numericUpDown1.Value = 0;
 
-                pointFStart.X = (float)numericUpDown1.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
+                pointFStart.X = (float)numericUpDown1.Value * c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
 
                 pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFStart);
                 pointScreen = this.PointToScreen(pt);
@@ -605,7 +605,7 @@ namespace OverLayPrintMacro1440 {
                 numericUpDown4.Value = numericUpDown2.Value + Convert.ToDecimal(RenderHeight.Value);
                 if (numericUpDown2.Value < 0) numericUpDown2.Value = 0;
 
-                pointFStart.Y = (float)numericUpDown2.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
+                pointFStart.Y = (float)numericUpDown2.Value * c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
 
                 pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFStart);
                 pointScreen = this.PointToScreen(pt);
@@ -616,7 +616,7 @@ namespace OverLayPrintMacro1440 {
             } else {
                 if (numericUpDown2.Value < 0) numericUpDown2.Value = 0;
 
-                pointFStart.Y = (float)numericUpDown2.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
+                pointFStart.Y = (float)numericUpDown2.Value * c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
 
                 pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFStart);
                 pointScreen = this.PointToScreen(pt);
@@ -630,7 +630,7 @@ namespace OverLayPrintMacro1440 {
         private void numericUpDown3_ValueChanged(object sender, EventArgs e) {
             if (numericUpDown3.Value < 0) numericUpDown3.Value = 0;
 
-            pointFEnd.X = (float)numericUpDown3.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
+            pointFEnd.X = (float)numericUpDown3.Value * c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
 
             Point pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFEnd);
             pointScreen = this.PointToScreen(pt);
@@ -643,7 +643,7 @@ namespace OverLayPrintMacro1440 {
         private void numericUpDown4_ValueChanged(object sender, EventArgs e) {
             if (numericUpDown4.Value < 0) numericUpDown4.Value = 0;
 
-            pointFEnd.Y = (float)numericUpDown4.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
+            pointFEnd.Y = (float)numericUpDown4.Value * c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
 
             Point pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFEnd);
             pointScreen = this.PointToScreen(pt);
@@ -668,10 +668,10 @@ namespace OverLayPrintMacro1440 {
 
                 // Zoom and scroll move document points on screen, so all four crosshair positions
                 // are recomputed from the mm fields, which stay authoritative.
-                pointFStart.X = (float)numericUpDown1.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
-                pointFStart.Y = (float)numericUpDown2.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
-                pointFEnd.X = (float)numericUpDown3.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
-                pointFEnd.Y = (float)numericUpDown4.Value * (float)c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
+                pointFStart.X = (float)numericUpDown1.Value * c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
+                pointFStart.Y = (float)numericUpDown2.Value * c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
+                pointFEnd.X = (float)numericUpDown3.Value * c1PrintPreviewControl1.PreviewPane.DpiX / 25.4f;
+                pointFEnd.Y = (float)numericUpDown4.Value * c1PrintPreviewControl1.PreviewPane.DpiY / 25.4f;
 
                 Point pt = c1PrintPreviewControl1.PreviewPane.DocumentToClient(0, pointFStart);
                 pointScreen = this.PointToScreen(pt);
