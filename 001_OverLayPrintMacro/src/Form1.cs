@@ -595,7 +595,7 @@ namespace OverLayPrintMacro
             {
                 return;
             }
-            int piOut;
+            int page;
             bool OK_start;
             bool OK_end;
             switch (e.Button)
@@ -605,12 +605,12 @@ namespace OverLayPrintMacro
                     // mm, e.g. 378 px at 96 dpi gives 100.01 mm. A left click sets the start
                     // corner and a right click sets the end corner. Each assignment raises
                     // ValueChanged, which moves the cross and the render box.
-                    OK_start = c1PrintPreviewControl1.PreviewPane.ClientToDocument(new Point(e.X, e.Y), out piOut, out pointFStart);
+                    OK_start = c1PrintPreviewControl1.PreviewPane.ClientToDocument(new Point(e.X, e.Y), out page, out pointFStart);
                     numericUpDown1.Value = (decimal)(pointFStart.X * 25.4f / c1PrintPreviewControl1.PreviewPane.DpiX);
                     numericUpDown2.Value = (decimal)(pointFStart.Y * 25.4f / c1PrintPreviewControl1.PreviewPane.DpiY);
                     break;
                 case MouseButtons.Right:
-                    OK_end = c1PrintPreviewControl1.PreviewPane.ClientToDocument(new Point(e.X, e.Y), out piOut, out pointFEnd);
+                    OK_end = c1PrintPreviewControl1.PreviewPane.ClientToDocument(new Point(e.X, e.Y), out page, out pointFEnd);
                     numericUpDown3.Value = (decimal)(pointFEnd.X * 25.4f / c1PrintPreviewControl1.PreviewPane.DpiX);
                     numericUpDown4.Value = (decimal)(pointFEnd.Y * 25.4f / c1PrintPreviewControl1.PreviewPane.DpiY);
                     break;

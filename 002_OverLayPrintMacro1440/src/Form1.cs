@@ -516,8 +516,8 @@ namespace OverLayPrintMacro1440 {
             if (crossFlag) {
                 try {
                     pictureBox1.Refresh();
-                } catch (Exception msg) {
-                    MessageBox.Show(msg.ToString());
+                } catch (Exception e) {
+                    MessageBox.Show(e.ToString());
                 }
                 crossFlag = false;
             }
