@@ -215,13 +215,13 @@ namespace OverLayPrintMacro
         /// When execFlag is set, the text column comes from execStr; otherwise it comes from the
         /// first line of richTextBox1.
         /// </summary>
-        private void RenderNumAdd(string b)
+        private void RenderNumAdd(string label)
         {
             string s;
 
             if (execFlag)
             {
-                switch (b)
+                switch (label)
                 {
                     case "文字列　　　　　":
                         s = execStr.Substring(0, Math.Min(execStr.Length, 11));
@@ -234,13 +234,13 @@ namespace OverLayPrintMacro
                         s = to11String(execStr);
                         break;
                     default:
-                        s = b;
+                        s = label;
                         break;
                 }
             }
             else
             {
-                switch (b)
+                switch (label)
                 {
                     case "文字列　　　　　":
                         // Lines is empty when the box holds no text, so this needs at least one
@@ -254,7 +254,7 @@ namespace OverLayPrintMacro
                         s = to11String(richTextBox1.Lines[0]);
                         break;
                     default:
-                        s = b;
+                        s = label;
                         break;
                 }
             }
@@ -263,7 +263,7 @@ namespace OverLayPrintMacro
             // above match them character for character. A label padded differently falls to the
             // default branch. Each row reads label ｜ X ｜ Y ｜ X2 ｜ Y2 ｜ text.
             listRender.Add(
-                b + " ｜ " +
+                label + " ｜ " +
                 UnitToRenderNum(RenderX) + " ｜ " +
                 UnitToRenderNum(RenderY) + " ｜ " +
                 UnitToRenderNum(RenderX2) + " ｜ " +
@@ -290,12 +290,12 @@ namespace OverLayPrintMacro
         /// <summary>
         /// 描画リストの途中に追加
         /// </summary>
-        private void RenderNumAdd(int i, string b)
+        private void RenderNumAdd(int i, string label)
         {
             string s;
             if (execFlag)
             {
-                switch (b)
+                switch (label)
                 {
                     case "文字列　　　　　":
                         s = to11String(execStr);
@@ -315,7 +315,7 @@ namespace OverLayPrintMacro
             }
             else
             {
-                switch (b)
+                switch (label)
                 {
                     case "文字列　　　　　":
                         s = to11String(richTextBox1.Lines[0]);
@@ -334,7 +334,7 @@ namespace OverLayPrintMacro
             // The row carries the current RenderX to RenderY2, not the coordinates of the row
             // already at position i.
             listRender.Insert(i,
-                b + " ｜ " +
+                label + " ｜ " +
                 UnitToRenderNum(RenderX) + " ｜ " +
                 UnitToRenderNum(RenderY) + " ｜ " +
                 UnitToRenderNum(RenderX2) + " ｜ " +

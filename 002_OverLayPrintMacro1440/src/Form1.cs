@@ -132,20 +132,20 @@ namespace OverLayPrintMacro1440 {
             if (alignmentFlag == 1) { renderType = "文字縦１列　　　"; } else if (alignmentFlag == 2 || alignmentFlag == 3) { renderType = "文字縦２列　　　"; } else { renderType = "文字列　　　　　"; }
             RenderNumAdd(renderType);
         }
-        private void RenderNumAdd(string b) {
+        private void RenderNumAdd(string label) {
             string a;
             if (!execFlag) {
                 // With execFlag set, the text shown comes from execStr. Otherwise it comes from
                 // the first line of richTextBox1.
-                switch (b) {
+                switch (label) {
                     //リッチテキストの時だけ
                     case "文字列　　　　　": { a = to11String(richTextBox1.Lines[0]); break; }
                     case "リッチテキスト　": { a = to11String(richTextBox1.Lines[0]); break; }
                     case "均等文字列　　　": { a = to11String(richTextBox1.Lines[0]); break; }
-                    default: { a = b; break; }
+                    default: { a = label; break; }
                 }
             } else {
-                switch (b) {
+                switch (label) {
                     //リッチテキストの時だけ
                     case "文字列　　　　　": {
                             a = execStr.Substring(0, Math.Min(execStr.Length, 11)); // 11に制限する
@@ -154,13 +154,13 @@ namespace OverLayPrintMacro1440 {
                         }
                     case "リッチテキスト　": { a = to11String(execStr); break; }
                     case "均等文字列　　　": { a = to11String(execStr); break; }
-                    default: { a = b; break; }
+                    default: { a = label; break; }
                 }
             }
             // Row layout is label ｜ X ｜ Y ｜ X2 ｜ Y2 ｜ text, all positions taken from the current
             // Render fields.
             listRender.Add(
-            b + " ｜ " + UnitToRenderNum(RenderX) + " ｜ " + UnitToRenderNum(RenderY) + " ｜ "
+            label + " ｜ " + UnitToRenderNum(RenderX) + " ｜ " + UnitToRenderNum(RenderY) + " ｜ "
             + UnitToRenderNum(RenderX2) + " ｜ " + UnitToRenderNum(RenderY2) + " ｜ "
             + a);
         }
@@ -180,10 +180,10 @@ namespace OverLayPrintMacro1440 {
         /// Same row layout as RenderNumAdd(string), but inserted at index i. Non-text labels get an
         /// empty text column here instead of repeating the label.
         /// </summary>
-        private void RenderNumAdd(int i, string b) {
+        private void RenderNumAdd(int i, string label) {
             string a;
             if (!execFlag) {
-                switch (b) {
+                switch (label) {
                     //リッチテキストの時だけ
                     case "文字列　　　　　": { a = to11String(richTextBox1.Lines[0]); break; }
                     case "リッチテキスト　": { a = to11String(richTextBox1.Lines[0]); break; }
@@ -191,7 +191,7 @@ namespace OverLayPrintMacro1440 {
                     default: { a = ""; break; }
                 }
             } else {
-                switch (b) {
+                switch (label) {
                     //リッチテキストの時だけ
                     case "文字列　　　　　": { a = to11String(execStr); break; }
                     case "リッチテキスト　": { a = to11String(execStr); break; }
@@ -201,7 +201,7 @@ namespace OverLayPrintMacro1440 {
             }
             listRender.Insert(
             i,
-            b + " ｜ " + UnitToRenderNum(RenderX) + " ｜ " + UnitToRenderNum(RenderY) + " ｜ "
+            label + " ｜ " + UnitToRenderNum(RenderX) + " ｜ " + UnitToRenderNum(RenderY) + " ｜ "
             + UnitToRenderNum(RenderX2) + " ｜ " + UnitToRenderNum(RenderY2) + " ｜ "
             + a);
         }
