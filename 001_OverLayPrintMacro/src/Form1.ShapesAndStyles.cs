@@ -483,9 +483,9 @@ namespace OverLayPrintMacro
             }
             else
             {
-                DialogResult a = System.Windows.Forms.MessageBox.Show("最終データをデータ消去しますか？", "データ消去",
+                DialogResult result = System.Windows.Forms.MessageBox.Show("最終データをデータ消去しますか？", "データ消去",
                     System.Windows.Forms.MessageBoxButtons.YesNo);
-                if (a == DialogResult.No) return;
+                if (result == DialogResult.No) return;
                 // Index of the most recently added item, which is the one removed from both lists.
                 int i = c1PrintDocument1.Body.Children.Count - 1;
                 c1PrintDocument1.Body.Children.RemoveAt(i);
@@ -505,9 +505,9 @@ namespace OverLayPrintMacro
             }
             else
             {
-                DialogResult a = System.Windows.Forms.MessageBox.Show("手順ロード後のデータをデータ消去しますか？", "データ消去",
+                DialogResult result = System.Windows.Forms.MessageBox.Show("手順ロード後のデータをデータ消去しますか？", "データ消去",
                     System.Windows.Forms.MessageBoxButtons.YesNo);
-                if (a == DialogResult.No) return;
+                if (result == DialogResult.No) return;
                 // Keeps the first numOfObjectL items and removes everything after them.
                 eraseLastRenders(numOfObjectL - 1, c1PrintDocument1.Body.Children.Count - 1);
                 c1PrintDocument1.Generate();
@@ -577,9 +577,9 @@ namespace OverLayPrintMacro
                 if (RenderX.Value < RenderAX.Value || RenderY.Value < RenderAY.Value ||
                     RenderX2.Value > RenderAX2.Value || RenderY2.Value > RenderAY2.Value)
                 {
-                    DialogResult a = System.Windows.Forms.MessageBox.Show("指定された矩形がマージン外です。\r 矩形を縮小して続けますか？", "範囲外",
+                    DialogResult result = System.Windows.Forms.MessageBox.Show("指定された矩形がマージン外です。\r 矩形を縮小して続けますか？", "範囲外",
                         System.Windows.Forms.MessageBoxButtons.YesNo);
-                    if (a == DialogResult.No) return;
+                    if (result == DialogResult.No) return;
                 }
                 RenderX = Math.Max(RenderX.Value, RenderAX.Value) + "mm";
                 RenderY = Math.Max(RenderY.Value, RenderAY.Value) + "mm";
@@ -606,40 +606,40 @@ namespace OverLayPrintMacro
 
         private void btnLineStyle(object sender, System.EventArgs e)
         {
-            penDialog a = new penDialog();
-            a.C1lfWidth = C1lfWidth;
-            a.C1lfColor = C1lfColor;
-            a.C1lfDashStylle = C1lfDashStyle;
-            a.C1radius = C1Radius;
+            penDialog pendl = new penDialog();
+            pendl.C1lfWidth = C1lfWidth;
+            pendl.C1lfColor = C1lfColor;
+            pendl.C1lfDashStylle = C1lfDashStyle;
+            pendl.C1radius = C1Radius;
             // The stored line settings change only on OK, and the summary is refreshed then. The
             // dialog is disposed either way.
-            if (a.ShowDialog(this) == DialogResult.OK)
+            if (pendl.ShowDialog(this) == DialogResult.OK)
             {
-                C1lfWidth = a.C1lfWidth;
-                    C1lfColor = a.C1lfColor;
-                    C1lfDashStyle = a.C1lfDashStylle;
-                    C1Radius = a.C1radius;
+                C1lfWidth = pendl.C1lfWidth;
+                    C1lfColor = pendl.C1lfColor;
+                    C1lfDashStyle = pendl.C1lfDashStylle;
+                    C1Radius = pendl.C1radius;
             fontDetailShow();
             }
-            a.Dispose();
+            pendl.Dispose();
         }
 
         private void btnCharSpace(object sender, System.EventArgs e)
         {
-            jikanDialog a = new jikanDialog();
+            jikanDialog jkD = new jikanDialog();
             // The dialog works with a plain number in millimetres. On OK it is stored back with
             // the "mm" suffix, so 0.5 becomes "0.5mm".
-            a.charSpacing = Convert.ToSingle(C1charSpacing.Value);
-            a.charWidth = C1charWidth;
-            a.lineSpacing = C1lineSpacing;
-            if (a.ShowDialog(this) == DialogResult.OK)
+            jkD.charSpacing = Convert.ToSingle(C1charSpacing.Value);
+            jkD.charWidth = C1charWidth;
+            jkD.lineSpacing = C1lineSpacing;
+            if (jkD.ShowDialog(this) == DialogResult.OK)
             {
-                C1charSpacing = Convert.ToString(a.charSpacing) + "mm";
-                C1charWidth = a.charWidth;
-                C1lineSpacing = a.lineSpacing;
+                C1charSpacing = Convert.ToString(jkD.charSpacing) + "mm";
+                C1charWidth = jkD.charWidth;
+                C1lineSpacing = jkD.lineSpacing;
                 fontDetailShow();
             }
-            a.Dispose();
+            jkD.Dispose();
         }
     }
 }
