@@ -218,14 +218,14 @@ namespace OverLayPrintMacro
             }
             else
             {
-                C1.C1Preview.LineDef lineDefW = new LineDef("0.1mm", C1lfColor);
+                C1.C1Preview.LineDef lineDef = new LineDef("0.1mm", C1lfColor);
                 //RenderRectangleを生成
                 C1.C1Preview.RenderRectangle rectangle = new C1.C1Preview.RenderRectangle();
                 rectangle.X = RenderX;
                 rectangle.Y = RenderY;
                 rectangle.Width = RenderWidth;
                 rectangle.Height = RenderHeight;
-                rectangle.Style.ShapeLine = lineDefW;
+                rectangle.Style.ShapeLine = lineDef;
                 //実色範囲指定の要ならRectangleタイプを変更する
                 SolidBrush sB = new SolidBrush(C1lfColor);
                 rectangle.Style.ShapeFillBrush = sB;
