@@ -326,63 +326,52 @@ namespace OverLayPrintMacro
         private void fontDetailShow()
         {
             textBox2.ForeColor = C1fontColor;
-            string mes;
+            string p_decoB;
             if (C1fontBold)
                 {
-                mes = " Bold ";
+                p_decoB = " Bold ";
             }
             else
             {
-                mes = "";
+                p_decoB = "";
             }
-            string uMes;
+            string p_decoI;
             if (C1fontItalic)
             {
-                uMes = " Italic ";
+                p_decoI = " Italic ";
             }else{
-                uMes ="";
+                p_decoI ="";
             }
-                string mes2;
+                string p_decoU;
                 if (C1fontUnderline)
                 {
-                    mes2 = " UnderL ";
+                    p_decoU = " UnderL ";
                 }
                 else
                 {
-                    mes2 = "";
+                    p_decoU = "";
                 }
-                    string mes3;
+                    string p_decoS;
                     if (C1fontStrikeout)
                     {
-                        mes3 = " SOut ";
+                        p_decoS = " SOut ";
                     }
                     else
                     {
-                        mes3 = "";
+                        p_decoS = "";
                     }
                         // Trim drops the spaces around the style flags, so with no flags set only
                         // the font name follows the label.
-                        textBox2.Text = "フォント：" + C1fontName + " " + (mes + mes2 +uMes + mes3).Trim();
+                        textBox2.Text = "フォント：" + C1fontName + " " + (p_decoB + p_decoU +p_decoI + p_decoS).Trim();
                         textBox2.Text = textBox2.Text + "\r\n";
-                        TextBox bCharCode = textBox2;
-                        object text = bCharCode.Text;
-                        object[] objArray = new object[] { text, "　　", C1fontSize, " Pt  " };
-                        bCharCode.Text = string.Concat(objArray);
-                        TextBox bfont = textBox2;
-                        text = bfont.Text;
-                        objArray = new object[] { text, "行間 ", C1lineSpacing, "% " };
-                        bfont.Text = string.Concat(objArray);
-                        TextBox charSpacing = textBox2;
-                        charSpacing.Text = charSpacing.Text + "字間 " + (string)C1charSpacing;
-                        TextBox charWidth = textBox2;
-                        text = charWidth.Text;
-                        objArray = new object[] { text, "　字幅　", C1charWidth, "%" };
-                        charWidth.Text = string.Concat(objArray);
+                        textBox2.Text = string.Concat(new object[] { textBox2.Text, "　　", C1fontSize, " Pt  " });
+                        textBox2.Text = string.Concat(new object[] { textBox2.Text, "行間 ", C1lineSpacing, "% " });
+                        textBox2.Text = textBox2.Text + "字間 " + C1charSpacing;
+                        textBox2.Text = string.Concat(new object[] { textBox2.Text, "　字幅　", C1charWidth, "%" });
                         textBox2.Text = textBox2.Text + "\r\n";
                         textBox1.ForeColor = C1lfColor;
-                        textBox1.Text = "ライン　：幅 " + (string)C1lfWidth + "  線種：" + mesOfDashStyle(C1lfDashStyle);
-                        TextBox radius = textBox1;
-                        radius.Text = radius.Text + " 矩形角半径 " + (string)C1Radius;
+                        textBox1.Text = "ライン　：幅 " + C1lfWidth + "  線種：" + mesOfDashStyle(C1lfDashStyle);
+                        textBox1.Text = textBox1.Text + " 矩形角半径 " + C1Radius;
                 gr3.Clear(pictureBox3.BackColor);
                 pen3.Dispose();
                 pen3 = new Pen(C1lfColor);
