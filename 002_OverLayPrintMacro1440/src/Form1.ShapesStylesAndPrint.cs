@@ -277,48 +277,48 @@ namespace OverLayPrintMacro1440
         {
             textBox2.ForeColor = C1fontColor;
 
-            string b, c, d, e;
+            string p_decoB, p_decoI, p_decoU, p_decoS;
 
             if (C1fontBold)
             {
-                b = " Bold ";
+                p_decoB = " Bold ";
             }
             else
             {
-                b = "";
+                p_decoB = "";
                 
             }
 
             if (C1fontItalic)
             {
-                c = " Italic ";
+                p_decoI = " Italic ";
             }
             else
             {
-                c = "";
+                p_decoI = "";
             }
 
             if (C1fontUnderline)
             {
-                d = " UnderL ";
+                p_decoU = " UnderL ";
             }
             else
             {
-                d = "";
+                p_decoU = "";
             }
 
             if (C1fontStrikeout)
             {
-                e = " SOut ";
+                p_decoS = " SOut ";
             }
             else
             {
-                e = "";
+                p_decoS = "";
             }
 
             // Trim removes only the outer spaces, so Bold with UnderL shows as "Bold  UnderL". The
             // order is Bold, UnderL, Italic, SOut.
-            textBox2.Text = "フォント：" + C1fontName + " " + (b + d + c + e).Trim();
+            textBox2.Text = "フォント：" + C1fontName + " " + (p_decoB + p_decoU + p_decoI + p_decoS).Trim();
             textBox2.Text += "\r\n";
 
 
@@ -547,43 +547,43 @@ namespace OverLayPrintMacro1440
             for (i = 0; i < 6; i++)
             {
 
-                string bol, it, u1, u2;
+                string p_decoB, p_decoI, p_decoS, p_decoU;
 
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontBold")))
                 {
-                    bol = " Bold ";
+                    p_decoB = " Bold ";
                 }
                 else 
                 {
-                    bol = "";
+                    p_decoB = "";
                 }
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontItalic")))
                 {
-                    it = " Italic ";
+                    p_decoI = " Italic ";
                 }
                 else
                 {
-                    it = "";
+                    p_decoI = "";
                 }
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontStrikeout")))
                 {
-                    u1 = " SOut ";
+                    p_decoS = " SOut ";
                 }
                 else
                 {
-                    u1 = "";
+                    p_decoS = "";
                 }
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontUnderline")))
                 {
-                    u2 = " UnderL ";
+                    p_decoU = " UnderL ";
                 }
                 else
                 {
-                    u2 = "";
+                    p_decoU = "";
                 }
 
                 listRender.Add("設定番号 " + Convert.ToString(i) + "  " + inif.IniReadValue("fonts" + Convert.ToString(i), "Name")+ "\r\n　　" +
-                "フォント：" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontName") + bol + it + u1 + u2 + 
+                "フォント：" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontName") + p_decoB + p_decoI + p_decoS + p_decoU + 
                 "\r\n　　" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontSize") + " Pt  " + "色 R,G,B(" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontColor") + ")  " + "行間 " + inif.IniReadValue("fonts" + Convert.ToString(i), "lineSpacing") + " %  " + "字間 " + inif.IniReadValue("fonts" + Convert.ToString(i), "charSpacing") + "  字幅 " + inif.IniReadValue("fonts" + Convert.ToString(i), "charWidth") + " %" +
                 "\r\n　　ライン　：幅 " + inif.IniReadValue("fonts" + Convert.ToString(i), "lfWidth") + "  色 R,G,B(" + inif.IniReadValue("fonts" + Convert.ToString(i), "lfCColor") + ")" +
                 "  線種  " + inif.IniReadValue("fonts" + Convert.ToString(i), "DashStyle") + "  矩形角半径 " + inif.IniReadValue("fonts" + Convert.ToString(i), "lfRadius"));
