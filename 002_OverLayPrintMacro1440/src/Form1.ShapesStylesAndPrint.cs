@@ -125,7 +125,7 @@ namespace OverLayPrintMacro1440
             System.Drawing.PointF scrp;
             // The scroll position is read before Generate and written back after it, so the
             // preview stays where the user was looking.
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -163,7 +163,7 @@ namespace OverLayPrintMacro1440
 
             //スクロールポジションの取得
             System.Drawing.PointF scrp;
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -402,7 +402,7 @@ namespace OverLayPrintMacro1440
 
                 //スクロールポジションの取得
                 System.Drawing.PointF scrp;
-                scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+                scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
                 //Each time you add new objects in the 1.2. Be sure to regenerate it.
                 c1PrintDocument1.Generate();
@@ -453,19 +453,19 @@ namespace OverLayPrintMacro1440
             }
 
             //範囲を収める
-            RenderX = (Unit)(Math.Max(RenderX.Value,RenderAX.Value) + "mm");
-            RenderY = (Unit)(Math.Max(RenderY.Value, RenderAY.Value) + "mm");
-            RenderX2 = (Unit)(Math.Min(RenderX2.Value, RenderAX2.Value) + "mm");
-            RenderY2 = (Unit)(Math.Min(RenderY2.Value, RenderAY2.Value) + "mm");
-            RenderWidth = (Unit)(Math.Abs(RenderX2.Value - RenderX.Value) + "mm");
-            RenderHeight = (Unit)(Math.Abs(RenderY2.Value - RenderY.Value) + "mm");
+            RenderX = Math.Max(RenderX.Value,RenderAX.Value) + "mm";
+            RenderY = Math.Max(RenderY.Value, RenderAY.Value) + "mm";
+            RenderX2 = Math.Min(RenderX2.Value, RenderAX2.Value) + "mm";
+            RenderY2 = Math.Min(RenderY2.Value, RenderAY2.Value) + "mm";
+            RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
+            RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
 
 
             RenRichText();
 
             //スクロールポジションの取得
             System.Drawing.PointF scrp;
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -480,7 +480,7 @@ namespace OverLayPrintMacro1440
             RenLine();
             //スクロールポジションの取得
             System.Drawing.PointF scrp;
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -523,7 +523,7 @@ namespace OverLayPrintMacro1440
             if (jkD.ShowDialog(this) == DialogResult.OK)
             {
 
-                C1charSpacing = (Unit)(Convert.ToString(jkD.charSpacing) + "mm");
+                C1charSpacing = Convert.ToString(jkD.charSpacing) + "mm";
                 C1charWidth = jkD.charWidth;
                 C1lineSpacing = jkD.lineSpacing;
 
@@ -686,7 +686,7 @@ namespace OverLayPrintMacro1440
 
                 //スクロールポジションの取得
                 System.Drawing.PointF scrp;
-                scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+                scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
                 //Each time you add new objects in the 1.2. Be sure to regenerate it.
                 c1PrintDocument1.Generate();
@@ -822,8 +822,8 @@ namespace OverLayPrintMacro1440
 
                                 ro2 = c1PrintDocument1.Body.Children[i];
 
-                                ro2.X = (Unit)(ro2.X.Value + offsetX + "mm");
-                                ro2.Y = (Unit)(ro2.Y.Value + offsetY + "mm");
+                                ro2.X = ro2.X.Value + offsetX + "mm";
+                                ro2.Y = ro2.Y.Value + offsetY + "mm";
 
                                 // Removing and reinserting at the same index keeps the body order,
                                 // which listRender relies on.
@@ -892,8 +892,8 @@ namespace OverLayPrintMacro1440
 
                                 ro3 = c1PrintDocument1.Body.Children[i];
 
-                                ro3.X = (Unit)(ro3.X.Value - offsetX + "mm");
-                                ro3.Y = (Unit)(ro3.Y.Value - offsetY + "mm");
+                                ro3.X = ro3.X.Value - offsetX + "mm";
+                                ro3.Y = ro3.Y.Value - offsetY + "mm";
 
                                 c1PrintDocument1.Body.Children.RemoveAt(i);
                                 c1PrintDocument1.Body.Children.Insert(i, ro3);
