@@ -644,11 +644,11 @@ namespace OverLayPrintMacro1440
                 //ファイル読み込み
                 RenderImage ri1 = new RenderImage();
 
-                string pdfPath = ofd.FileName;
+                string fileName = ofd.FileName;
 
                 // Image.FromFile keeps the file open while the image lives. The cast throws for
                 // images that are not bitmaps, such as metafiles chosen through "All files".
-                System.Drawing.Bitmap bm1 = (Bitmap)System.Drawing.Image.FromFile(pdfPath);
+                System.Drawing.Bitmap bm1 = (Bitmap)System.Drawing.Image.FromFile(fileName);
 
                 if (!fBitmap)                                   //画像フィルタを介さない
                 {
