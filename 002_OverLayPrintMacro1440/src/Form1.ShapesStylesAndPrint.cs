@@ -219,7 +219,7 @@ namespace OverLayPrintMacro1440
 
                 SetDocFont();
 
-                // Only a charset of 128, marked as Japanese by the existing comment, turns the IME
+                // Only a charset of 128, the Japanese one, turns the IME
                 // on for the rich text box. Any other charset turns it off.
                 if (fontDialog1.Font.GdiCharSet == 128)//日本語
                 {
