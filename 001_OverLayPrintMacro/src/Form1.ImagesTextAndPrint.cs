@@ -75,11 +75,11 @@ namespace OverLayPrintMacro
                 }
                 else
                 {
-                    int count = FormList.returnValue;//フォーム下部のボタン番号
+                    int returnNum = FormList.returnValue;//フォーム下部のボタン番号
                     // A value of -1 means no slot was chosen, so nothing is saved.
-                    if (count == -1) { FormList.Dispose(); return; }
+                    if (returnNum == -1) { FormList.Dispose(); return; }
                     String regWord = inputAnswer("設定ワードは？", "フォント/ライン設定登録", "日本語環境");
-                    this.saveFontsSet(count, regWord);
+                    this.saveFontsSet(returnNum, regWord);
                     FormList.Dispose();
                 }
 
@@ -141,9 +141,9 @@ namespace OverLayPrintMacro
                     FormList.Dispose();
                     return;
                 }
-                int count = FormList.returnValue;//フォーム下部のボタン番号
+                int returnNum = FormList.returnValue;//フォーム下部のボタン番号
                 FormList.Dispose();
-                this.loadFontsSet(count);
+                this.loadFontsSet(returnNum);
                 return;
             }
         }
@@ -823,8 +823,8 @@ namespace OverLayPrintMacro
             }
             else
             {
-                int count = FormList.returnValue;//フォーム下部のボタン番号
-                if (count == -1) { FormList.Dispose(); return; }
+                int returnNum = FormList.returnValue;//フォーム下部のボタン番号
+                if (returnNum == -1) { FormList.Dispose(); return; }
                 // Indices are removed from the highest down so earlier removals don't shift the
                 // ones still to go, which assumes returnList is in ascending order. Body.Children
                 // and listRender are removed together so they stay index-aligned.
