@@ -43,12 +43,12 @@ namespace OverLayPrintMacro1440
                     return;
                 }
             }
-            RenderX = (Unit)(Math.Max(RenderX.Value, RenderAX.Value) + "mm");
-            RenderY = (Unit)(Math.Max(RenderY.Value, RenderAY.Value) + "mm");
-            RenderX2 = (Unit)(Math.Min(RenderX2.Value, RenderAX2.Value) + "mm");
-            RenderY2 = (Unit)(Math.Min(RenderY2.Value, RenderAY2.Value) + "mm");
-            RenderWidth = (Unit)(Math.Abs(RenderX2.Value - RenderX.Value) + "mm");
-            RenderHeight = (Unit)(Math.Abs(RenderY2.Value - RenderY.Value) + "mm");
+            RenderX = Math.Max(RenderX.Value, RenderAX.Value) + "mm";
+            RenderY = Math.Max(RenderY.Value, RenderAY.Value) + "mm";
+            RenderX2 = Math.Min(RenderX2.Value, RenderAX2.Value) + "mm";
+            RenderY2 = Math.Min(RenderY2.Value, RenderAY2.Value) + "mm";
+            RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
+            RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
             
             if (C1alignment == 3 ||  C1alignment == 4 ||  C1alignment == 5 ||  C1alignment == 6)
             {
@@ -68,14 +68,14 @@ namespace OverLayPrintMacro1440
                     tateB = 1;
                     yokoB = richTextBox1.Lines[0].Length;
                 }
-                char[,] str = new char[yokoB, tateB];
+                char[,] ch = new char[yokoB, tateB];
                 if (C1alignment != 5 || C1alignment != 6)
                 {
                     for (int p = 0; p < richTextBox1.Lines.Length; p++)
                     {
                         for (int q = 0; q < tateB; q++)
                         {
-                            str[p, q] = System.Convert.ToChar("　");
+                            ch[p, q] = System.Convert.ToChar("　");
                         }
                     }
                 }
@@ -83,7 +83,7 @@ namespace OverLayPrintMacro1440
                 {
                     for (int q = 0; q < tateB; q++)
                     {
-                        str[0, q] = System.Convert.ToChar("　");
+                        ch[0, q] = System.Convert.ToChar("　");
                     }
                 }
                 if (C1alignment != 5 || C1alignment != 6)
@@ -92,14 +92,14 @@ namespace OverLayPrintMacro1440
                     {
                         for (int q = 0; q < richTextBox1.Lines[p].Length; q++)
                         {
-                            str[p, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[p]).Substring(q,1));
+                            ch[p, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[p]).Substring(q,1));
                         }
                     }
                 }
                 else
                 {
                     for (int q = 0; q < richTextBox1.Lines[0].Length; q++)
-                        str[0, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[0]).Substring(q, 1));
+                        ch[0, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[0]).Substring(q, 1));
                 }
                 if (C1alignment == 4)
                 {
@@ -109,11 +109,11 @@ namespace OverLayPrintMacro1440
                         {
                             if (q != 0)
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]);
+                                tString = tString + ch[q, p];
                             }
                             else
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]) + "\r";
+                                tString = tString + ch[q, p] + "\r";
                             }
                         }
 
@@ -130,11 +130,11 @@ namespace OverLayPrintMacro1440
                         {
                             if (q != richTextBox1.Lines.Length - 1)
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]);
+                                tString = tString + ch[q, p];
                             }
                             else
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]) + "\r";
+                                tString = tString + ch[q, p] + "\r";
                             }
                         }
 
@@ -152,11 +152,11 @@ namespace OverLayPrintMacro1440
                     for (int p = 0; p < richTextBox1.Lines[0].Length; p++)
                     {
 
-                        ofRich1[2*p] = str[0, p];
+                        ofRich1[2*p] = ch[0, p];
                         ofRich1[2 * p + 1] = '\r';
                         for (int j = 0; j < Zen1R.Length; j++)
                         {
-                            if (str[0, p] == Zen1R[j]) {ofRich1[2 * p] = '　';}
+                            if (ch[0, p] == Zen1R[j]) {ofRich1[2 * p] = '　';}
                         }
                     }
                     // 二行目
@@ -166,7 +166,7 @@ namespace OverLayPrintMacro1440
                         ofRich2[p] = '　';
                         for (int j = 0; j < Zen1R.Length; j++)
                         {
-                            if (str[0, p] == Zen1R[j]) { ofRich2[p] = Zen2R[j]; }
+                            if (ch[0, p] == Zen1R[j]) { ofRich2[p] = Zen2R[j]; }
                         }
                     }
                     C1alignmentflag = 1;
