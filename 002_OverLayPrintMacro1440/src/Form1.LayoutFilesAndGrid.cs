@@ -217,12 +217,12 @@ namespace OverLayPrintMacro1440
             else
             {
                 C1.C1Preview.RenderImage img2 = new C1.C1Preview.RenderImage();
-                string strr = openFileDialog.FileName;
+                string fileName = openFileDialog.FileName;
                 openFileDialog.Dispose();
                 // 下絵の仕様は、ファイル入力とクリップボード入力
                 // 画像の入力
                 //------------------------                //画像ファイルを開く
-                Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(strr);
+                Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(fileName);
                 
                 if(pp==false)
                 {
@@ -247,8 +247,8 @@ namespace OverLayPrintMacro1440
                 RenderY = img2.Y;
                 RenderHeight = img2.Height;
                 RenderWidth = img2.Width;
-                RenderX2 = (Unit)(RenderX.Value + tomm((Unit)RenderWidth.Value).Value + "mm");
-                RenderY2 = (Unit)(RenderY.Value + tomm((Unit)RenderHeight.Value).Value + "mm");
+                RenderX2 = RenderX.Value + tomm(RenderWidth.Value).Value + "mm";
+                RenderY2 = RenderY.Value + tomm(RenderHeight.Value).Value + "mm";
 
                 numericUpDown1.Value = (decimal)RenderX.Value;
                 numericUpDown2.Value = (decimal)img2.Y.Value;
