@@ -31,14 +31,14 @@ namespace OverLayPrintMacro
 
 			if (svf.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 				c1PrintDocument1.Save(svf.FileName);
-				String s1 = svf.FileName;
+				String fileName = svf.FileName;
 				// Strips the extension, e.g. "a.C1D" gives "a". The .C1L, .C1O and .C1W files
 				// share that base name.
-				String s2 = Path.ChangeExtension(s1, null);
-				String fileName2 = s2 + ".C1L";
+				String basePath = Path.ChangeExtension(fileName, null);
+				String listFileName = basePath + ".C1L";
 
         // Code page 932 must match the encoding the loader reads with.
-        System.IO.StreamWriter myFile = new StreamWriter(fileName2, false, System.Text.Encoding.GetEncoding(932));
+        System.IO.StreamWriter myFile = new StreamWriter(listFileName, false, System.Text.Encoding.GetEncoding(932));
 				// Writes one line per body item in Children order. Clear and page lookup rely on
 				// matching indices.
 				for (int i=0;i<=listRender.Count-1; i++) {
@@ -50,7 +50,7 @@ namespace OverLayPrintMacro
 
 				numOfObjectL = c1PrintDocument1.Body.Children.Count;
 
-				string prtSetWO = s2 + ".C1O";  // prt setting Owner
+				string prtSetWO = basePath + ".C1O";  // prt setting Owner
 				// When ps is null no .C1O is written, and an existing file of that name stays and
 				// is read back on load.
 				if (ps != null) {
@@ -66,7 +66,7 @@ namespace OverLayPrintMacro
 					}
 				}
 
-				prtSetWO = s2 + ".C1W";  // prt setting Worker
+				prtSetWO = basePath + ".C1W";  // prt setting Worker
 				if (psr != null) {
 					FileStream fs = new FileStream(prtSetWO, FileMode.Create);
 					BinaryFormatter bf = new BinaryFormatter();
@@ -149,17 +149,17 @@ namespace OverLayPrintMacro
 				listRender.Clear();
 				c1PrintDocument1.Load(ldf.FileName);
 
-				String s1 = ldf.FileName;
-				String s2 = Path.ChangeExtension(s1, null);
-				String fileName2 = s2+".C1L";
+				String fileName = ldf.FileName;
+				String basePath = Path.ChangeExtension(fileName, null);
+				String listFileName = basePath+".C1L";
 
-        System.IO.StreamReader myFile = new StreamReader(fileName2, System.Text.Encoding.GetEncoding(932));
+        System.IO.StreamReader myFile = new StreamReader(listFileName, System.Text.Encoding.GetEncoding(932));
 				while (myFile.Peek()>-1) {
 					listRender.Add(myFile.ReadLine());
 				}
 				myFile.Close();
 
-				String prtSetWO = s2 + ".C1O";
+				String prtSetWO = basePath + ".C1O";
 				if (System.IO.File.Exists(prtSetWO)) {
 					FileStream fs = new FileStream(prtSetWO, FileMode.Open);
 					BinaryFormatter bf = new BinaryFormatter();
@@ -179,7 +179,7 @@ namespace OverLayPrintMacro
 					}
 				}
 
-				prtSetWO = s2 + ".C1W";
+				prtSetWO = basePath + ".C1W";
 				if (System.IO.File.Exists(prtSetWO)) {
 					FileStream fs = new FileStream(prtSetWO, FileMode.Open);
 					BinaryFormatter bf = new BinaryFormatter();

@@ -329,10 +329,10 @@ namespace OverLayPrintMacro1440
             if (savefiledialog.ShowDialog() == DialogResult.OK)
             {
                 c1PrintDocument1.Save(savefiledialog.FileName);
-                string tt = savefiledialog.FileName;
-                string saveC1Ltring = tt.Substring(0, tt.LastIndexOf(".")) + ".C1L";
+                string fileName = savefiledialog.FileName;
+                string listFileName = fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1L";
 		// writeのエンコーディングをデフォルトのUTF8から日本語に変更　手打ち
-                StreamWriter sw = new StreamWriter(saveC1Ltring, false, System.Text.Encoding.GetEncoding(932));
+                StreamWriter sw = new StreamWriter(listFileName, false, System.Text.Encoding.GetEncoding(932));
                 for (int i = 0; i <= listRender.Count - 1; i++)
                 {
                     sw.WriteLine(listRender[i]);
@@ -343,7 +343,7 @@ namespace OverLayPrintMacro1440
                 // プリンター設定もセーブする
                 if (ps != null)
                 {
-                    FileStream fs = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Create);
+                    FileStream fs = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Create);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     try
                     {
@@ -362,7 +362,7 @@ namespace OverLayPrintMacro1440
                 // プリンタdefault条件
                 if (psr != null)
                 {
-                    FileStream fs = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Create);
+                    FileStream fs = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Create);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     try
                     {
@@ -456,10 +456,10 @@ namespace OverLayPrintMacro1440
                 //--------------------------//
                 // リストボックスリスト化
                 //--------------------------//
-                string tt = openfiledialog.FileName;
-                string saveC1Ltring = tt.Substring(0, tt.LastIndexOf(".")) + ".C1L";
+                string fileName = openfiledialog.FileName;
+                string listFileName = fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1L";
 		// reaserのエンコーディングをデフォルトのUTF8から日本語に変更　手打ち
-                StreamReader sr = new StreamReader(saveC1Ltring,System.Text.Encoding.GetEncoding(932));
+                StreamReader sr = new StreamReader(listFileName,System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
                     listRender.Add(sr.ReadLine());
@@ -470,9 +470,9 @@ namespace OverLayPrintMacro1440
                 // プリンタ情報をロードする、なければ生成しない。
                 // 非シリアライズによる再生
                 //----------------------------
-                if (System.IO.File.Exists(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O"))
+                if (System.IO.File.Exists(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1O"))
                 {
-                    System.IO.FileStream fsBIN = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Open);
+                    System.IO.FileStream fsBIN = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Open);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     binaryFormatter.Binder = new PrinterSettingsBinder();
                     ps = null;
@@ -491,9 +491,9 @@ namespace OverLayPrintMacro1440
                     }
                 }
                 // プリンターデフォルト
-                if (System.IO.File.Exists(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W"))
+                if (System.IO.File.Exists(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1W"))
                 {
-                    FileStream fsBIN = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Open);
+                    FileStream fsBIN = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Open);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     binaryFormatter.Binder = new PrinterSettingsBinder();
                     psr = null;
