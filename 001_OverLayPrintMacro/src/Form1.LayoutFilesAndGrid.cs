@@ -110,7 +110,7 @@ namespace OverLayPrintMacro
 		{
 		  string buf;
 
-			Double re = (double)inUnit.Value;   // mm の元データを取得
+			Double re = inUnit.Value;   // mm の元データを取得
 			// The mm value is zero-padded, e.g. 12.34 becomes "012.3mm".
 			buf = string.Format("{0:000.0}", re) + "mm";
 
@@ -119,12 +119,12 @@ namespace OverLayPrintMacro
 
 
 		//文字列の左から指定数を取り出して返す閲数
-		private string toLeftString(string s, int num)
+		private string toLeftString(string s, int count)
 		{
 			string buf;
 
-			// Throws when num exceeds the string length.
-			buf = s.Substring(0, num);
+			// Throws when count exceeds the string length.
+			buf = s.Substring(0, count);
 
 			return buf;
 		}

@@ -398,8 +398,8 @@ namespace OverLayPrintMacro1440
                 {
                     return ;
                 }
-                int s = c1PrintDocument1.Body.Children.Count;
-                for (int j = s - 1; j >= 0; j--)
+                int n = c1PrintDocument1.Body.Children.Count;
+                for (int j = n - 1; j >= 0; j--)
                 {
                     c1PrintDocument1.Body.Children.RemoveAt(j);
                     listRender.RemoveAt(j);
@@ -411,21 +411,21 @@ namespace OverLayPrintMacro1440
         ////////////////////////////////
         ////////<summary> 描画内容３行文 </summary>
         ////////////////////////////////
-        private string UnitToRenderNum(Unit a)
+        private string UnitToRenderNum(Unit inUnit)
         {
-            string b;
-            double c = (double)a.Value;
-            b = String.Format("{0:000.0}", c)+"mm";
-            return b;
+            string buf;
+            double re = inUnit.Value;
+            buf = String.Format("{0:000.0}", re)+"mm";
+            return buf;
         }
 
         /////////////////////////////////////
         /////<summary> 番号切り出し </summary>
         ////////////////////////////////
-        private string toLeftString(string a, int num)
+        private string toLeftString(string s, int count)
         {
             string appx;
-            appx = a.Substring(0, num); // 4:Page___, 6:No___
+            appx = s.Substring(0, count); // 4:Page___, 6:No___
             return appx;
         }
         ///////////////////////////////////////
@@ -567,18 +567,18 @@ namespace OverLayPrintMacro1440
             return true;
         }
 
-        private byte setIkichi(byte a)
+        private byte setIkichi(byte s)
         {
-            byte b = 255;
-            if (a >= 255.0f * th)
+            byte btmp = 255;
+            if (s >= 255.0f * th)
             {
-                b = 255;
+                btmp = 255;
             }
             else
             {
-                b = a;
+                btmp = s;
             }
-            return b;
+            return btmp;
         }
 
         //////////////////////////////////
