@@ -530,7 +530,7 @@ namespace OverLayPrintMacro1440
         ////////////////////////////////////////
         private bool SetWB(ref System.Drawing.Bitmap bmp, double ikichi)        //画像を閾値でモノクロ化する
         {
-            int i1 = (int)(ikichi * 255);     //閾値を255で割った値
+            int Ikichi = (int)(ikichi * 255);     //閾値を255で割った値
             // 4byte 以上の場合対応24byteに変換
 
             if (bmp.PixelFormat == PixelFormat.Format32bppArgb)
@@ -542,28 +542,28 @@ namespace OverLayPrintMacro1440
             {
                 return false;
             }
-            int i2 = bmp.Width;   // 画像の横のサイズ
-            int i3 = bmp.Height;   // 画像の縦のサイズ
-            int i5;
-            byte b1;   //その場所のグレースケール(白黒256階調での濃度)
-            GdiPlusLib.BmpProc24 u = new GdiPlusLib.BmpProc24(bmp);
-            for (int ii = 0; ii < i3; ii++)
+            int W = bmp.Width;   // 画像の横のサイズ
+            int H = bmp.Height;   // 画像の縦のサイズ
+            int idx;
+            byte gray;   //その場所のグレースケール(白黒256階調での濃度)
+            GdiPlusLib.BmpProc24 bmpr = new GdiPlusLib.BmpProc24(bmp);
+            for (int y = 0; y < H; y++)
             {
-                for (int j2 = 0; j2 < i2; j2++)
+                for (int x = 0; x < W; x++)
                 {
-                    i5 = u.IndexR(j2, ii);
-                    b1 = (byte)((double)u[i5] * 0.299 + (double)u[i5 - 1] * 0.587 + (double)u[i5 - 2] * 0.114);
-                    if (b1 > i1)
+                    idx = bmpr.IndexR(x, y);
+                    gray = (byte)(bmpr[idx] * 0.299 + bmpr[idx - 1] * 0.587 + bmpr[idx - 2] * 0.114);
+                    if (gray > Ikichi)
                     {
-                        u[i5] = u[i5 - 1] = u[i5 - 2] = 255;
+                        bmpr[idx] = bmpr[idx - 1] = bmpr[idx - 2] = 255;
                     }
                     else
                     {
-                        u[i5 - 2] = u[i5 - 1] = u[i5] = b1;
+                        bmpr[idx - 2] = bmpr[idx - 1] = bmpr[idx] = gray;
                     }
                 }
             }
-            u.Dispose();
+            bmpr.Dispose();
             return true;
         }
 
