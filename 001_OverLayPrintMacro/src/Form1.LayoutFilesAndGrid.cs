@@ -481,7 +481,7 @@ namespace OverLayPrintMacro
       // Fewer than four fields, including an empty string, throws on indexing.
       ss1 = s1.Split('_');
 
-      M1lfWidth = (Unit)ss1[0];
+      M1lfWidth = ss1[0];
 
       string s2 = ss1[1];
       cc = s2.Split(',');
@@ -490,7 +490,7 @@ namespace OverLayPrintMacro
 
       M1lfDashStyle = dashStylefromDash(ss1[2]);
 
-      M1Radius = (Unit)ss1[3];
+      M1Radius = ss1[3];
     }
 
 		//  Grid 上の char 設定 String を配列に代入
@@ -500,7 +500,7 @@ namespace OverLayPrintMacro
       string[] ss1 = s1.Split('_');
 
       M1lineSpacing = Convert.ToInt32(ss1[0]);
-      M1charSpacing = (Unit)Convert.ToString(ss1[1]);
+      M1charSpacing = ss1[1];
       M1charWidth = Convert.ToInt32(ss1[2]);
     }
 

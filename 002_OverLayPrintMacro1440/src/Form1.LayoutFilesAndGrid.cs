@@ -819,11 +819,11 @@ namespace OverLayPrintMacro1440
         {
             string[] yy1, yy2;
             yy1 = jj.Split('_');
-            M1lfWidth = (Unit)yy1[0];
+            M1lfWidth = yy1[0];
             yy2 = (yy1[1]).Split(',');
             M1lfColor = System.Drawing.Color.FromArgb(System.Convert.ToInt32(yy2[0]), System.Convert.ToInt32(yy2[1]), System.Convert.ToInt32(yy2[2]));
             M1lfDashStyle = dashStylefromDash(yy1[2]);
-            M1Radius = (Unit)yy1[3];
+            M1Radius = yy1[3];
 
         }
 
@@ -833,7 +833,7 @@ namespace OverLayPrintMacro1440
             string[] yy;
             yy = jj.Split('_');
             M1lineSpacing = System.Convert.ToInt32(yy[0]);
-            M1charSpacing = (Unit)System.Convert.ToString(yy[1]);
+            M1charSpacing = yy[1];
             M1charWidth = System.Convert.ToInt32(yy[2]);
 
         }
