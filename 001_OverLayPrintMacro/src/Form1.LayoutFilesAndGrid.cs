@@ -549,14 +549,14 @@ namespace OverLayPrintMacro
 		private string fontToGrid()
 		{
 			string buf;
-			string psu;
-			string ov;
-			string col, col2;
+			string underline;
+			string strikeout;
+			string bold, italic;
 
-			if (C1fontBold) {col = "BL";} else {col = "  ";}
-			if (C1fontItalic) {col2 = "IT";} else {col2 = "  ";}
-			if (C1fontUnderline) {psu = "UL";} else {psu = "  ";}
-			if (C1fontStrikeout) {ov = "SO";} else {ov = "  ";}
+			if (C1fontBold) {bold = "BL";} else {bold = "  ";}
+			if (C1fontItalic) {italic = "IT";} else {italic = "  ";}
+			if (C1fontUnderline) {underline = "UL";} else {underline = "  ";}
+			if (C1fontStrikeout) {strikeout = "SO";} else {strikeout = "  ";}
 
 			// Gives "name_size_R,G,B_BL_IT_UL_SO", with two spaces for an unset flag. A font name
 			// containing '_' would shift every later field.
@@ -564,7 +564,7 @@ namespace OverLayPrintMacro
 				+ Convert.ToString(C1fontColor.R) + ","
 				+ Convert.ToString(C1fontColor.G) + ","
 				+ Convert.ToString(C1fontColor.B) + "_"
-				+ col + "_" + col2 + "_" + psu + "_" + ov;
+				+ bold + "_" + italic + "_" + underline + "_" + strikeout;
 
 			return buf;
 		}
