@@ -384,7 +384,7 @@ namespace OverLayPrintMacro
 			RenderImage renderImage1 = new RenderImage();
 			Bitmap bt = (Bitmap)Clipboard.GetImage();
 
-			renderImage1.Image = (Image)OutImage(bt);
+			renderImage1.Image = OutImage(bt);
 
 			renderImage1.X = this.RenderX;
 			renderImage1.Y = this.RenderY;
@@ -619,10 +619,10 @@ namespace OverLayPrintMacro
 				if (result2 == DialogResult.Cancel) return;
 
 				// Shift copies only the coordinate columns 3-6, then moves to the next row.
-				flex[flex.Row, 3] = (decimal)((double)RenderX.Value);
-				flex[flex.Row, 4] = (decimal)((double)RenderY.Value);
-				flex[flex.Row, 5] = (decimal)((double)RenderX2.Value);
-				flex[flex.Row, 6] = (decimal)((double)RenderY2.Value);
+				flex[flex.Row, 3] = (decimal)RenderX.Value;
+				flex[flex.Row, 4] = (decimal)RenderY.Value;
+				flex[flex.Row, 5] = (decimal)RenderX2.Value;
+				flex[flex.Row, 6] = (decimal)RenderY2.Value;
 				flex.Row++;
 				return;
 			}
@@ -631,10 +631,10 @@ namespace OverLayPrintMacro
 				"確認", MessageBoxButtons.OKCancel);
 			if (result3 == DialogResult.Cancel) return;
 
-			flex[flex.Row, 3] = (decimal)((double)RenderX.Value);
-			flex[flex.Row, 4] = (decimal)((double)RenderY.Value);
-			flex[flex.Row, 5] = (decimal)((double)RenderX2.Value);
-			flex[flex.Row, 6] = (decimal)((double)RenderY2.Value);
+			flex[flex.Row, 3] = (decimal)RenderX.Value;
+			flex[flex.Row, 4] = (decimal)RenderY.Value;
+			flex[flex.Row, 5] = (decimal)RenderX2.Value;
+			flex[flex.Row, 6] = (decimal)RenderY2.Value;
 
 			if (Convert.ToString(flex[flex.Row, 1]) == "均等文字左" || Convert.ToString(flex[flex.Row, 1]) == "均等文字右") {
 				// Stored as the fill character in quotes, followed by the count.
