@@ -181,49 +181,49 @@ namespace OverLayPrintMacro1440
 							return;
 						}
 						string vstr = dlg2.rtfMacroText.Trim();
-						int char1en = vstr.Length;
+						int charLen = vstr.Length;
 						// hanToZen(vstr) is indexed by each position of vstr. Its result must be
 						// at least as long as the trimmed input, or Substring throws.
-						char[,] char2D = new char[1, char1en];
+						char[,] char2D = new char[1, charLen];
 						int intI;
 						// 文字と縦書きを合わせるセグメントビット配列
-						for (intI = 0; intI < char1en; intI++) char2D[0, intI] = Convert.ToChar("　");
+						for (intI = 0; intI < charLen; intI++) char2D[0, intI] = Convert.ToChar("　");
 						// 全角半角変換文字を2D配列に取り込む
-						for (intI = 0; intI < char1en; intI++) char2D[0, intI] = Convert.ToChar(hanToZen(vstr).Substring(intI, 1));
+						for (intI = 0; intI < charLen; intI++) char2D[0, intI] = Convert.ToChar(hanToZen(vstr).Substring(intI, 1));
 						// ofRich1 has two slots per character: the character, then "\r". For
 						// example, three characters give a 6-char string with each character on
 						// its own line.
 						ofRich1 = new char[vstr.Length * 2];
 						ofRich2 = new char[vstr.Length];
-						for (int a = 0; a < vstr.Length; a++)
+						for (int i = 0; i < vstr.Length; i++)
 						{
-							ofRich1[2 * a] = char2D[0, a];
-							ofRich1[2 * a + 1] = Convert.ToChar("\r");
+							ofRich1[2 * i] = char2D[0, i];
+							ofRich1[2 * i + 1] = Convert.ToChar("\r");
 							// 全角半角変換文字検査
 							for (intI = 0; intI < Zen1R.Length; intI++)
 							{
-								if (char2D[0, a] == Zen1R[intI])
+								if (char2D[0, i] == Zen1R[intI])
 								{
 									// A character found in Zen1R is blanked here. Its replacement
 									// goes into ofRich2 at the same position.
-									ofRich1[2 * a] = Convert.ToChar("　");
+									ofRich1[2 * i] = Convert.ToChar("　");
 								}
 							}
 						}
 						// ofRich2 has one slot per character. Every slot is a full-width space
 						// except where a Zen1R match puts the Zen2R character. It has no line
 						// breaks.
-						for (int a = 0; a < vstr.Length; a++)
+						for (int i = 0; i < vstr.Length; i++)
 						{
-							ofRich2[a] = Convert.ToChar("　");
+							ofRich2[i] = Convert.ToChar("　");
 							// 全角半角変換文字検査
 							for (intI = 0; intI < Zen1R.Length; intI++)
 							{
 								// Zen1R and Zen2R are read with the same index, so they must stay
 								// parallel and equal in length.
-								if (char2D[0, a] == Zen1R[intI])
+								if (char2D[0, i] == Zen1R[intI])
 								{
-									ofRich2[a] = Zen2R[intI];
+									ofRich2[i] = Zen2R[intI];
 								}
 							}
 						}
@@ -281,37 +281,37 @@ namespace OverLayPrintMacro1440
 							return;
 						}
 						string vstr = dlg3.rtfMacroText.Trim();
-						int char1en = vstr.Length;
-						char[,] char2D = new char[1, char1en];
+						int charLen = vstr.Length;
+						char[,] char2D = new char[1, charLen];
 						int intI;
 						// 文字と縦書きを合わせるセグメントビット配列
-						for (intI = 0; intI < char1en; intI++) char2D[0, intI] = Convert.ToChar("　");
+						for (intI = 0; intI < charLen; intI++) char2D[0, intI] = Convert.ToChar("　");
 						// 全角半角変換文字を2D配列に取り込む
-						for (intI = 0; intI < char1en; intI++) char2D[0, intI] = Convert.ToChar(hanToZen(vstr).Substring(intI, 1));
+						for (intI = 0; intI < charLen; intI++) char2D[0, intI] = Convert.ToChar(hanToZen(vstr).Substring(intI, 1));
 						ofRich1 = new char[vstr.Length * 2];
 						ofRich2 = new char[vstr.Length];
-						for (int a = 0; a < vstr.Length; a++)
+						for (int i = 0; i < vstr.Length; i++)
 						{
-							ofRich1[2 * a] = char2D[0, a];
-							ofRich1[2 * a + 1] = Convert.ToChar("\r");
+							ofRich1[2 * i] = char2D[0, i];
+							ofRich1[2 * i + 1] = Convert.ToChar("\r");
 							// 全角半角変換文字検査
 							for (intI = 0; intI < Zen1R.Length; intI++)
 							{
-								if (char2D[0, a] == Zen1R[intI])
+								if (char2D[0, i] == Zen1R[intI])
 								{
-									ofRich1[2 * a] = Convert.ToChar("　");
+									ofRich1[2 * i] = Convert.ToChar("　");
 								}
 							}
 						}
-						for (int a = 0; a < vstr.Length; a++)
+						for (int i = 0; i < vstr.Length; i++)
 						{
-							ofRich2[a] = Convert.ToChar("　");
+							ofRich2[i] = Convert.ToChar("　");
 							// 全角半角変換文字検査
 							for (intI = 0; intI < Zen1R.Length; intI++)
 							{
-								if (char2D[0, a] == Zen1R[intI])
+								if (char2D[0, i] == Zen1R[intI])
 								{
-									ofRich2[a] = Zen2R[intI];
+									ofRich2[i] = Zen2R[intI];
 								}
 							}
 						}
