@@ -746,10 +746,10 @@ namespace OverLayPrintMacro1440
 						flex.Row = flex.Row + 1;
 						return;
 					}
-					LineDef rLine2 = new LineDef(M1lfWidth, M1lfColor, M1lfDashStyle);
+					LineDef lineDef = new LineDef(M1lfWidth, M1lfColor, M1lfDashStyle);
 					// A line runs corner to corner from (X, Y) to (X2, Y2). The computed width and
 					// height are not used for it.
-					RenderLine rLine1 = new RenderLine(RenderX, RenderY, RenderX2, RenderY2, rLine2);
+					RenderLine rLine1 = new RenderLine(RenderX, RenderY, RenderX2, RenderY2, lineDef);
 					c1PrintDocument1.Body.Children.Add(rLine1);
 					renderType = "直線　　　　　　";
 					RenderNumAdd(renderType);
@@ -794,8 +794,7 @@ namespace OverLayPrintMacro1440
 						rRect1.Y = RenderY;
 						rRect1.Width = RenderWidth;
 						rRect1.Height = RenderHeight;
-						LineDef rRect2 = new LineDef(M1lfWidth, M1lfColor, M1lfDashStyle);
-						rRect1.Style.ShapeLine = rRect2;
+						rRect1.Style.ShapeLine = new LineDef(M1lfWidth, M1lfColor, M1lfDashStyle);
 						rRect1.Style.ShapeFillColor = System.Drawing.Color.Transparent;
 						c1PrintDocument1.Body.Children.Add(rRect1);
 						renderType = "矩形　　　　　　";
@@ -808,8 +807,7 @@ namespace OverLayPrintMacro1440
 						rRect1.Y = RenderY;
 						rRect1.Width = RenderWidth;
 						rRect1.Height = RenderHeight;
-						LineDef rRect2 = new LineDef(M1lfWidth, M1lfColor, M1lfDashStyle);
-						rRect1.Style.ShapeLine = rRect2;
+						rRect1.Style.ShapeLine = new LineDef(M1lfWidth, M1lfColor, M1lfDashStyle);
 						rRect1.Style.ShapeFillColor = System.Drawing.Color.Transparent;
 						rRect1.RoundRectangle.EllipseHeight = M1Radius;
 						rRect1.RoundRectangle.EllipseWidth = M1Radius;
