@@ -620,8 +620,8 @@ namespace OverLayPrintMacro
                                                 // loop after printing subtracts the same amount, so
                                                 // offsetX and offsetY must not change between the
                                                 // two loops.
-                                                ren2.X = ((double)ren2.X.Value + offsetX) + "mm";
-                                                ren2.Y = ((double)ren2.Y.Value + offsetY) + "mm";
+                                                ren2.X = (ren2.X.Value + offsetX) + "mm";
+                                                ren2.Y = (ren2.Y.Value + offsetY) + "mm";
                                                 // Removing and reinserting at the same index keeps
                                                 // the child order and count unchanged, so k stays
                                                 // valid for the rest of the loop.
@@ -680,8 +680,8 @@ namespace OverLayPrintMacro
 
                                                 }
                                                 ren2 = c1PrintDocument1.Body.Children[k];
-                                                ren2.X = ((double)ren2.X.Value - offsetX) + "mm";
-                                                ren2.Y = ((double)ren2.Y.Value - offsetY) + "mm";
+                                                ren2.X = (ren2.X.Value - offsetX) + "mm";
+                                                ren2.Y = (ren2.Y.Value - offsetY) + "mm";
                                                 c1PrintDocument1.Body.Children.RemoveAt(k);
                                                 c1PrintDocument1.Body.Children.Insert(k, ren2);
                                             }
@@ -741,8 +741,8 @@ namespace OverLayPrintMacro
 
                                                 }
                                                 ren3 = c1PrintDocument1.Body.Children[k];
-                                                ren3.X = ((double)ren3.X.Value + offsetX) + "mm";
-                                                ren3.Y = ((double)ren3.Y.Value + offsetY) + "mm";
+                                                ren3.X = (ren3.X.Value + offsetX) + "mm";
+                                                ren3.Y = (ren3.Y.Value + offsetY) + "mm";
                                                 c1PrintDocument1.Body.Children.RemoveAt(k);
                                                 c1PrintDocument1.Body.Children.Insert(k, ren3);
                                             }
@@ -828,8 +828,8 @@ namespace OverLayPrintMacro
 
                                                 }
                                                 ren3 = c1PrintDocument1.Body.Children[k];
-                                                ren3.X = ((double)ren3.X.Value - offsetX) + "mm";
-                                                ren3.Y = ((double)ren3.Y.Value - offsetY) + "mm";
+                                                ren3.X = (ren3.X.Value - offsetX) + "mm";
+                                                ren3.Y = (ren3.Y.Value - offsetY) + "mm";
                                                 c1PrintDocument1.Body.Children.RemoveAt(k);
                                                 c1PrintDocument1.Body.Children.Insert(k, ren3);
                                             }
@@ -1239,8 +1239,8 @@ namespace OverLayPrintMacro
                                 RenderY = Convert.ToString(flex[flex.Row, 4]) + "mm";
                                 // X2 and Y2 are derived here, but the mark is always a 10mm by
                                 // 10mm box placed at columns 3 and 4.
-                                RenderX2 = (Convert.ToDouble(RenderX.Value) + 10) + "mm";
-                                RenderY2 = (Convert.ToDouble(RenderY.Value) + 10) + "mm";
+                                RenderX2 = (RenderX.Value + 10) + "mm";
+                                RenderY2 = (RenderY.Value + 10) + "mm";
                                 RenderWidth = "10mm";
                                 RenderHeight = "10mm";
 
