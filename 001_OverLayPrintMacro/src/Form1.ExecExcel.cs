@@ -584,8 +584,8 @@ namespace OverLayPrintMacro
                                         // back after printing. All objects, template and row
                                         // alike, are shifted by offsetX/offsetY mm only for this
                                         // background-less print.
-                                        RenderObject ren = new RenderImage();
-                                        ren = c1PrintDocument1.PageLayout.Watermark;
+                                        RenderObject watermark = new RenderImage();
+                                        watermark = c1PrintDocument1.PageLayout.Watermark;
                                         if (offsetX != 0 || offsetY != 0)
                                         {
                                             for (int k = 0; k < c1PrintDocument1.Body.Children.Count; k++)
@@ -648,7 +648,7 @@ namespace OverLayPrintMacro
                                         // Restored after printing so the preview shows the
                                         // background again. The offsets are undone below and the
                                         // document regenerated.
-                                        c1PrintDocument1.PageLayout.Watermark = ren;
+                                        c1PrintDocument1.PageLayout.Watermark = watermark;
 
                                         if (offsetX != 0 || offsetY != 0)
                                         {
@@ -709,8 +709,8 @@ namespace OverLayPrintMacro
 
                                         // Same sequence as option 3, except that the user is asked
                                         // per row while the background is removed.
-                                        RenderObject ren2 = new RenderImage();
-                                        ren2 = c1PrintDocument1.PageLayout.Watermark;
+                                        RenderObject watermark = new RenderImage();
+                                        watermark = c1PrintDocument1.PageLayout.Watermark;
                                         if (offsetX != 0 || offsetY != 0)
                                         {
                                             for (int k = 0; k < c1PrintDocument1.Body.Children.Count; k++)
@@ -796,7 +796,7 @@ namespace OverLayPrintMacro
 
                                         // This runs for Yes, No and Cancel alike, so the
                                         // background is back whatever the answer.
-                                        c1PrintDocument1.PageLayout.Watermark = ren2;
+                                        c1PrintDocument1.PageLayout.Watermark = watermark;
 
                                         if (offsetX != 0 || offsetY != 0)
                                         {
