@@ -1276,29 +1276,29 @@ namespace OverLayPrintMacro
                                         // Marks 1 and 2 draw the letters O and P in Wingdings 2.
                                         // Marks 3 to 5 keep the style's font face and set only its
                                         // size and bold.
-                                        Font fonres = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
-                                        ren.Style.Font = fonres;
+                                        Font fontM1 = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        ren.Style.Font = fontM1;
                                         ren.Text = "O";
                                         break;
                                     case 2:
-                                        Font fonre = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
-                                        ren.Style.Font = fonre;//設定されているフォント
+                                        Font fontM2 = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        ren.Style.Font = fontM2;//設定されているフォント
                                         ren.Text = "P";
                                         break;
                                     case 3:
-                                        Font fon2 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        Font fontM3 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
                                         ren.Style.FontSize = fontSize2;
                                         ren.Style.FontBold = true;//設定されているフォント
                                         ren.Text = "o";
                                         break;
                                     case 4:
-                                        Font fo2 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        Font fontM4 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
                                         ren.Style.FontSize = fontSize2;
                                         ren.Style.FontBold = true;//設定されているフォント
                                         ren.Text = "*";
                                         break;
                                     case 5:
-                                        Font fo3 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        Font fontM5 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
                                         ren.Style.FontSize =  fontSize2;
                                         ren.Style.FontBold = true;//設定されているフォント
                                         ren.Text = "O";
