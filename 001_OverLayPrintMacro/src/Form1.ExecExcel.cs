@@ -1478,17 +1478,17 @@ namespace OverLayPrintMacro
                                 RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
                                 RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
 
-                                RenderRichText ren1 = new RenderRichText();
+                                RenderRichText renderRichText = new RenderRichText();
                                 // Never keeps the object whole instead of splitting it across
                                 // pages.
-                                ren1.SplitVertBehavior = SplitBehaviorEnum.Never;
-                                ren1.Rtf = richTextBox1.Rtf;
-                                ren1.X = RenderX;
-                                ren1.Y = RenderY;
-                                ren1.Width = RenderWidth;
-                                ren1.Height = RenderHeight;
+                                renderRichText.SplitVertBehavior = SplitBehaviorEnum.Never;
+                                renderRichText.Rtf = richTextBox1.Rtf;
+                                renderRichText.X = RenderX;
+                                renderRichText.Y = RenderY;
+                                renderRichText.Width = RenderWidth;
+                                renderRichText.Height = RenderHeight;
 
-                                c1PrintDocument1.Body.Children.Add(ren1);
+                                c1PrintDocument1.Body.Children.Add(renderRichText);
 
                                 renderType = "Excelレンジ";
                                 RenderNumAdd(renderType);
@@ -1527,15 +1527,15 @@ namespace OverLayPrintMacro
                                 // excelImage is read after getRangeObj ran with excelImageflag
                                 // true. It is set to null once added, so a later row never reuses
                                 // it.
-                                RenderImage ren7 = new RenderImage();
-                                ren7.SplitVertBehavior = SplitBehaviorEnum.Never;
-                                ren7.Image = excelImage;
-                                ren7.X = RenderX;
-                                ren7.Y = RenderY;
-                                ren7.Width = RenderWidth;
-                                ren7.Height = RenderHeight;
+                                RenderImage renderImage = new RenderImage();
+                                renderImage.SplitVertBehavior = SplitBehaviorEnum.Never;
+                                renderImage.Image = excelImage;
+                                renderImage.X = RenderX;
+                                renderImage.Y = RenderY;
+                                renderImage.Width = RenderWidth;
+                                renderImage.Height = RenderHeight;
 
-                                c1PrintDocument1.Body.Children.Add(ren7);
+                                c1PrintDocument1.Body.Children.Add(renderImage);
 
                                 renderType = "ExcelImage";
                                 RenderNumAdd(renderType);
