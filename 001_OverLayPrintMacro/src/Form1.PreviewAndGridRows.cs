@@ -193,8 +193,8 @@ namespace OverLayPrintMacro
         private void btnRemoveRow(object sender, EventArgs e)
         {
             // The number in the prompt is the same grid row index that column 0 displays.
-            DialogResult a = MessageBox.Show(System.Convert.ToString(flex.Row) + " 行目を削除します。", "確認", MessageBoxButtons.OKCancel);
-            if (a == System.Windows.Forms.DialogResult.Cancel) { return; }
+            DialogResult Res = MessageBox.Show(System.Convert.ToString(flex.Row) + " 行目を削除します。", "確認", MessageBoxButtons.OKCancel);
+            if (Res == System.Windows.Forms.DialogResult.Cancel) { return; }
             flex.RemoveItem(flex.Row);
         }
 
@@ -218,7 +218,7 @@ namespace OverLayPrintMacro
             {
                 RenderImage renderImage = new RenderImage();
                
-                renderImage.Image = (System.Drawing.Bitmap)f1.xpsImage;
+                renderImage.Image = f1.xpsImage;
                 renderImage.X = "0mm";
                 renderImage.Y = "0mm";
                 // The image is stretched to the full page size, which is also kept in BaseH and
@@ -244,10 +244,10 @@ namespace OverLayPrintMacro
                 numericUpDown3.ValueChanged -= new System.EventHandler(this.numericUpDown3_ValueChanged);
                 numericUpDown4.ValueChanged -= new System.EventHandler(this.numericUpDown4_ValueChanged);
 
-                numericUpDown1.Value = (decimal)(double)RenderX.Value;
-                numericUpDown2.Value = (decimal)(double)RenderY.Value;
-                numericUpDown3.Value = (decimal)(double)RenderX2.Value;
-                numericUpDown4.Value = (decimal)(double)RenderY2.Value;
+                numericUpDown1.Value = (decimal)RenderX.Value;
+                numericUpDown2.Value = (decimal)RenderY.Value;
+                numericUpDown3.Value = (decimal)RenderX2.Value;
+                numericUpDown4.Value = (decimal)RenderY2.Value;
 
                 numericUpDown1.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
                 numericUpDown2.ValueChanged += new System.EventHandler(this.numericUpDown2_ValueChanged);
@@ -295,7 +295,7 @@ MessageBoxButtons.YesNo);
             {
                 // Shift moves the top edge so the area height matches the current font size. 24pt
                 // / 2.4 gives 10mm, so Y becomes Y2 minus 10.
-                numericUpDown2.Value = (decimal)((float)numericUpDown4.Value - (((float)C1fontSize) / 2.4f));
+                numericUpDown2.Value = (decimal)((float)numericUpDown4.Value - (C1fontSize / 2.4f));
             }
             else
             {
