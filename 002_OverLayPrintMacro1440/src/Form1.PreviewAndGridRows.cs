@@ -270,7 +270,7 @@ namespace OverLayPrintMacro1440
             if (aXPS.ShowDialog(this) == DialogResult.OK)
             {
                 C1.C1Preview.RenderImage aImage = new C1.C1Preview.RenderImage();
-                aImage.Image = (System.Drawing.Image)((System.Drawing.Bitmap)aXPS.xpsImage);
+                aImage.Image = aXPS.xpsImage;
                 aImage.X = "0mm";
                 aImage.Y = "0mm";
                 // The image is stretched to the full page, and BaseH and BaseW keep that size.
@@ -308,7 +308,7 @@ namespace OverLayPrintMacro1440
                 // No adds it to the body and records it through RenderNumAdd.
                 if (DialogResult == System.Windows.Forms.DialogResult.Yes)
                 {
-                    c1PrintDocument1.PageLayout.Watermark = (C1.C1Preview.RenderObject)aImage;
+                    c1PrintDocument1.PageLayout.Watermark = aImage;
                 }
                 else
                 {
