@@ -367,7 +367,7 @@ namespace OverLayPrintMacro1440{
 
         #region 文字列レンダー設定
         
-        private void renTextPre(string a)
+        private void renTextPre(string textWord)
         {
 
             // The Overlay is set to null first, so only the render built here is shown once it is
@@ -435,7 +435,7 @@ namespace OverLayPrintMacro1440{
  			    textRender.Style.JustifyLastLine=false;
 
                                                     //■文字列の描写はこれ
-		        textRender.Text = a;
+		        textRender.Text = textWord;
         		c1PrintDocument1.PageLayout.Overlay=textRender;
 
             }
@@ -578,15 +578,15 @@ namespace OverLayPrintMacro1440{
                 string s1=orginalValue.Substring(0 , orginalValue.IndexOf("inhs"));
                 double inch=Convert.ToSingle(s1)/100f*25.4;
                 
-                return (Unit)(Convert.ToString(inch)+ "mm");
+                return Convert.ToString(inch)+ "mm";
                 
             } else if(orginalValue.Contains("mm"))
             {
-                return (Unit)orginalValue;
+                return orginalValue;
                 
             } else {
                 
-                return (Unit)orginalValue;
+                return orginalValue;
             }
         }
         
@@ -817,9 +817,9 @@ namespace OverLayPrintMacro1440{
                 // first line of the editor is used, after Trim. With text "AB", C1numEvenText 5
                 // and fill "*", the left setting gives "AB***" and the right setting gives
                 // "***AB". Text already longer than C1numEvenText is not cut.
-                strsp=richTextBox1.Lines[0].Trim().PadRight((int)C1numEvenText,Convert.ToChar(C1fillChar));
+                strsp=richTextBox1.Lines[0].Trim().PadRight(C1numEvenText,Convert.ToChar(C1fillChar));
             }else{
-                strsp=richTextBox1.Lines[0].Trim().PadLeft((int)C1numEvenText,Convert.ToChar(C1fillChar));
+                strsp=richTextBox1.Lines[0].Trim().PadLeft(C1numEvenText,Convert.ToChar(C1fillChar));
             }
             
             // Taking the absolute difference makes the size independent of which corner was
@@ -841,7 +841,7 @@ namespace OverLayPrintMacro1440{
 		    // Moves the Y value up from numericUpDown4 by C1fontSize/2.4. At 12 pt the offset is
 		    // 5, so 50 becomes 45. The result must stay within numericUpDown2's Minimum and
 		    // Maximum, or NumericUpDown.Value throws.
-		    numericUpDown2.Value=(decimal)((float)numericUpDown4.Value - (float)(C1fontSize/2.4f));
+		    numericUpDown2.Value=(decimal)((float)numericUpDown4.Value - (C1fontSize/2.4f));
         }
         
         
