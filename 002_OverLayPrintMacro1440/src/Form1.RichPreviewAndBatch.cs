@@ -31,14 +31,14 @@ namespace OverLayPrintMacro1440
             // The two rectangles are intersected. Left and top take the larger value, right and
             // bottom the smaller. X 10 and AX 15 give 15, X2 100 and AX2 90 give 90, so the width
             // is 75mm. Values are read as millimetres.
-            this.RenderX = (C1.C1Preview.Unit)(Math.Max(this.RenderX.Value, this.RenderAX.Value) + "mm");
-            this.RenderY = (C1.C1Preview.Unit)(Math.Max(this.RenderY.Value, this.RenderAY.Value) + "mm");
-            this.RenderX2 = (C1.C1Preview.Unit)(Math.Min(this.RenderX2.Value, this.RenderAX2.Value) + "mm");
-            this.RenderY2 = (C1.C1Preview.Unit)(Math.Min(this.RenderY2.Value, this.RenderAY2.Value) + "mm");
+            this.RenderX = Math.Max(this.RenderX.Value, this.RenderAX.Value) + "mm";
+            this.RenderY = Math.Max(this.RenderY.Value, this.RenderAY.Value) + "mm";
+            this.RenderX2 = Math.Min(this.RenderX2.Value, this.RenderAX2.Value) + "mm";
+            this.RenderY2 = Math.Min(this.RenderY2.Value, this.RenderAY2.Value) + "mm";
             // If the rectangles do not overlap, X2 falls left of X. Abs still gives a positive
             // size, anchored at the larger X.
-            this.RenderWidth = (C1.C1Preview.Unit)(Math.Abs(this.RenderX2.Value - this.RenderX.Value) + "mm");
-            this.RenderHeight = (C1.C1Preview.Unit)(Math.Abs(this.RenderY2.Value - this.RenderY.Value) + "mm");
+            this.RenderWidth = Math.Abs(this.RenderX2.Value - this.RenderX.Value) + "mm";
+            this.RenderHeight = Math.Abs(this.RenderY2.Value - this.RenderY.Value) + "mm";
 
             C1.C1Preview.RenderRichText r = new C1.C1Preview.RenderRichText();
             // The rich text is kept in one piece rather than split across pages.
@@ -200,12 +200,12 @@ namespace OverLayPrintMacro1440
                             }
                             // Only column 3 is tested for blank. Columns 4 to 6 are used as they
                             // stand. Corners 20,30 and 80,35 give a 60mm by 5mm box.
-                            RenderX = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 3]) + "mm");
-                            RenderY = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 4]) + "mm");
-                            RenderX2 = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 5]) + "mm");
-                            RenderY2 = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 6]) + "mm");
-                            RenderWidth = (C1.C1Preview.Unit)(Math.Abs(RenderX2.Value - RenderX.Value) + "mm");
-                            RenderHeight = (C1.C1Preview.Unit)(Math.Abs(RenderY2.Value - RenderY.Value) + "mm");
+                            RenderX = Convert.ToString(flex[flex.Row, 3]) + "mm";
+                            RenderY = Convert.ToString(flex[flex.Row, 4]) + "mm";
+                            RenderX2 = Convert.ToString(flex[flex.Row, 5]) + "mm";
+                            RenderY2 = Convert.ToString(flex[flex.Row, 6]) + "mm";
+                            RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
+                            RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
 
                             dataCnt++;
                             // pos1 is a field here, so options 2 and 4 can put the preview back at
@@ -555,8 +555,8 @@ namespace OverLayPrintMacro1440
                                             // reinserting it at the same index k keeps the order
                                             // of the children.
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value + offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value + offsetY) + "mm");
+                                            r.X = (r.X.Value + offsetX) + "mm";
+                                            r.Y = (r.Y.Value + offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
@@ -602,8 +602,8 @@ namespace OverLayPrintMacro1440
                                             }
 
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value - offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value - offsetY) + "mm");
+                                            r.X = (r.X.Value - offsetX) + "mm";
+                                            r.Y = (r.Y.Value - offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
@@ -654,8 +654,8 @@ namespace OverLayPrintMacro1440
                                             }
 
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value + offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value + offsetY) + "mm");
+                                            r.X = (r.X.Value + offsetX) + "mm";
+                                            r.Y = (r.Y.Value + offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
@@ -721,8 +721,8 @@ namespace OverLayPrintMacro1440
                                             }
 
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value - offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value - offsetY) + "mm");
+                                            r.X = (r.X.Value - offsetX) + "mm";
+                                            r.Y = (r.Y.Value - offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
