@@ -468,13 +468,13 @@ namespace OverLayPrintMacro1440
                                     }
                                     psr.Copies = short.Parse("1");
                                     c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
-                                    DialogResult fx;
+                                    DialogResult result;
                                     // Yes prints and writes 2. No writes 3 and saves an .xls
                                     // workbook at once. Cancel saves, erases this row's renders
                                     // and sets returnFlag, so the handler exits after this row.
-                                    fx = MessageBox.Show(content1, "通常個別印刷", MessageBoxButtons.YesNoCancel);
+                                    result = MessageBox.Show(content1, "通常個別印刷", MessageBoxButtons.YesNoCancel);
                                     content1 = "";
-                                    if (fx == DialogResult.Cancel)
+                                    if (result == DialogResult.Cancel)
                                     {
                                         if (excelXFlag == false) wb.Save(C1ExcelName);
                                         button50.Visible = false;
@@ -485,7 +485,7 @@ namespace OverLayPrintMacro1440
                                         dataCnt = 0;
                                         content1 = "";
                                     }
-                                    else if (fx == DialogResult.Yes)
+                                    else if (result == DialogResult.Yes)
                                     {
                                         outputRange0 = new OutputRange(1);
                                         c1PrintDocument1.Print(psr, outputRange0, true);
@@ -668,9 +668,9 @@ namespace OverLayPrintMacro1440
                                     // preview shows the row being asked about.
                                     c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
                                     ps.Copies = short.Parse("1");
-                                    fx = MessageBox.Show(content1, "下絵抜き個別印刷", MessageBoxButtons.YesNoCancel);
+                                    result = MessageBox.Show(content1, "下絵抜き個別印刷", MessageBoxButtons.YesNoCancel);
                                     content1 = "";
-                                    if (fx == DialogResult.Cancel)
+                                    if (result == DialogResult.Cancel)
                                     {
                                         if (excelXFlag == false) wb.Save(C1ExcelName);
                                         button50.Visible = false;
@@ -680,7 +680,7 @@ namespace OverLayPrintMacro1440
                                         eraseLastRenders(generateCnt - 1, c1PrintDocument1.Body.Children.Count - 1);
                                         dataCnt = 0;
                                     }
-                                    else if (fx == DialogResult.Yes)
+                                    else if (result == DialogResult.Yes)
                                     {
                                         outputRange = new OutputRange(1);
                                         c1PrintDocument1.Print(ps, outputRange, false);
