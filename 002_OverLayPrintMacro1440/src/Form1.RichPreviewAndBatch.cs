@@ -260,8 +260,8 @@ namespace OverLayPrintMacro1440
                                             // in ofRich2 is U+3000. The two strings are rendered
                                             // over the same area with third arguments 1 and 3.
                                             Char[,] M3textZxY;
-                                            String M3textLen = execStr.Trim();
-                                            int M3textCount = M3textLen.Length;
+                                            String M3text = execStr.Trim();
+                                            int M3textCount = M3text.Length;
 
                                             M3textZxY = new Char[1, M3textCount];
                                             for (int charIndex = 0; charIndex < M3textCount; charIndex++)
@@ -273,11 +273,11 @@ namespace OverLayPrintMacro1440
                                                 // hanToZen is called on the whole text once per
                                                 // character. Its result must be at least as long as
                                                 // the trimmed text, or Substring throws.
-                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3textLen).Substring(charIndex, 1));
+                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3text).Substring(charIndex, 1));
                                             }
-                                            ofRich1 = new char[M3textLen.Length * 2];
-                                            ofRich2 = new char[M3textLen.Length];
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            ofRich1 = new char[M3text.Length * 2];
+                                            ofRich2 = new char[M3text.Length];
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich1[2 * M3textCount2] = M3textZxY[0, M3textCount2];
                                                 ofRich1[2 * M3textCount2 + 1] = '\r';
@@ -289,7 +289,7 @@ namespace OverLayPrintMacro1440
                                                     }
                                                 }
                                             }
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich2[M3textCount2] = '\u3000';
                                                 // There is no break here, so if Zen1R holds a
@@ -318,8 +318,8 @@ namespace OverLayPrintMacro1440
                                         if (execStr.Trim() != "")
                                         {
                                             Char[,] M3textZxY;
-                                            String M3textLen = execStr.Trim();
-                                            int M3textCount = M3textLen.Length;
+                                            String M3text = execStr.Trim();
+                                            int M3textCount = M3text.Length;
 
                                             M3textZxY = new Char[1, M3textCount];
                                             for (int charIndex = 0; charIndex < M3textCount; charIndex++)
@@ -328,11 +328,11 @@ namespace OverLayPrintMacro1440
                                             }
                                             for (int charIndex = 0; charIndex < M3textCount; charIndex++)
                                             {
-                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3textLen).Substring(charIndex, 1));
+                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3text).Substring(charIndex, 1));
                                             }
-                                            ofRich1 = new char[M3textLen.Length * 2];
-                                            ofRich2 = new char[M3textLen.Length];
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            ofRich1 = new char[M3text.Length * 2];
+                                            ofRich2 = new char[M3text.Length];
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich1[2 * M3textCount2] = M3textZxY[0, M3textCount2];
                                                 ofRich1[2 * M3textCount2 + 1] = '\r';
@@ -344,7 +344,7 @@ namespace OverLayPrintMacro1440
                                                     }
                                                 }
                                             }
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich2[M3textCount2] = '\u3000';
                                                 for (int zenIndex = 0; zenIndex < Zen1R.Length; zenIndex++)
