@@ -290,10 +290,8 @@ namespace OverLayPrintMacro1440
 						}
 						break;
 					case 7:
-						string strcolmn;
-						strcolmn = inputAnswer("質問","質問は？",
+						flex[flex.Row,7] = inputAnswer("質問","質問は？",
 							Convert.ToString(flex[flex.Row,7]));
-						flex[flex.Row,7] = strcolmn;
 						textBox3.Text = Convert.ToString(flex[flex.Row,7]);	
 						break;
 
@@ -392,7 +390,7 @@ namespace OverLayPrintMacro1440
 							string [] devide;
 							devide  =
 								Convert.ToString(flex[flex.Row,9]).Trim().Split('_');
-							pen.C1lfWidth = (Unit)devide[0];
+							pen.C1lfWidth = devide[0];
 							string [] devide2;
 							devide2 = devide[1].Split(',');
 							pen.C1lfColor = Color.FromArgb(
@@ -400,7 +398,7 @@ namespace OverLayPrintMacro1440
 								Convert.ToInt32(devide2[1]),
 								Convert.ToInt32(devide2[2]));
 							pen.C1lfDashStylle = dashStylefromDash(devide[2]);
-							pen.C1radius = (Unit)devide[3];
+							pen.C1radius = devide[3];
 						}
 						else
 						{
