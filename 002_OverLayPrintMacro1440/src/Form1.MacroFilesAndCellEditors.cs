@@ -490,12 +490,12 @@ namespace OverLayPrintMacro1440
 		/// <summary>
 		/// 選択数値変換
 		/// </summary>
-		/// <param name="i"></param>
+		/// <param name="mark"></param>
 		/// <returns></returns>
-		private string toCheckChar(int i)
+		private string toCheckChar(int mark)
 		{
 			// チェックマーク変換
-			switch (i)
+			switch (mark)
 			{
 				// Codes 1 to 5 follow the order of "xレo*○" used by the grid editor, and any other
 				// code gives an empty string.
