@@ -584,8 +584,8 @@ namespace OverLayPrintMacro
                                         // back after printing. All objects, template and row
                                         // alike, are shifted by offsetX/offsetY mm only for this
                                         // background-less print.
-                                        RenderObject ren = new RenderImage();
-                                        ren = c1PrintDocument1.PageLayout.Watermark;
+                                        RenderObject watermark = new RenderImage();
+                                        watermark = c1PrintDocument1.PageLayout.Watermark;
                                         if (offsetX != 0 || offsetY != 0)
                                         {
                                             for (int k = 0; k < c1PrintDocument1.Body.Children.Count; k++)
@@ -620,8 +620,8 @@ namespace OverLayPrintMacro
                                                 // loop after printing subtracts the same amount, so
                                                 // offsetX and offsetY must not change between the
                                                 // two loops.
-                                                ren2.X = ((double)ren2.X.Value + offsetX) + "mm";
-                                                ren2.Y = ((double)ren2.Y.Value + offsetY) + "mm";
+                                                ren2.X = (ren2.X.Value + offsetX) + "mm";
+                                                ren2.Y = (ren2.Y.Value + offsetY) + "mm";
                                                 // Removing and reinserting at the same index keeps
                                                 // the child order and count unchanged, so k stays
                                                 // valid for the rest of the loop.
@@ -648,7 +648,7 @@ namespace OverLayPrintMacro
                                         // Restored after printing so the preview shows the
                                         // background again. The offsets are undone below and the
                                         // document regenerated.
-                                        c1PrintDocument1.PageLayout.Watermark = ren;
+                                        c1PrintDocument1.PageLayout.Watermark = watermark;
 
                                         if (offsetX != 0 || offsetY != 0)
                                         {
@@ -680,8 +680,8 @@ namespace OverLayPrintMacro
 
                                                 }
                                                 ren2 = c1PrintDocument1.Body.Children[k];
-                                                ren2.X = ((double)ren2.X.Value - offsetX) + "mm";
-                                                ren2.Y = ((double)ren2.Y.Value - offsetY) + "mm";
+                                                ren2.X = (ren2.X.Value - offsetX) + "mm";
+                                                ren2.Y = (ren2.Y.Value - offsetY) + "mm";
                                                 c1PrintDocument1.Body.Children.RemoveAt(k);
                                                 c1PrintDocument1.Body.Children.Insert(k, ren2);
                                             }
@@ -709,8 +709,8 @@ namespace OverLayPrintMacro
 
                                         // Same sequence as option 3, except that the user is asked
                                         // per row while the background is removed.
-                                        RenderObject ren2 = new RenderImage();
-                                        ren2 = c1PrintDocument1.PageLayout.Watermark;
+                                        RenderObject watermark = new RenderImage();
+                                        watermark = c1PrintDocument1.PageLayout.Watermark;
                                         if (offsetX != 0 || offsetY != 0)
                                         {
                                             for (int k = 0; k < c1PrintDocument1.Body.Children.Count; k++)
@@ -741,8 +741,8 @@ namespace OverLayPrintMacro
 
                                                 }
                                                 ren3 = c1PrintDocument1.Body.Children[k];
-                                                ren3.X = ((double)ren3.X.Value + offsetX) + "mm";
-                                                ren3.Y = ((double)ren3.Y.Value + offsetY) + "mm";
+                                                ren3.X = (ren3.X.Value + offsetX) + "mm";
+                                                ren3.Y = (ren3.Y.Value + offsetY) + "mm";
                                                 c1PrintDocument1.Body.Children.RemoveAt(k);
                                                 c1PrintDocument1.Body.Children.Insert(k, ren3);
                                             }
@@ -796,7 +796,7 @@ namespace OverLayPrintMacro
 
                                         // This runs for Yes, No and Cancel alike, so the
                                         // background is back whatever the answer.
-                                        c1PrintDocument1.PageLayout.Watermark = ren2;
+                                        c1PrintDocument1.PageLayout.Watermark = watermark;
 
                                         if (offsetX != 0 || offsetY != 0)
                                         {
@@ -828,8 +828,8 @@ namespace OverLayPrintMacro
 
                                                 }
                                                 ren3 = c1PrintDocument1.Body.Children[k];
-                                                ren3.X = ((double)ren3.X.Value - offsetX) + "mm";
-                                                ren3.Y = ((double)ren3.Y.Value - offsetY) + "mm";
+                                                ren3.X = (ren3.X.Value - offsetX) + "mm";
+                                                ren3.Y = (ren3.Y.Value - offsetY) + "mm";
                                                 c1PrintDocument1.Body.Children.RemoveAt(k);
                                                 c1PrintDocument1.Body.Children.Insert(k, ren3);
                                             }
@@ -1239,8 +1239,8 @@ namespace OverLayPrintMacro
                                 RenderY = Convert.ToString(flex[flex.Row, 4]) + "mm";
                                 // X2 and Y2 are derived here, but the mark is always a 10mm by
                                 // 10mm box placed at columns 3 and 4.
-                                RenderX2 = (Convert.ToDouble(RenderX.Value) + 10) + "mm";
-                                RenderY2 = (Convert.ToDouble(RenderY.Value) + 10) + "mm";
+                                RenderX2 = (RenderX.Value + 10) + "mm";
+                                RenderY2 = (RenderY.Value + 10) + "mm";
                                 RenderWidth = "10mm";
                                 RenderHeight = "10mm";
 
@@ -1276,29 +1276,29 @@ namespace OverLayPrintMacro
                                         // Marks 1 and 2 draw the letters O and P in Wingdings 2.
                                         // Marks 3 to 5 keep the style's font face and set only its
                                         // size and bold.
-                                        Font fonres = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
-                                        ren.Style.Font = fonres;
+                                        Font fontM1 = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        ren.Style.Font = fontM1;
                                         ren.Text = "O";
                                         break;
                                     case 2:
-                                        Font fonre = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
-                                        ren.Style.Font = fonre;//設定されているフォント
+                                        Font fontM2 = new Font("Wingdings 2", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        ren.Style.Font = fontM2;//設定されているフォント
                                         ren.Text = "P";
                                         break;
                                     case 3:
-                                        Font fon2 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        Font fontM3 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
                                         ren.Style.FontSize = fontSize2;
                                         ren.Style.FontBold = true;//設定されているフォント
                                         ren.Text = "o";
                                         break;
                                     case 4:
-                                        Font fo2 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        Font fontM4 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
                                         ren.Style.FontSize = fontSize2;
                                         ren.Style.FontBold = true;//設定されているフォント
                                         ren.Text = "*";
                                         break;
                                     case 5:
-                                        Font fo3 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
+                                        Font fontM5 = new Font("MS ゴシック", fontSize2, FontStyle.Bold, GraphicsUnit.Point, ((byte)(1)));
                                         ren.Style.FontSize =  fontSize2;
                                         ren.Style.FontBold = true;//設定されているフォント
                                         ren.Text = "O";
@@ -1478,17 +1478,17 @@ namespace OverLayPrintMacro
                                 RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
                                 RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
 
-                                RenderRichText ren1 = new RenderRichText();
+                                RenderRichText renderRichText = new RenderRichText();
                                 // Never keeps the object whole instead of splitting it across
                                 // pages.
-                                ren1.SplitVertBehavior = SplitBehaviorEnum.Never;
-                                ren1.Rtf = richTextBox1.Rtf;
-                                ren1.X = RenderX;
-                                ren1.Y = RenderY;
-                                ren1.Width = RenderWidth;
-                                ren1.Height = RenderHeight;
+                                renderRichText.SplitVertBehavior = SplitBehaviorEnum.Never;
+                                renderRichText.Rtf = richTextBox1.Rtf;
+                                renderRichText.X = RenderX;
+                                renderRichText.Y = RenderY;
+                                renderRichText.Width = RenderWidth;
+                                renderRichText.Height = RenderHeight;
 
-                                c1PrintDocument1.Body.Children.Add(ren1);
+                                c1PrintDocument1.Body.Children.Add(renderRichText);
 
                                 renderType = "Excelレンジ";
                                 RenderNumAdd(renderType);
@@ -1527,15 +1527,15 @@ namespace OverLayPrintMacro
                                 // excelImage is read after getRangeObj ran with excelImageflag
                                 // true. It is set to null once added, so a later row never reuses
                                 // it.
-                                RenderImage ren7 = new RenderImage();
-                                ren7.SplitVertBehavior = SplitBehaviorEnum.Never;
-                                ren7.Image = excelImage;
-                                ren7.X = RenderX;
-                                ren7.Y = RenderY;
-                                ren7.Width = RenderWidth;
-                                ren7.Height = RenderHeight;
+                                RenderImage renderImage = new RenderImage();
+                                renderImage.SplitVertBehavior = SplitBehaviorEnum.Never;
+                                renderImage.Image = excelImage;
+                                renderImage.X = RenderX;
+                                renderImage.Y = RenderY;
+                                renderImage.Width = RenderWidth;
+                                renderImage.Height = RenderHeight;
 
-                                c1PrintDocument1.Body.Children.Add(ren7);
+                                c1PrintDocument1.Body.Children.Add(renderImage);
 
                                 renderType = "ExcelImage";
                                 RenderNumAdd(renderType);

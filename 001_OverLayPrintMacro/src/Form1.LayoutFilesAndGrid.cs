@@ -31,14 +31,14 @@ namespace OverLayPrintMacro
 
 			if (svf.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 				c1PrintDocument1.Save(svf.FileName);
-				String s1 = svf.FileName;
+				String fileName = svf.FileName;
 				// Strips the extension, e.g. "a.C1D" gives "a". The .C1L, .C1O and .C1W files
 				// share that base name.
-				String s2 = Path.ChangeExtension(s1, null);
-				String fileName2 = s2 + ".C1L";
+				String basePath = Path.ChangeExtension(fileName, null);
+				String listFileName = basePath + ".C1L";
 
         // Code page 932 must match the encoding the loader reads with.
-        System.IO.StreamWriter myFile = new StreamWriter(fileName2, false, System.Text.Encoding.GetEncoding(932));
+        System.IO.StreamWriter myFile = new StreamWriter(listFileName, false, System.Text.Encoding.GetEncoding(932));
 				// Writes one line per body item in Children order. Clear and page lookup rely on
 				// matching indices.
 				for (int i=0;i<=listRender.Count-1; i++) {
@@ -50,7 +50,7 @@ namespace OverLayPrintMacro
 
 				numOfObjectL = c1PrintDocument1.Body.Children.Count;
 
-				string prtSetWO = s2 + ".C1O";  // prt setting Owner
+				string prtSetWO = basePath + ".C1O";  // prt setting Owner
 				// When ps is null no .C1O is written, and an existing file of that name stays and
 				// is read back on load.
 				if (ps != null) {
@@ -66,7 +66,7 @@ namespace OverLayPrintMacro
 					}
 				}
 
-				prtSetWO = s2 + ".C1W";  // prt setting Worker
+				prtSetWO = basePath + ".C1W";  // prt setting Worker
 				if (psr != null) {
 					FileStream fs = new FileStream(prtSetWO, FileMode.Create);
 					BinaryFormatter bf = new BinaryFormatter();
@@ -110,7 +110,7 @@ namespace OverLayPrintMacro
 		{
 		  string buf;
 
-			Double re = (double)inUnit.Value;   // mm の元データを取得
+			Double re = inUnit.Value;   // mm の元データを取得
 			// The mm value is zero-padded, e.g. 12.34 becomes "012.3mm".
 			buf = string.Format("{0:000.0}", re) + "mm";
 
@@ -119,12 +119,12 @@ namespace OverLayPrintMacro
 
 
 		//文字列の左から指定数を取り出して返す閲数
-		private string toLeftString(string s, int num)
+		private string toLeftString(string s, int count)
 		{
 			string buf;
 
-			// Throws when num exceeds the string length.
-			buf = s.Substring(0, num);
+			// Throws when count exceeds the string length.
+			buf = s.Substring(0, count);
 
 			return buf;
 		}
@@ -149,17 +149,17 @@ namespace OverLayPrintMacro
 				listRender.Clear();
 				c1PrintDocument1.Load(ldf.FileName);
 
-				String s1 = ldf.FileName;
-				String s2 = Path.ChangeExtension(s1, null);
-				String fileName2 = s2+".C1L";
+				String fileName = ldf.FileName;
+				String basePath = Path.ChangeExtension(fileName, null);
+				String listFileName = basePath+".C1L";
 
-        System.IO.StreamReader myFile = new StreamReader(fileName2, System.Text.Encoding.GetEncoding(932));
+        System.IO.StreamReader myFile = new StreamReader(listFileName, System.Text.Encoding.GetEncoding(932));
 				while (myFile.Peek()>-1) {
 					listRender.Add(myFile.ReadLine());
 				}
 				myFile.Close();
 
-				String prtSetWO = s2 + ".C1O";
+				String prtSetWO = basePath + ".C1O";
 				if (System.IO.File.Exists(prtSetWO)) {
 					FileStream fs = new FileStream(prtSetWO, FileMode.Open);
 					BinaryFormatter bf = new BinaryFormatter();
@@ -179,7 +179,7 @@ namespace OverLayPrintMacro
 					}
 				}
 
-				prtSetWO = s2 + ".C1W";
+				prtSetWO = basePath + ".C1W";
 				if (System.IO.File.Exists(prtSetWO)) {
 					FileStream fs = new FileStream(prtSetWO, FileMode.Open);
 					BinaryFormatter bf = new BinaryFormatter();
@@ -384,7 +384,7 @@ namespace OverLayPrintMacro
 			RenderImage renderImage1 = new RenderImage();
 			Bitmap bt = (Bitmap)Clipboard.GetImage();
 
-			renderImage1.Image = (Image)OutImage(bt);
+			renderImage1.Image = OutImage(bt);
 
 			renderImage1.X = this.RenderX;
 			renderImage1.Y = this.RenderY;
@@ -481,7 +481,7 @@ namespace OverLayPrintMacro
       // Fewer than four fields, including an empty string, throws on indexing.
       ss1 = s1.Split('_');
 
-      M1lfWidth = (Unit)ss1[0];
+      M1lfWidth = ss1[0];
 
       string s2 = ss1[1];
       cc = s2.Split(',');
@@ -490,7 +490,7 @@ namespace OverLayPrintMacro
 
       M1lfDashStyle = dashStylefromDash(ss1[2]);
 
-      M1Radius = (Unit)ss1[3];
+      M1Radius = ss1[3];
     }
 
 		//  Grid 上の char 設定 String を配列に代入
@@ -500,7 +500,7 @@ namespace OverLayPrintMacro
       string[] ss1 = s1.Split('_');
 
       M1lineSpacing = Convert.ToInt32(ss1[0]);
-      M1charSpacing = (Unit)Convert.ToString(ss1[1]);
+      M1charSpacing = ss1[1];
       M1charWidth = Convert.ToInt32(ss1[2]);
     }
 
@@ -549,14 +549,14 @@ namespace OverLayPrintMacro
 		private string fontToGrid()
 		{
 			string buf;
-			string psu;
-			string ov;
-			string col, col2;
+			string underline;
+			string strikeout;
+			string bold, italic;
 
-			if (C1fontBold) {col = "BL";} else {col = "  ";}
-			if (C1fontItalic) {col2 = "IT";} else {col2 = "  ";}
-			if (C1fontUnderline) {psu = "UL";} else {psu = "  ";}
-			if (C1fontStrikeout) {ov = "SO";} else {ov = "  ";}
+			if (C1fontBold) {bold = "BL";} else {bold = "  ";}
+			if (C1fontItalic) {italic = "IT";} else {italic = "  ";}
+			if (C1fontUnderline) {underline = "UL";} else {underline = "  ";}
+			if (C1fontStrikeout) {strikeout = "SO";} else {strikeout = "  ";}
 
 			// Gives "name_size_R,G,B_BL_IT_UL_SO", with two spaces for an unset flag. A font name
 			// containing '_' would shift every later field.
@@ -564,7 +564,7 @@ namespace OverLayPrintMacro
 				+ Convert.ToString(C1fontColor.R) + ","
 				+ Convert.ToString(C1fontColor.G) + ","
 				+ Convert.ToString(C1fontColor.B) + "_"
-				+ col + "_" + col2 + "_" + psu + "_" + ov;
+				+ bold + "_" + italic + "_" + underline + "_" + strikeout;
 
 			return buf;
 		}
@@ -619,10 +619,10 @@ namespace OverLayPrintMacro
 				if (result2 == DialogResult.Cancel) return;
 
 				// Shift copies only the coordinate columns 3-6, then moves to the next row.
-				flex[flex.Row, 3] = (decimal)((double)RenderX.Value);
-				flex[flex.Row, 4] = (decimal)((double)RenderY.Value);
-				flex[flex.Row, 5] = (decimal)((double)RenderX2.Value);
-				flex[flex.Row, 6] = (decimal)((double)RenderY2.Value);
+				flex[flex.Row, 3] = (decimal)RenderX.Value;
+				flex[flex.Row, 4] = (decimal)RenderY.Value;
+				flex[flex.Row, 5] = (decimal)RenderX2.Value;
+				flex[flex.Row, 6] = (decimal)RenderY2.Value;
 				flex.Row++;
 				return;
 			}
@@ -631,10 +631,10 @@ namespace OverLayPrintMacro
 				"確認", MessageBoxButtons.OKCancel);
 			if (result3 == DialogResult.Cancel) return;
 
-			flex[flex.Row, 3] = (decimal)((double)RenderX.Value);
-			flex[flex.Row, 4] = (decimal)((double)RenderY.Value);
-			flex[flex.Row, 5] = (decimal)((double)RenderX2.Value);
-			flex[flex.Row, 6] = (decimal)((double)RenderY2.Value);
+			flex[flex.Row, 3] = (decimal)RenderX.Value;
+			flex[flex.Row, 4] = (decimal)RenderY.Value;
+			flex[flex.Row, 5] = (decimal)RenderX2.Value;
+			flex[flex.Row, 6] = (decimal)RenderY2.Value;
 
 			if (Convert.ToString(flex[flex.Row, 1]) == "均等文字左" || Convert.ToString(flex[flex.Row, 1]) == "均等文字右") {
 				// Stored as the fill character in quotes, followed by the count.

@@ -218,14 +218,14 @@ namespace OverLayPrintMacro
             }
             else
             {
-                C1.C1Preview.LineDef lineDefW = new LineDef("0.1mm", C1lfColor);
+                C1.C1Preview.LineDef lineDef = new LineDef("0.1mm", C1lfColor);
                 //RenderRectangleを生成
                 C1.C1Preview.RenderRectangle rectangle = new C1.C1Preview.RenderRectangle();
                 rectangle.X = RenderX;
                 rectangle.Y = RenderY;
                 rectangle.Width = RenderWidth;
                 rectangle.Height = RenderHeight;
-                rectangle.Style.ShapeLine = lineDefW;
+                rectangle.Style.ShapeLine = lineDef;
                 //実色範囲指定の要ならRectangleタイプを変更する
                 SolidBrush sB = new SolidBrush(C1lfColor);
                 rectangle.Style.ShapeFillBrush = sB;
@@ -326,63 +326,52 @@ namespace OverLayPrintMacro
         private void fontDetailShow()
         {
             textBox2.ForeColor = C1fontColor;
-            string mes;
+            string p_decoB;
             if (C1fontBold)
                 {
-                mes = " Bold ";
+                p_decoB = " Bold ";
             }
             else
             {
-                mes = "";
+                p_decoB = "";
             }
-            string uMes;
+            string p_decoI;
             if (C1fontItalic)
             {
-                uMes = " Italic ";
+                p_decoI = " Italic ";
             }else{
-                uMes ="";
+                p_decoI ="";
             }
-                string mes2;
+                string p_decoU;
                 if (C1fontUnderline)
                 {
-                    mes2 = " UnderL ";
+                    p_decoU = " UnderL ";
                 }
                 else
                 {
-                    mes2 = "";
+                    p_decoU = "";
                 }
-                    string mes3;
+                    string p_decoS;
                     if (C1fontStrikeout)
                     {
-                        mes3 = " SOut ";
+                        p_decoS = " SOut ";
                     }
                     else
                     {
-                        mes3 = "";
+                        p_decoS = "";
                     }
                         // Trim drops the spaces around the style flags, so with no flags set only
                         // the font name follows the label.
-                        textBox2.Text = "フォント：" + C1fontName + " " + (mes + mes2 +uMes + mes3).Trim();
+                        textBox2.Text = "フォント：" + C1fontName + " " + (p_decoB + p_decoU +p_decoI + p_decoS).Trim();
                         textBox2.Text = textBox2.Text + "\r\n";
-                        TextBox bCharCode = textBox2;
-                        object text = bCharCode.Text;
-                        object[] objArray = new object[] { text, "　　", C1fontSize, " Pt  " };
-                        bCharCode.Text = string.Concat(objArray);
-                        TextBox bfont = textBox2;
-                        text = bfont.Text;
-                        objArray = new object[] { text, "行間 ", C1lineSpacing, "% " };
-                        bfont.Text = string.Concat(objArray);
-                        TextBox charSpacing = textBox2;
-                        charSpacing.Text = charSpacing.Text + "字間 " + (string)C1charSpacing;
-                        TextBox charWidth = textBox2;
-                        text = charWidth.Text;
-                        objArray = new object[] { text, "　字幅　", C1charWidth, "%" };
-                        charWidth.Text = string.Concat(objArray);
+                        textBox2.Text = string.Concat(new object[] { textBox2.Text, "　　", C1fontSize, " Pt  " });
+                        textBox2.Text = string.Concat(new object[] { textBox2.Text, "行間 ", C1lineSpacing, "% " });
+                        textBox2.Text = textBox2.Text + "字間 " + C1charSpacing;
+                        textBox2.Text = string.Concat(new object[] { textBox2.Text, "　字幅　", C1charWidth, "%" });
                         textBox2.Text = textBox2.Text + "\r\n";
                         textBox1.ForeColor = C1lfColor;
-                        textBox1.Text = "ライン　：幅 " + (string)C1lfWidth + "  線種：" + mesOfDashStyle(C1lfDashStyle);
-                        TextBox radius = textBox1;
-                        radius.Text = radius.Text + " 矩形角半径 " + (string)C1Radius;
+                        textBox1.Text = "ライン　：幅 " + C1lfWidth + "  線種：" + mesOfDashStyle(C1lfDashStyle);
+                        textBox1.Text = textBox1.Text + " 矩形角半径 " + C1Radius;
                 gr3.Clear(pictureBox3.BackColor);
                 pen3.Dispose();
                 pen3 = new Pen(C1lfColor);
@@ -483,9 +472,9 @@ namespace OverLayPrintMacro
             }
             else
             {
-                DialogResult a = System.Windows.Forms.MessageBox.Show("最終データをデータ消去しますか？", "データ消去",
+                DialogResult result = System.Windows.Forms.MessageBox.Show("最終データをデータ消去しますか？", "データ消去",
                     System.Windows.Forms.MessageBoxButtons.YesNo);
-                if (a == DialogResult.No) return;
+                if (result == DialogResult.No) return;
                 // Index of the most recently added item, which is the one removed from both lists.
                 int i = c1PrintDocument1.Body.Children.Count - 1;
                 c1PrintDocument1.Body.Children.RemoveAt(i);
@@ -505,9 +494,9 @@ namespace OverLayPrintMacro
             }
             else
             {
-                DialogResult a = System.Windows.Forms.MessageBox.Show("手順ロード後のデータをデータ消去しますか？", "データ消去",
+                DialogResult result = System.Windows.Forms.MessageBox.Show("手順ロード後のデータをデータ消去しますか？", "データ消去",
                     System.Windows.Forms.MessageBoxButtons.YesNo);
-                if (a == DialogResult.No) return;
+                if (result == DialogResult.No) return;
                 // Keeps the first numOfObjectL items and removes everything after them.
                 eraseLastRenders(numOfObjectL - 1, c1PrintDocument1.Body.Children.Count - 1);
                 c1PrintDocument1.Generate();
@@ -577,9 +566,9 @@ namespace OverLayPrintMacro
                 if (RenderX.Value < RenderAX.Value || RenderY.Value < RenderAY.Value ||
                     RenderX2.Value > RenderAX2.Value || RenderY2.Value > RenderAY2.Value)
                 {
-                    DialogResult a = System.Windows.Forms.MessageBox.Show("指定された矩形がマージン外です。\r 矩形を縮小して続けますか？", "範囲外",
+                    DialogResult result = System.Windows.Forms.MessageBox.Show("指定された矩形がマージン外です。\r 矩形を縮小して続けますか？", "範囲外",
                         System.Windows.Forms.MessageBoxButtons.YesNo);
-                    if (a == DialogResult.No) return;
+                    if (result == DialogResult.No) return;
                 }
                 RenderX = Math.Max(RenderX.Value, RenderAX.Value) + "mm";
                 RenderY = Math.Max(RenderY.Value, RenderAY.Value) + "mm";
@@ -606,40 +595,40 @@ namespace OverLayPrintMacro
 
         private void btnLineStyle(object sender, System.EventArgs e)
         {
-            penDialog a = new penDialog();
-            a.C1lfWidth = C1lfWidth;
-            a.C1lfColor = C1lfColor;
-            a.C1lfDashStylle = C1lfDashStyle;
-            a.C1radius = C1Radius;
+            penDialog pendl = new penDialog();
+            pendl.C1lfWidth = C1lfWidth;
+            pendl.C1lfColor = C1lfColor;
+            pendl.C1lfDashStylle = C1lfDashStyle;
+            pendl.C1radius = C1Radius;
             // The stored line settings change only on OK, and the summary is refreshed then. The
             // dialog is disposed either way.
-            if (a.ShowDialog(this) == DialogResult.OK)
+            if (pendl.ShowDialog(this) == DialogResult.OK)
             {
-                C1lfWidth = a.C1lfWidth;
-                    C1lfColor = a.C1lfColor;
-                    C1lfDashStyle = a.C1lfDashStylle;
-                    C1Radius = a.C1radius;
+                C1lfWidth = pendl.C1lfWidth;
+                    C1lfColor = pendl.C1lfColor;
+                    C1lfDashStyle = pendl.C1lfDashStylle;
+                    C1Radius = pendl.C1radius;
             fontDetailShow();
             }
-            a.Dispose();
+            pendl.Dispose();
         }
 
         private void btnCharSpace(object sender, System.EventArgs e)
         {
-            jikanDialog a = new jikanDialog();
+            jikanDialog jkD = new jikanDialog();
             // The dialog works with a plain number in millimetres. On OK it is stored back with
             // the "mm" suffix, so 0.5 becomes "0.5mm".
-            a.charSpacing = Convert.ToSingle(C1charSpacing.Value);
-            a.charWidth = C1charWidth;
-            a.lineSpacing = C1lineSpacing;
-            if (a.ShowDialog(this) == DialogResult.OK)
+            jkD.charSpacing = Convert.ToSingle(C1charSpacing.Value);
+            jkD.charWidth = C1charWidth;
+            jkD.lineSpacing = C1lineSpacing;
+            if (jkD.ShowDialog(this) == DialogResult.OK)
             {
-                C1charSpacing = Convert.ToString(a.charSpacing) + "mm";
-                C1charWidth = a.charWidth;
-                C1lineSpacing = a.lineSpacing;
+                C1charSpacing = Convert.ToString(jkD.charSpacing) + "mm";
+                C1charWidth = jkD.charWidth;
+                C1lineSpacing = jkD.lineSpacing;
                 fontDetailShow();
             }
-            a.Dispose();
+            jkD.Dispose();
         }
     }
 }

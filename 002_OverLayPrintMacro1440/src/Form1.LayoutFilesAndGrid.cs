@@ -43,12 +43,12 @@ namespace OverLayPrintMacro1440
                     return;
                 }
             }
-            RenderX = (Unit)(Math.Max(RenderX.Value, RenderAX.Value) + "mm");
-            RenderY = (Unit)(Math.Max(RenderY.Value, RenderAY.Value) + "mm");
-            RenderX2 = (Unit)(Math.Min(RenderX2.Value, RenderAX2.Value) + "mm");
-            RenderY2 = (Unit)(Math.Min(RenderY2.Value, RenderAY2.Value) + "mm");
-            RenderWidth = (Unit)(Math.Abs(RenderX2.Value - RenderX.Value) + "mm");
-            RenderHeight = (Unit)(Math.Abs(RenderY2.Value - RenderY.Value) + "mm");
+            RenderX = Math.Max(RenderX.Value, RenderAX.Value) + "mm";
+            RenderY = Math.Max(RenderY.Value, RenderAY.Value) + "mm";
+            RenderX2 = Math.Min(RenderX2.Value, RenderAX2.Value) + "mm";
+            RenderY2 = Math.Min(RenderY2.Value, RenderAY2.Value) + "mm";
+            RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
+            RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
             
             if (C1alignment == 3 ||  C1alignment == 4 ||  C1alignment == 5 ||  C1alignment == 6)
             {
@@ -68,14 +68,14 @@ namespace OverLayPrintMacro1440
                     tateB = 1;
                     yokoB = richTextBox1.Lines[0].Length;
                 }
-                char[,] str = new char[yokoB, tateB];
+                char[,] ch = new char[yokoB, tateB];
                 if (C1alignment != 5 || C1alignment != 6)
                 {
                     for (int p = 0; p < richTextBox1.Lines.Length; p++)
                     {
                         for (int q = 0; q < tateB; q++)
                         {
-                            str[p, q] = System.Convert.ToChar("　");
+                            ch[p, q] = System.Convert.ToChar("　");
                         }
                     }
                 }
@@ -83,7 +83,7 @@ namespace OverLayPrintMacro1440
                 {
                     for (int q = 0; q < tateB; q++)
                     {
-                        str[0, q] = System.Convert.ToChar("　");
+                        ch[0, q] = System.Convert.ToChar("　");
                     }
                 }
                 if (C1alignment != 5 || C1alignment != 6)
@@ -92,14 +92,14 @@ namespace OverLayPrintMacro1440
                     {
                         for (int q = 0; q < richTextBox1.Lines[p].Length; q++)
                         {
-                            str[p, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[p]).Substring(q,1));
+                            ch[p, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[p]).Substring(q,1));
                         }
                     }
                 }
                 else
                 {
                     for (int q = 0; q < richTextBox1.Lines[0].Length; q++)
-                        str[0, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[0]).Substring(q, 1));
+                        ch[0, q] = System.Convert.ToChar(hanToZen(richTextBox1.Lines[0]).Substring(q, 1));
                 }
                 if (C1alignment == 4)
                 {
@@ -109,11 +109,11 @@ namespace OverLayPrintMacro1440
                         {
                             if (q != 0)
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]);
+                                tString = tString + ch[q, p];
                             }
                             else
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]) + "\r";
+                                tString = tString + ch[q, p] + "\r";
                             }
                         }
 
@@ -130,11 +130,11 @@ namespace OverLayPrintMacro1440
                         {
                             if (q != richTextBox1.Lines.Length - 1)
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]);
+                                tString = tString + ch[q, p];
                             }
                             else
                             {
-                                tString = tString + System.Convert.ToChar(str[q, p]) + "\r";
+                                tString = tString + ch[q, p] + "\r";
                             }
                         }
 
@@ -152,11 +152,11 @@ namespace OverLayPrintMacro1440
                     for (int p = 0; p < richTextBox1.Lines[0].Length; p++)
                     {
 
-                        ofRich1[2*p] = str[0, p];
+                        ofRich1[2*p] = ch[0, p];
                         ofRich1[2 * p + 1] = '\r';
                         for (int j = 0; j < Zen1R.Length; j++)
                         {
-                            if (str[0, p] == Zen1R[j]) {ofRich1[2 * p] = '　';}
+                            if (ch[0, p] == Zen1R[j]) {ofRich1[2 * p] = '　';}
                         }
                     }
                     // 二行目
@@ -166,7 +166,7 @@ namespace OverLayPrintMacro1440
                         ofRich2[p] = '　';
                         for (int j = 0; j < Zen1R.Length; j++)
                         {
-                            if (str[0, p] == Zen1R[j]) { ofRich2[p] = Zen2R[j]; }
+                            if (ch[0, p] == Zen1R[j]) { ofRich2[p] = Zen2R[j]; }
                         }
                     }
                     C1alignmentflag = 1;
@@ -217,12 +217,12 @@ namespace OverLayPrintMacro1440
             else
             {
                 C1.C1Preview.RenderImage img2 = new C1.C1Preview.RenderImage();
-                string strr = openFileDialog.FileName;
+                string fileName = openFileDialog.FileName;
                 openFileDialog.Dispose();
                 // 下絵の仕様は、ファイル入力とクリップボード入力
                 // 画像の入力
                 //------------------------                //画像ファイルを開く
-                Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(strr);
+                Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(fileName);
                 
                 if(pp==false)
                 {
@@ -247,8 +247,8 @@ namespace OverLayPrintMacro1440
                 RenderY = img2.Y;
                 RenderHeight = img2.Height;
                 RenderWidth = img2.Width;
-                RenderX2 = (Unit)(RenderX.Value + tomm((Unit)RenderWidth.Value).Value + "mm");
-                RenderY2 = (Unit)(RenderY.Value + tomm((Unit)RenderHeight.Value).Value + "mm");
+                RenderX2 = RenderX.Value + tomm(RenderWidth.Value).Value + "mm";
+                RenderY2 = RenderY.Value + tomm(RenderHeight.Value).Value + "mm";
 
                 numericUpDown1.Value = (decimal)RenderX.Value;
                 numericUpDown2.Value = (decimal)img2.Y.Value;
@@ -329,10 +329,10 @@ namespace OverLayPrintMacro1440
             if (savefiledialog.ShowDialog() == DialogResult.OK)
             {
                 c1PrintDocument1.Save(savefiledialog.FileName);
-                string tt = savefiledialog.FileName;
-                string saveC1Ltring = tt.Substring(0, tt.LastIndexOf(".")) + ".C1L";
+                string fileName = savefiledialog.FileName;
+                string listFileName = fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1L";
 		// writeのエンコーディングをデフォルトのUTF8から日本語に変更　手打ち
-                StreamWriter sw = new StreamWriter(saveC1Ltring, false, System.Text.Encoding.GetEncoding(932));
+                StreamWriter sw = new StreamWriter(listFileName, false, System.Text.Encoding.GetEncoding(932));
                 for (int i = 0; i <= listRender.Count - 1; i++)
                 {
                     sw.WriteLine(listRender[i]);
@@ -343,7 +343,7 @@ namespace OverLayPrintMacro1440
                 // プリンター設定もセーブする
                 if (ps != null)
                 {
-                    FileStream fs = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Create);
+                    FileStream fs = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Create);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     try
                     {
@@ -362,7 +362,7 @@ namespace OverLayPrintMacro1440
                 // プリンタdefault条件
                 if (psr != null)
                 {
-                    FileStream fs = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Create);
+                    FileStream fs = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Create);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     try
                     {
@@ -398,8 +398,8 @@ namespace OverLayPrintMacro1440
                 {
                     return ;
                 }
-                int s = c1PrintDocument1.Body.Children.Count;
-                for (int j = s - 1; j >= 0; j--)
+                int n = c1PrintDocument1.Body.Children.Count;
+                for (int j = n - 1; j >= 0; j--)
                 {
                     c1PrintDocument1.Body.Children.RemoveAt(j);
                     listRender.RemoveAt(j);
@@ -411,21 +411,21 @@ namespace OverLayPrintMacro1440
         ////////////////////////////////
         ////////<summary> 描画内容３行文 </summary>
         ////////////////////////////////
-        private string UnitToRenderNum(Unit a)
+        private string UnitToRenderNum(Unit inUnit)
         {
-            string b;
-            double c = (double)a.Value;
-            b = String.Format("{0:000.0}", c)+"mm";
-            return b;
+            string buf;
+            double re = inUnit.Value;
+            buf = String.Format("{0:000.0}", re)+"mm";
+            return buf;
         }
 
         /////////////////////////////////////
         /////<summary> 番号切り出し </summary>
         ////////////////////////////////
-        private string toLeftString(string a, int num)
+        private string toLeftString(string s, int count)
         {
             string appx;
-            appx = a.Substring(0, num); // 4:Page___, 6:No___
+            appx = s.Substring(0, count); // 4:Page___, 6:No___
             return appx;
         }
         ///////////////////////////////////////
@@ -456,10 +456,10 @@ namespace OverLayPrintMacro1440
                 //--------------------------//
                 // リストボックスリスト化
                 //--------------------------//
-                string tt = openfiledialog.FileName;
-                string saveC1Ltring = tt.Substring(0, tt.LastIndexOf(".")) + ".C1L";
+                string fileName = openfiledialog.FileName;
+                string listFileName = fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1L";
 		// reaserのエンコーディングをデフォルトのUTF8から日本語に変更　手打ち
-                StreamReader sr = new StreamReader(saveC1Ltring,System.Text.Encoding.GetEncoding(932));
+                StreamReader sr = new StreamReader(listFileName,System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
                     listRender.Add(sr.ReadLine());
@@ -470,9 +470,9 @@ namespace OverLayPrintMacro1440
                 // プリンタ情報をロードする、なければ生成しない。
                 // 非シリアライズによる再生
                 //----------------------------
-                if (System.IO.File.Exists(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O"))
+                if (System.IO.File.Exists(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1O"))
                 {
-                    System.IO.FileStream fsBIN = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Open);
+                    System.IO.FileStream fsBIN = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1O", System.IO.FileMode.Open);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     binaryFormatter.Binder = new PrinterSettingsBinder();
                     ps = null;
@@ -491,9 +491,9 @@ namespace OverLayPrintMacro1440
                     }
                 }
                 // プリンターデフォルト
-                if (System.IO.File.Exists(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W"))
+                if (System.IO.File.Exists(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1W"))
                 {
-                    FileStream fsBIN = new FileStream(tt.Substring(0, tt.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Open);
+                    FileStream fsBIN = new FileStream(fileName.Substring(0, fileName.LastIndexOf(".")) + ".C1W", System.IO.FileMode.Open);
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     binaryFormatter.Binder = new PrinterSettingsBinder();
                     psr = null;
@@ -530,7 +530,7 @@ namespace OverLayPrintMacro1440
         ////////////////////////////////////////
         private bool SetWB(ref System.Drawing.Bitmap bmp, double ikichi)        //画像を閾値でモノクロ化する
         {
-            int i1 = (int)(ikichi * 255);     //閾値を255で割った値
+            int Ikichi = (int)(ikichi * 255);     //閾値を255で割った値
             // 4byte 以上の場合対応24byteに変換
 
             if (bmp.PixelFormat == PixelFormat.Format32bppArgb)
@@ -542,43 +542,43 @@ namespace OverLayPrintMacro1440
             {
                 return false;
             }
-            int i2 = bmp.Width;   // 画像の横のサイズ
-            int i3 = bmp.Height;   // 画像の縦のサイズ
-            int i5;
-            byte b1;   //その場所のグレースケール(白黒256階調での濃度)
-            GdiPlusLib.BmpProc24 u = new GdiPlusLib.BmpProc24(bmp);
-            for (int ii = 0; ii < i3; ii++)
+            int W = bmp.Width;   // 画像の横のサイズ
+            int H = bmp.Height;   // 画像の縦のサイズ
+            int idx;
+            byte gray;   //その場所のグレースケール(白黒256階調での濃度)
+            GdiPlusLib.BmpProc24 bmpr = new GdiPlusLib.BmpProc24(bmp);
+            for (int y = 0; y < H; y++)
             {
-                for (int j2 = 0; j2 < i2; j2++)
+                for (int x = 0; x < W; x++)
                 {
-                    i5 = u.IndexR(j2, ii);
-                    b1 = (byte)((double)u[i5] * 0.299 + (double)u[i5 - 1] * 0.587 + (double)u[i5 - 2] * 0.114);
-                    if (b1 > i1)
+                    idx = bmpr.IndexR(x, y);
+                    gray = (byte)(bmpr[idx] * 0.299 + bmpr[idx - 1] * 0.587 + bmpr[idx - 2] * 0.114);
+                    if (gray > Ikichi)
                     {
-                        u[i5] = u[i5 - 1] = u[i5 - 2] = 255;
+                        bmpr[idx] = bmpr[idx - 1] = bmpr[idx - 2] = 255;
                     }
                     else
                     {
-                        u[i5 - 2] = u[i5 - 1] = u[i5] = b1;
+                        bmpr[idx - 2] = bmpr[idx - 1] = bmpr[idx] = gray;
                     }
                 }
             }
-            u.Dispose();
+            bmpr.Dispose();
             return true;
         }
 
-        private byte setIkichi(byte a)
+        private byte setIkichi(byte s)
         {
-            byte b = 255;
-            if (a >= 255.0f * th)
+            byte btmp = 255;
+            if (s >= 255.0f * th)
             {
-                b = 255;
+                btmp = 255;
             }
             else
             {
-                b = a;
+                btmp = s;
             }
-            return b;
+            return btmp;
         }
 
         //////////////////////////////////
@@ -819,11 +819,11 @@ namespace OverLayPrintMacro1440
         {
             string[] yy1, yy2;
             yy1 = jj.Split('_');
-            M1lfWidth = (Unit)yy1[0];
+            M1lfWidth = yy1[0];
             yy2 = (yy1[1]).Split(',');
             M1lfColor = System.Drawing.Color.FromArgb(System.Convert.ToInt32(yy2[0]), System.Convert.ToInt32(yy2[1]), System.Convert.ToInt32(yy2[2]));
             M1lfDashStyle = dashStylefromDash(yy1[2]);
-            M1Radius = (Unit)yy1[3];
+            M1Radius = yy1[3];
 
         }
 
@@ -833,7 +833,7 @@ namespace OverLayPrintMacro1440
             string[] yy;
             yy = jj.Split('_');
             M1lineSpacing = System.Convert.ToInt32(yy[0]);
-            M1charSpacing = (Unit)System.Convert.ToString(yy[1]);
+            M1charSpacing = yy[1];
             M1charWidth = System.Convert.ToInt32(yy[2]);
 
         }

@@ -290,10 +290,8 @@ namespace OverLayPrintMacro1440
 						}
 						break;
 					case 7:
-						string strcolmn;
-						strcolmn = inputAnswer("質問","質問は？",
+						flex[flex.Row,7] = inputAnswer("質問","質問は？",
 							Convert.ToString(flex[flex.Row,7]));
-						flex[flex.Row,7] = strcolmn;
 						textBox3.Text = Convert.ToString(flex[flex.Row,7]);	
 						break;
 
@@ -392,7 +390,7 @@ namespace OverLayPrintMacro1440
 							string [] devide;
 							devide  =
 								Convert.ToString(flex[flex.Row,9]).Trim().Split('_');
-							pen.C1lfWidth = (Unit)devide[0];
+							pen.C1lfWidth = devide[0];
 							string [] devide2;
 							devide2 = devide[1].Split(',');
 							pen.C1lfColor = Color.FromArgb(
@@ -400,7 +398,7 @@ namespace OverLayPrintMacro1440
 								Convert.ToInt32(devide2[1]),
 								Convert.ToInt32(devide2[2]));
 							pen.C1lfDashStylle = dashStylefromDash(devide[2]);
-							pen.C1radius = (Unit)devide[3];
+							pen.C1radius = devide[3];
 						}
 						else
 						{
@@ -492,12 +490,12 @@ namespace OverLayPrintMacro1440
 		/// <summary>
 		/// 選択数値変換
 		/// </summary>
-		/// <param name="i"></param>
+		/// <param name="mark"></param>
 		/// <returns></returns>
-		private string toCheckChar(int i)
+		private string toCheckChar(int mark)
 		{
 			// チェックマーク変換
-			switch (i)
+			switch (mark)
 			{
 				// Codes 1 to 5 follow the order of "xレo*○" used by the grid editor, and any other
 				// code gives an empty string.

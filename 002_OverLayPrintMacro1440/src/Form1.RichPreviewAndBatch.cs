@@ -31,14 +31,14 @@ namespace OverLayPrintMacro1440
             // The two rectangles are intersected. Left and top take the larger value, right and
             // bottom the smaller. X 10 and AX 15 give 15, X2 100 and AX2 90 give 90, so the width
             // is 75mm. Values are read as millimetres.
-            this.RenderX = (C1.C1Preview.Unit)(Math.Max(this.RenderX.Value, this.RenderAX.Value) + "mm");
-            this.RenderY = (C1.C1Preview.Unit)(Math.Max(this.RenderY.Value, this.RenderAY.Value) + "mm");
-            this.RenderX2 = (C1.C1Preview.Unit)(Math.Min(this.RenderX2.Value, this.RenderAX2.Value) + "mm");
-            this.RenderY2 = (C1.C1Preview.Unit)(Math.Min(this.RenderY2.Value, this.RenderAY2.Value) + "mm");
+            this.RenderX = Math.Max(this.RenderX.Value, this.RenderAX.Value) + "mm";
+            this.RenderY = Math.Max(this.RenderY.Value, this.RenderAY.Value) + "mm";
+            this.RenderX2 = Math.Min(this.RenderX2.Value, this.RenderAX2.Value) + "mm";
+            this.RenderY2 = Math.Min(this.RenderY2.Value, this.RenderAY2.Value) + "mm";
             // If the rectangles do not overlap, X2 falls left of X. Abs still gives a positive
             // size, anchored at the larger X.
-            this.RenderWidth = (C1.C1Preview.Unit)(Math.Abs(this.RenderX2.Value - this.RenderX.Value) + "mm");
-            this.RenderHeight = (C1.C1Preview.Unit)(Math.Abs(this.RenderY2.Value - this.RenderY.Value) + "mm");
+            this.RenderWidth = Math.Abs(this.RenderX2.Value - this.RenderX.Value) + "mm";
+            this.RenderHeight = Math.Abs(this.RenderY2.Value - this.RenderY.Value) + "mm";
 
             C1.C1Preview.RenderRichText r = new C1.C1Preview.RenderRichText();
             // The rich text is kept in one piece rather than split across pages.
@@ -200,12 +200,12 @@ namespace OverLayPrintMacro1440
                             }
                             // Only column 3 is tested for blank. Columns 4 to 6 are used as they
                             // stand. Corners 20,30 and 80,35 give a 60mm by 5mm box.
-                            RenderX = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 3]) + "mm");
-                            RenderY = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 4]) + "mm");
-                            RenderX2 = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 5]) + "mm");
-                            RenderY2 = (C1.C1Preview.Unit)(Convert.ToString(flex[flex.Row, 6]) + "mm");
-                            RenderWidth = (C1.C1Preview.Unit)(Math.Abs(RenderX2.Value - RenderX.Value) + "mm");
-                            RenderHeight = (C1.C1Preview.Unit)(Math.Abs(RenderY2.Value - RenderY.Value) + "mm");
+                            RenderX = Convert.ToString(flex[flex.Row, 3]) + "mm";
+                            RenderY = Convert.ToString(flex[flex.Row, 4]) + "mm";
+                            RenderX2 = Convert.ToString(flex[flex.Row, 5]) + "mm";
+                            RenderY2 = Convert.ToString(flex[flex.Row, 6]) + "mm";
+                            RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
+                            RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
 
                             dataCnt++;
                             // pos1 is a field here, so options 2 and 4 can put the preview back at
@@ -260,8 +260,8 @@ namespace OverLayPrintMacro1440
                                             // in ofRich2 is U+3000. The two strings are rendered
                                             // over the same area with third arguments 1 and 3.
                                             Char[,] M3textZxY;
-                                            String M3textLen = execStr.Trim();
-                                            int M3textCount = M3textLen.Length;
+                                            String M3text = execStr.Trim();
+                                            int M3textCount = M3text.Length;
 
                                             M3textZxY = new Char[1, M3textCount];
                                             for (int charIndex = 0; charIndex < M3textCount; charIndex++)
@@ -273,11 +273,11 @@ namespace OverLayPrintMacro1440
                                                 // hanToZen is called on the whole text once per
                                                 // character. Its result must be at least as long as
                                                 // the trimmed text, or Substring throws.
-                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3textLen).Substring(charIndex, 1));
+                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3text).Substring(charIndex, 1));
                                             }
-                                            ofRich1 = new char[M3textLen.Length * 2];
-                                            ofRich2 = new char[M3textLen.Length];
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            ofRich1 = new char[M3text.Length * 2];
+                                            ofRich2 = new char[M3text.Length];
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich1[2 * M3textCount2] = M3textZxY[0, M3textCount2];
                                                 ofRich1[2 * M3textCount2 + 1] = '\r';
@@ -289,7 +289,7 @@ namespace OverLayPrintMacro1440
                                                     }
                                                 }
                                             }
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich2[M3textCount2] = '\u3000';
                                                 // There is no break here, so if Zen1R holds a
@@ -318,8 +318,8 @@ namespace OverLayPrintMacro1440
                                         if (execStr.Trim() != "")
                                         {
                                             Char[,] M3textZxY;
-                                            String M3textLen = execStr.Trim();
-                                            int M3textCount = M3textLen.Length;
+                                            String M3text = execStr.Trim();
+                                            int M3textCount = M3text.Length;
 
                                             M3textZxY = new Char[1, M3textCount];
                                             for (int charIndex = 0; charIndex < M3textCount; charIndex++)
@@ -328,11 +328,11 @@ namespace OverLayPrintMacro1440
                                             }
                                             for (int charIndex = 0; charIndex < M3textCount; charIndex++)
                                             {
-                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3textLen).Substring(charIndex, 1));
+                                                M3textZxY[0, charIndex] = Convert.ToChar(hanToZen(M3text).Substring(charIndex, 1));
                                             }
-                                            ofRich1 = new char[M3textLen.Length * 2];
-                                            ofRich2 = new char[M3textLen.Length];
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            ofRich1 = new char[M3text.Length * 2];
+                                            ofRich2 = new char[M3text.Length];
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich1[2 * M3textCount2] = M3textZxY[0, M3textCount2];
                                                 ofRich1[2 * M3textCount2 + 1] = '\r';
@@ -344,7 +344,7 @@ namespace OverLayPrintMacro1440
                                                     }
                                                 }
                                             }
-                                            for (int M3textCount2 = 0; M3textCount2 < M3textLen.Length; M3textCount2++)
+                                            for (int M3textCount2 = 0; M3textCount2 < M3text.Length; M3textCount2++)
                                             {
                                                 ofRich2[M3textCount2] = '\u3000';
                                                 for (int zenIndex = 0; zenIndex < Zen1R.Length; zenIndex++)
@@ -468,13 +468,13 @@ namespace OverLayPrintMacro1440
                                     }
                                     psr.Copies = short.Parse("1");
                                     c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
-                                    DialogResult fx;
+                                    DialogResult result;
                                     // Yes prints and writes 2. No writes 3 and saves an .xls
                                     // workbook at once. Cancel saves, erases this row's renders
                                     // and sets returnFlag, so the handler exits after this row.
-                                    fx = MessageBox.Show(content1, "通常個別印刷", MessageBoxButtons.YesNoCancel);
+                                    result = MessageBox.Show(content1, "通常個別印刷", MessageBoxButtons.YesNoCancel);
                                     content1 = "";
-                                    if (fx == DialogResult.Cancel)
+                                    if (result == DialogResult.Cancel)
                                     {
                                         if (excelXFlag == false) wb.Save(C1ExcelName);
                                         button50.Visible = false;
@@ -485,7 +485,7 @@ namespace OverLayPrintMacro1440
                                         dataCnt = 0;
                                         content1 = "";
                                     }
-                                    else if (fx == DialogResult.Yes)
+                                    else if (result == DialogResult.Yes)
                                     {
                                         outputRange0 = new OutputRange(1);
                                         c1PrintDocument1.Print(psr, outputRange0, true);
@@ -555,8 +555,8 @@ namespace OverLayPrintMacro1440
                                             // reinserting it at the same index k keeps the order
                                             // of the children.
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value + offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value + offsetY) + "mm");
+                                            r.X = (r.X.Value + offsetX) + "mm";
+                                            r.Y = (r.Y.Value + offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
@@ -602,8 +602,8 @@ namespace OverLayPrintMacro1440
                                             }
 
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value - offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value - offsetY) + "mm");
+                                            r.X = (r.X.Value - offsetX) + "mm";
+                                            r.Y = (r.Y.Value - offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
@@ -654,8 +654,8 @@ namespace OverLayPrintMacro1440
                                             }
 
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value + offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value + offsetY) + "mm");
+                                            r.X = (r.X.Value + offsetX) + "mm";
+                                            r.Y = (r.Y.Value + offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }
@@ -668,9 +668,9 @@ namespace OverLayPrintMacro1440
                                     // preview shows the row being asked about.
                                     c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
                                     ps.Copies = short.Parse("1");
-                                    fx = MessageBox.Show(content1, "下絵抜き個別印刷", MessageBoxButtons.YesNoCancel);
+                                    result = MessageBox.Show(content1, "下絵抜き個別印刷", MessageBoxButtons.YesNoCancel);
                                     content1 = "";
-                                    if (fx == DialogResult.Cancel)
+                                    if (result == DialogResult.Cancel)
                                     {
                                         if (excelXFlag == false) wb.Save(C1ExcelName);
                                         button50.Visible = false;
@@ -680,7 +680,7 @@ namespace OverLayPrintMacro1440
                                         eraseLastRenders(generateCnt - 1, c1PrintDocument1.Body.Children.Count - 1);
                                         dataCnt = 0;
                                     }
-                                    else if (fx == DialogResult.Yes)
+                                    else if (result == DialogResult.Yes)
                                     {
                                         outputRange = new OutputRange(1);
                                         c1PrintDocument1.Print(ps, outputRange, false);
@@ -721,8 +721,8 @@ namespace OverLayPrintMacro1440
                                             }
 
                                             r = c1PrintDocument1.Body.Children[k];
-                                            r.X = (C1.C1Preview.Unit)((r.X.Value - offsetX) + "mm");
-                                            r.Y = (C1.C1Preview.Unit)((r.Y.Value - offsetY) + "mm");
+                                            r.X = (r.X.Value - offsetX) + "mm";
+                                            r.Y = (r.Y.Value - offsetY) + "mm";
                                             c1PrintDocument1.Body.Children.RemoveAt(k);
                                             c1PrintDocument1.Body.Children.Insert(k, r);
                                         }

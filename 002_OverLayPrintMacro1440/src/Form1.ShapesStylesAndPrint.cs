@@ -125,7 +125,7 @@ namespace OverLayPrintMacro1440
             System.Drawing.PointF scrp;
             // The scroll position is read before Generate and written back after it, so the
             // preview stays where the user was looking.
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -163,7 +163,7 @@ namespace OverLayPrintMacro1440
 
             //スクロールポジションの取得
             System.Drawing.PointF scrp;
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -219,7 +219,7 @@ namespace OverLayPrintMacro1440
 
                 SetDocFont();
 
-                // Only a charset of 128, marked as Japanese by the existing comment, turns the IME
+                // Only a charset of 128, the Japanese one, turns the IME
                 // on for the rich text box. Any other charset turns it off.
                 if (fontDialog1.Font.GdiCharSet == 128)//日本語
                 {
@@ -277,48 +277,48 @@ namespace OverLayPrintMacro1440
         {
             textBox2.ForeColor = C1fontColor;
 
-            string b, c, d, e;
+            string p_decoB, p_decoI, p_decoU, p_decoS;
 
             if (C1fontBold)
             {
-                b = " Bold ";
+                p_decoB = " Bold ";
             }
             else
             {
-                b = "";
+                p_decoB = "";
                 
             }
 
             if (C1fontItalic)
             {
-                c = " Italic ";
+                p_decoI = " Italic ";
             }
             else
             {
-                c = "";
+                p_decoI = "";
             }
 
             if (C1fontUnderline)
             {
-                d = " UnderL ";
+                p_decoU = " UnderL ";
             }
             else
             {
-                d = "";
+                p_decoU = "";
             }
 
             if (C1fontStrikeout)
             {
-                e = " SOut ";
+                p_decoS = " SOut ";
             }
             else
             {
-                e = "";
+                p_decoS = "";
             }
 
             // Trim removes only the outer spaces, so Bold with UnderL shows as "Bold  UnderL". The
             // order is Bold, UnderL, Italic, SOut.
-            textBox2.Text = "フォント：" + C1fontName + " " + (b + d + c + e).Trim();
+            textBox2.Text = "フォント：" + C1fontName + " " + (p_decoB + p_decoU + p_decoI + p_decoS).Trim();
             textBox2.Text += "\r\n";
 
 
@@ -402,7 +402,7 @@ namespace OverLayPrintMacro1440
 
                 //スクロールポジションの取得
                 System.Drawing.PointF scrp;
-                scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+                scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
                 //Each time you add new objects in the 1.2. Be sure to regenerate it.
                 c1PrintDocument1.Generate();
@@ -453,19 +453,19 @@ namespace OverLayPrintMacro1440
             }
 
             //範囲を収める
-            RenderX = (Unit)(Math.Max(RenderX.Value,RenderAX.Value) + "mm");
-            RenderY = (Unit)(Math.Max(RenderY.Value, RenderAY.Value) + "mm");
-            RenderX2 = (Unit)(Math.Min(RenderX2.Value, RenderAX2.Value) + "mm");
-            RenderY2 = (Unit)(Math.Min(RenderY2.Value, RenderAY2.Value) + "mm");
-            RenderWidth = (Unit)(Math.Abs(RenderX2.Value - RenderX.Value) + "mm");
-            RenderHeight = (Unit)(Math.Abs(RenderY2.Value - RenderY.Value) + "mm");
+            RenderX = Math.Max(RenderX.Value,RenderAX.Value) + "mm";
+            RenderY = Math.Max(RenderY.Value, RenderAY.Value) + "mm";
+            RenderX2 = Math.Min(RenderX2.Value, RenderAX2.Value) + "mm";
+            RenderY2 = Math.Min(RenderY2.Value, RenderAY2.Value) + "mm";
+            RenderWidth = Math.Abs(RenderX2.Value - RenderX.Value) + "mm";
+            RenderHeight = Math.Abs(RenderY2.Value - RenderY.Value) + "mm";
 
 
             RenRichText();
 
             //スクロールポジションの取得
             System.Drawing.PointF scrp;
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -480,7 +480,7 @@ namespace OverLayPrintMacro1440
             RenLine();
             //スクロールポジションの取得
             System.Drawing.PointF scrp;
-            scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+            scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
             //Each time you add new objects in the 1.2. Be sure to regenerate it.
             c1PrintDocument1.Generate();
@@ -523,7 +523,7 @@ namespace OverLayPrintMacro1440
             if (jkD.ShowDialog(this) == DialogResult.OK)
             {
 
-                C1charSpacing = (Unit)(Convert.ToString(jkD.charSpacing) + "mm");
+                C1charSpacing = Convert.ToString(jkD.charSpacing) + "mm";
                 C1charWidth = jkD.charWidth;
                 C1lineSpacing = jkD.lineSpacing;
 
@@ -547,43 +547,43 @@ namespace OverLayPrintMacro1440
             for (i = 0; i < 6; i++)
             {
 
-                string bol, it, u1, u2;
+                string p_decoB, p_decoI, p_decoS, p_decoU;
 
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontBold")))
                 {
-                    bol = " Bold ";
+                    p_decoB = " Bold ";
                 }
                 else 
                 {
-                    bol = "";
+                    p_decoB = "";
                 }
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontItalic")))
                 {
-                    it = " Italic ";
+                    p_decoI = " Italic ";
                 }
                 else
                 {
-                    it = "";
+                    p_decoI = "";
                 }
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontStrikeout")))
                 {
-                    u1 = " SOut ";
+                    p_decoS = " SOut ";
                 }
                 else
                 {
-                    u1 = "";
+                    p_decoS = "";
                 }
                 if (Convert.ToBoolean(inif.IniReadValue("fonts" + Convert.ToString(i), "fontUnderline")))
                 {
-                    u2 = " UnderL ";
+                    p_decoU = " UnderL ";
                 }
                 else
                 {
-                    u2 = "";
+                    p_decoU = "";
                 }
 
                 listRender.Add("設定番号 " + Convert.ToString(i) + "  " + inif.IniReadValue("fonts" + Convert.ToString(i), "Name")+ "\r\n　　" +
-                "フォント：" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontName") + bol + it + u1 + u2 + 
+                "フォント：" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontName") + p_decoB + p_decoI + p_decoS + p_decoU + 
                 "\r\n　　" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontSize") + " Pt  " + "色 R,G,B(" + inif.IniReadValue("fonts" + Convert.ToString(i), "fontColor") + ")  " + "行間 " + inif.IniReadValue("fonts" + Convert.ToString(i), "lineSpacing") + " %  " + "字間 " + inif.IniReadValue("fonts" + Convert.ToString(i), "charSpacing") + "  字幅 " + inif.IniReadValue("fonts" + Convert.ToString(i), "charWidth") + " %" +
                 "\r\n　　ライン　：幅 " + inif.IniReadValue("fonts" + Convert.ToString(i), "lfWidth") + "  色 R,G,B(" + inif.IniReadValue("fonts" + Convert.ToString(i), "lfCColor") + ")" +
                 "  線種  " + inif.IniReadValue("fonts" + Convert.ToString(i), "DashStyle") + "  矩形角半径 " + inif.IniReadValue("fonts" + Convert.ToString(i), "lfRadius"));
@@ -644,11 +644,11 @@ namespace OverLayPrintMacro1440
                 //ファイル読み込み
                 RenderImage ri1 = new RenderImage();
 
-                string pdfPath = ofd.FileName;
+                string fileName = ofd.FileName;
 
                 // Image.FromFile keeps the file open while the image lives. The cast throws for
                 // images that are not bitmaps, such as metafiles chosen through "All files".
-                System.Drawing.Bitmap bm1 = (Bitmap)System.Drawing.Image.FromFile(pdfPath);
+                System.Drawing.Bitmap bm1 = (Bitmap)System.Drawing.Image.FromFile(fileName);
 
                 if (!fBitmap)                                   //画像フィルタを介さない
                 {
@@ -686,7 +686,7 @@ namespace OverLayPrintMacro1440
 
                 //スクロールポジションの取得
                 System.Drawing.PointF scrp;
-                scrp = (PointF)c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
+                scrp = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;
 
                 //Each time you add new objects in the 1.2. Be sure to regenerate it.
                 c1PrintDocument1.Generate();
@@ -822,8 +822,8 @@ namespace OverLayPrintMacro1440
 
                                 ro2 = c1PrintDocument1.Body.Children[i];
 
-                                ro2.X = (Unit)(ro2.X.Value + offsetX + "mm");
-                                ro2.Y = (Unit)(ro2.Y.Value + offsetY + "mm");
+                                ro2.X = ro2.X.Value + offsetX + "mm";
+                                ro2.Y = ro2.Y.Value + offsetY + "mm";
 
                                 // Removing and reinserting at the same index keeps the body order,
                                 // which listRender relies on.
@@ -892,8 +892,8 @@ namespace OverLayPrintMacro1440
 
                                 ro3 = c1PrintDocument1.Body.Children[i];
 
-                                ro3.X = (Unit)(ro3.X.Value - offsetX + "mm");
-                                ro3.Y = (Unit)(ro3.Y.Value - offsetY + "mm");
+                                ro3.X = ro3.X.Value - offsetX + "mm";
+                                ro3.Y = ro3.Y.Value - offsetY + "mm";
 
                                 c1PrintDocument1.Body.Children.RemoveAt(i);
                                 c1PrintDocument1.Body.Children.Insert(i, ro3);
