@@ -129,11 +129,11 @@ namespace OverLayPrintMacro
         }
 
         /// <summary>
-        /// Matches RenText but takes the M1 settings and a passed-in type and alignmentFlag. Horizontal text
+        /// Matches RenText but takes the M1 settings and a passed-in type and verticalColumn. Horizontal text
         /// is always at angle 0, types 3 and 4 fall to the default, word wrap is always off, and X
         /// is not stepped after a two-column item.
         /// </summary>
-        private void RenTextMacro(string str, int type, int alignmentFlag)
+        private void RenTextMacro(string str, int type, int verticalColumn)
         {
             C1.C1Preview.RenderText rentext1 = new C1.C1Preview.RenderText();
             rentext1.SplitVertBehavior = C1.C1Preview.SplitBehaviorEnum.Auto;
@@ -153,12 +153,12 @@ namespace OverLayPrintMacro
                     break;
                 case 5://縦書き 上詰め
                     rentext1.Style.TextAlignHorz = C1.C1Preview.AlignHorzEnum.Left;
-                    if (alignmentFlag == 2 || alignmentFlag == 3) rentext1.Style.TextAngle = 270;
+                    if (verticalColumn == 2 || verticalColumn == 3) rentext1.Style.TextAngle = 270;
                     else rentext1.Style.TextAngle = 0f;
                     break;
                 case 6://縦書き 下詰め
                     rentext1.Style.TextAlignHorz = C1.C1Preview.AlignHorzEnum.Left;
-                    if (alignmentFlag == 2 || alignmentFlag == 3) rentext1.Style.TextAngle = 270;
+                    if (verticalColumn == 2 || verticalColumn == 3) rentext1.Style.TextAngle = 270;
                     else rentext1.Style.TextAngle = 0f;
                     break;
                 default:
@@ -186,7 +186,7 @@ namespace OverLayPrintMacro
             }
             else
             {
-                if (alignmentFlag == 2 || alignmentFlag == 3)
+                if (verticalColumn == 2 || verticalColumn == 3)
                         rentext1.Y = Convert.ToString(RenderY.Value + RenderHeight.Value - M1fontSize * 25.4 * M1lineSpacing / 7200f * str.Length) + "mm";
                     else
                         rentext1.Y = Convert.ToString(RenderY.Value + RenderHeight.Value - M1fontSize * 25.4 * M1lineSpacing / 7200f * str.Length / 2f) + "mm";
@@ -196,11 +196,11 @@ namespace OverLayPrintMacro
             rentext1.Style.JustifyLastLine = false;
             rentext1.Text = str;
             c1PrintDocument1.Body.Children.Add(rentext1);
-            if (alignmentFlag == 1)
+            if (verticalColumn == 1)
             {
                 renderType = "文字縦１列　　　";
             }
-            else if (alignmentFlag == 2 || alignmentFlag == 3)
+            else if (verticalColumn == 2 || verticalColumn == 3)
             {
                 renderType = "文字縦２列　　　";
             }

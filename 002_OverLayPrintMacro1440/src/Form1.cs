@@ -27,7 +27,7 @@ namespace OverLayPrintMacro1440 {
         /// </summary>
         /// <param name="str">指定文字列</param>
         /// <param name="type">左揃え中央揃え右揃え横書きで縦書き書式 0,1,2,5,6</param>
-        private void RenTextMacro(string str, int type, int alignmentFlag) {
+        private void RenTextMacro(string str, int type, int verticalColumn) {
             RenderText txt = new RenderText();
             txt.SplitVertBehavior = SplitBehaviorEnum.Normal;
             switch (type) {
@@ -57,7 +57,7 @@ namespace OverLayPrintMacro1440 {
                     // 縦書き左寄テキスト文字縦１列
                     txt.Style.TextAlignHorz = AlignHorzEnum.Left;
                     // Rotation is applied only for flags 2 and 3. Flag 1 keeps type 5 upright.
-                    if (alignmentFlag == 2 || alignmentFlag == 3) {
+                    if (verticalColumn == 2 || verticalColumn == 3) {
                         txt.Style.TextAngle = 270;
                     } else {
                         txt.Style.TextAngle = 0;
@@ -68,7 +68,7 @@ namespace OverLayPrintMacro1440 {
                 {
                     // 縦書き左寄テキスト文字縦２列
                     txt.Style.TextAlignHorz = AlignHorzEnum.Left;
-                    if (alignmentFlag == 2 || alignmentFlag == 3) {
+                    if (verticalColumn == 2 || verticalColumn == 3) {
                         txt.Style.TextAngle = 270;
                     } else {
                         txt.Style.TextAngle = 0;
@@ -99,7 +99,7 @@ namespace OverLayPrintMacro1440 {
             txt.X = RenderX;
             // 縦書き>
             if (type == 6) {
-                if (alignmentFlag == 2 || alignmentFlag == 3) {
+                if (verticalColumn == 2 || verticalColumn == 3) {
                     // The text block is anchored to the bottom edge (RenderY + RenderHeight) and
                     // raised by its own height. Points become mm through 25.4/72, and LineSpacing
                     // is a percentage, hence /7200. Example: 10.5pt at 100% gives
@@ -129,7 +129,7 @@ namespace OverLayPrintMacro1440 {
             // フォーカスを合わしているSection()へ上記定義で生成したテキストオブジェクトを渡し描画します
             c1PrintDocument1.Body.Children.Add(txt);
 
-            if (alignmentFlag == 1) { renderType = "文字縦１列　　　"; } else if (alignmentFlag == 2 || alignmentFlag == 3) { renderType = "文字縦２列　　　"; } else { renderType = "文字列　　　　　"; }
+            if (verticalColumn == 1) { renderType = "文字縦１列　　　"; } else if (verticalColumn == 2 || verticalColumn == 3) { renderType = "文字縦２列　　　"; } else { renderType = "文字列　　　　　"; }
             RenderNumAdd(renderType);
         }
         private void RenderNumAdd(string label) {
