@@ -161,7 +161,7 @@ namespace OverLayPrintMacro1440{
 
         /// <summary>
         /// Reads one cell written as c(Sheet,ColRow) from the C1Excel workbook wb. For example,
-        /// c(Sheet1,C12) gives kkRow 2 and llColumn 12, which reads ds[11,2]. A missing sheet, a
+        /// c(Sheet1,C12) gives kkCol 2 and llRow 12, which reads ds[11,2]. A missing sheet, a
         /// column letter outside uppercase A–Z, or a row below 1 returns "".
         /// </summary>
         private string cellString(string cellvalue ){
@@ -194,18 +194,18 @@ namespace OverLayPrintMacro1440{
 			string jjCol="ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 			// Only the first character is taken as the column, so only single-letter columns A–Z
 			// can be addressed. For AB3, the rest "B3" is not a number and gives "".
-			int kkRow=jjCol.IndexOf(cellCS[1].Substring(0,1));
-			if(kkRow<0)return "";
+			int kkCol=jjCol.IndexOf(cellCS[1].Substring(0,1));
+			if(kkCol<0)return "";
 
-			int llColumn;
-			if(!int.TryParse(cellCS[1].Substring(1,cellCS[1].Length-1), out llColumn))return "";
-			if(llColumn<1)return "";
+			int llRow;
+			if(!int.TryParse(cellCS[1].Substring(1,cellCS[1].Length-1), out llRow))return "";
+			if(llRow<1)return "";
 
 			XLSheet ds =wb.Sheets[iiSheet];
-			XLRow dr = ds.Rows[llColumn];
-			XLColumn dc = ds.Columns[kkRow];
+			XLRow dr = ds.Rows[llRow];
+			XLColumn dc = ds.Columns[kkCol];
 			// The indexer is zero-based, so the 1-based row number is reduced by one.
-			XLCell dData = ds[llColumn-1,kkRow];
+			XLCell dData = ds[llRow-1,kkCol];
 
 			    return Convert.ToString(dData.Value);
 				#endregion
@@ -506,13 +506,13 @@ namespace OverLayPrintMacro1440{
 			if(iiSheet<0)return "";
 
 			string jjCol="ABCDEFGHIJKLMNOPQRSTUVWXYZ";
-			int kkRow=jjCol.IndexOf(jj.Substring(jj.IndexOf(",")+1,1));
-			if(kkRow<0)return "";
+			int kkCol=jjCol.IndexOf(jj.Substring(jj.IndexOf(",")+1,1));
+			if(kkCol<0)return "";
 
 			XLSheet ds =wb.Sheets[iiSheet];
 			XLRow dr = ds.Rows[rownum];
-			XLColumn dc = ds.Columns[kkRow];
-			XLCell dData = ds[rownum-1,kkRow];
+			XLColumn dc = ds.Columns[kkCol];
+			XLCell dData = ds[rownum-1,kkCol];
 			    return Convert.ToString(dData.Value).Trim();
 				
         }
@@ -524,13 +524,13 @@ namespace OverLayPrintMacro1440{
 			if(iiSheet<0)return ;
 
 			string jjCol="ABCDEFGHIJKLMNOPQRSTUVWXYZ";
-			int kkRow=jjCol.IndexOf(jj.Substring(jj.IndexOf(",")+1,1));
-			if(kkRow<0)return ;
+			int kkCol=jjCol.IndexOf(jj.Substring(jj.IndexOf(",")+1,1));
+			if(kkCol<0)return ;
 
 			XLSheet ds =wb.Sheets[iiSheet];
 			XLRow dr = ds.Rows[rownum];
-			XLColumn dc = ds.Columns[kkRow];
-			XLCell dData = ds[rownum-1,kkRow];
+			XLColumn dc = ds.Columns[kkCol];
+			XLCell dData = ds[rownum-1,kkCol];
 			dData.Value=data;
 
         }
