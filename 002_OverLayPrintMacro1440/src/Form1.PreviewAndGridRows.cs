@@ -109,9 +109,9 @@ namespace OverLayPrintMacro1440
 
             // Save the scroll position before Generate and restore it afterwards, so the preview
             // stays where the user was looking.
-            PointF index = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;//スクロール位置
+            PointF pos1 = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;//スクロール位置
             c1PrintDocument1.Generate();
-            c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = index;
+            c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
         }
 
         private void textBox3_Click(object sender, System.EventArgs e)
@@ -220,9 +220,9 @@ namespace OverLayPrintMacro1440
 
                 // Save the scroll position before Generate and restore it afterwards so the view
                 // does not move.
-                PointF index = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;//スクロール位置
+                PointF pos1 = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;//スクロール位置
                 c1PrintDocument1.Generate();
-                c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = index;
+                c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
                 c1PrintPreviewControl1.PreviewPane.UpdatePreview();
             }
             else
@@ -316,9 +316,9 @@ namespace OverLayPrintMacro1440
                     renderType = "ＸＰＳ全面" + "\u3000\u3000\u3000";
                     RenderNumAdd(renderType);
                 }
-                PointF index = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;//スクロール位置
+                PointF pos1 = c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition;//スクロール位置
                 c1PrintDocument1.Generate();
-                c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = index;
+                c1PrintPreviewControl1.PreviewPane.PreviewScrollPosition = pos1;
                 // The dialog is disposed on both the OK and the cancel paths.
                 aXPS.Dispose();
             }
