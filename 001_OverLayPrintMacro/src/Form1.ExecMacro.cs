@@ -25,7 +25,7 @@ namespace OverLayPrintMacro
 			execFlag = true;
 			
 			// Column layout used by every case: 1 kind, 2 parameters, 3–6 start X, start Y, end X
-			// and end Y in millimetres, 7 dialog question, 8 font, 9 line spec, 10 colour. Kinds
+			// and end Y in millimetres, 7 dialog question, 8 font, 9 line spec, 10 spacing. Kinds
 			// with no drawing code, and unknown kinds, change nothing and leave the row where it
 			// is.
 			switch(Convert.ToString(flex[flex.Row,1]))

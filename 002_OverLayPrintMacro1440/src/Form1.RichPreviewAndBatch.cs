@@ -385,7 +385,7 @@ namespace OverLayPrintMacro1440
 
                                         String M2subZenHan1 = M2textZenHan.Substring(1, 1);
                                         // The text is padded to the box count and cut back to it
-                                        // at 313. With 5 boxes and pad '＊', "AB" becomes "AB＊＊＊"
+                                        // below. With 5 boxes and pad '＊', "AB" becomes "AB＊＊＊"
                                         // and "ABCDEFG" becomes "ABCDE". A blank source cell pads
                                         // to all pad characters, so the Trim test skips it only
                                         // when the pad character is whitespace.
@@ -518,7 +518,7 @@ namespace OverLayPrintMacro1440
                                     RenderObject riWatermark = new RenderImage();
                                     riWatermark = c1PrintDocument1.PageLayout.Watermark;
                                     // Offsets are in millimetres. Every body render is moved by
-                                    // them before printing and moved back at 459, so only the
+                                    // them before printing and moved back after it, so only the
                                     // printout is nudged. With offsetX 1.5, a render at 20mm
                                     // prints at 21.5mm and returns to 20mm. Render positions are
                                     // read as millimetres, so renders must be placed in mm. The
@@ -563,7 +563,7 @@ namespace OverLayPrintMacro1440
                                     }
 
                                     // The watermark is removed only for the print and restored at
-                                    // 458, so the page goes out without the background image.
+                                    // after it, so the page goes out without the background image.
                                     // Generate and Reflow must run after both the removal and the
                                     // shift so the printed page shows them.
                                     c1PrintDocument1.PageLayout.Watermark = null;
@@ -691,7 +691,7 @@ namespace OverLayPrintMacro1440
                                         cellSet3(chkColStr, RowNum + k1, 3);
                                     }
                                     // The watermark and positions are restored whatever the
-                                    // answer. On Cancel the handler then returns at 610.
+                                    // answer. On Cancel the handler then returns below.
                                     c1PrintDocument1.PageLayout.Watermark = riWatermark2;
                                     if (offsetX != 0 || offsetY != 0)       // EXCEL印刷位置の微調整
                                     {
