@@ -189,7 +189,7 @@ namespace OverLayPrintMacro.Tests
 			f.Dispose();
 		}
 
-		// Also the mends of Form1.5.cs: a mark is 10 mm wide (was RenderX), a rectangle is rounded by the row's radius.
+		// Also the mends of Form1.ExecMacro.cs: a mark is 10 mm wide (was RenderX), a rectangle is rounded by the row's radius.
 		[Fact]
 		public void J12_run_the_macro_step_by_step()
 		{
@@ -284,7 +284,7 @@ namespace OverLayPrintMacro.Tests
 			f.Dispose();
 		}
 
-		// The mends of Form1.7.cs: a blank 縦一行 cell draws nothing (it drew the previous record again), and
+		// The mends of Form1.ExecExcel.cs: a blank 縦一行 cell draws nothing (it drew the previous record again), and
 		// after a Cancel the next batch runs to its end and saves (returnFlag stayed set).
 		[Fact]
 		public void Batch_blank_vertical_cell_and_run_after_cancel()
@@ -306,7 +306,7 @@ namespace OverLayPrintMacro.Tests
 			f.Dispose();
 		}
 
-		// The mends of Form1.7.cs: a layout row without a font is skipped and the rows below it are still drawn
+		// The mends of Form1.ExecExcel.cs: a layout row without a font is skipped and the rows below it are still drawn
 		// (it ended the layout); options 3 and 4 without a background, and cells of a two-letter column, end
 		// the run with the buttons back (it returned, or threw); Cancel in option 4 erases the row's objects.
 		[Fact]

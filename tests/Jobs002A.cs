@@ -447,7 +447,7 @@ namespace OverLayPrintMacro.Tests
 
 		// J5: modes 5/6 write the first line as one vertical column in two layers: the characters upright, and the
 		// Zen1R ones turned 270°; X then steps left one character. Mode 6 ends the column at the box bottom.
-		// (Form1.3.cs tests `C1alignment != 5 || C1alignment != 6`, always true: the run fills the whole grid and
+		// (Form1.LayoutFilesAndGrid.cs tests `C1alignment != 5 || C1alignment != 6`, always true: the run fills the whole grid and
 		// reads line 0 right, where `&&` would index past the one-column grid, so it is left as it is.)
 		[Fact]
 		public void One_line_vertical_modes_5_and_6()
