@@ -13,7 +13,8 @@ using Xunit;
 
 namespace OverLayPrintMacro.Tests
 {
-	// Program 001, jobs 1-8 of issue 7: each driven from Form1 as Program starts it, asserting what the job put
+	// Program 001, part A: pictures, the working box, styles, the source text, placing text and shapes, removing
+	// items and layout files. Each job is driven from Form1 as Program starts it, asserting what the job put
 	// into the document (objects and their mm box), listRender and the files; then the rules the jobs rest on.
 	public class Jobs001A
 	{
@@ -46,7 +47,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job1_background_pictures_filter_and_scanner()
+		public void Background_pictures_filter_and_scanner()
 		{
 			string dir = UI.TempDir(), red = Png(dir, Color.Red), scan = Path.Combine(dir, "scan.bmp");
 			Form1 f = Start();
@@ -93,7 +94,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job2_working_box()
+		public void Working_box()
 		{
 			Form1 f = Start();
 			try
@@ -135,7 +136,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job3_styles_and_presets()
+		public void Styles_and_presets()
 		{
 			string ini = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "toolset.ini");
 			byte[] keep = File.ReadAllBytes(ini);
@@ -197,7 +198,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job4_editing_the_source_text()
+		public void Editing_the_source_text()
 		{
 			Form1 f = Start();
 			RichTextBox rb = UI.Get<RichTextBox>(f, "richTextBox1");
@@ -246,7 +247,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job5_text_horizontal_vertical_and_margin()
+		public void Text_horizontal_vertical_and_margin()
 		{
 			Form1 f = Start();
 			try
@@ -299,7 +300,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job5_even_rich_and_preview_text()
+		public void Even_rich_and_preview_text()
 		{
 			Form1 f = Start();
 			try
@@ -344,7 +345,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job6_shapes_and_marks()
+		public void Shapes_and_marks()
 		{
 			Form1 f = Start();
 			try
@@ -375,7 +376,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job7_removing_items()
+		public void Removing_items()
 		{
 			string dir = UI.TempDir();
 			Form1 f = Start();
@@ -408,7 +409,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void Job8_save_and_load_a_layout()
+		public void Save_and_load_a_layout()
 		{
 			string dir = UI.TempDir(), path = Path.Combine(dir, "layout.C1D");
 			Form1 f = Start();

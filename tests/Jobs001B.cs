@@ -15,7 +15,7 @@ using Xunit;
 
 namespace OverLayPrintMacro.Tests
 {
-	// Program 001, jobs 9-15 of issue 7 (printing, the macro grid, Excel, quit), then the rules they rest on.
+	// Program 001, part B (printing, the macro grid, Excel, quit), then the rules they rest on.
 	public class Jobs001B
 	{
 		const string Font = "IPAGothic_10.5_0,0,255_BL_  _UL_  ", Chars = "100_0mm_100";
@@ -106,7 +106,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void J09_print_page_one_with_background()
+		public void Print_page_one_with_background()
 		{
 			string dir = UI.TempDir();
 			Form1 f = Start();
@@ -119,7 +119,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void J10_print_without_background_shifted_then_restored()
+		public void Print_without_background_shifted_then_restored()
 		{
 			string dir = UI.TempDir();
 			Form1 f = Start();
@@ -147,7 +147,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void J11_build_the_macro_grid()
+		public void Build_the_macro_grid()
 		{
 			Form1 f = Start();
 			C1FlexGrid g = Grid(f);
@@ -191,7 +191,7 @@ namespace OverLayPrintMacro.Tests
 
 		// Also the mends of Form1.ExecMacro.cs: a mark is 10 mm wide (was RenderX), a rectangle is rounded by the row's radius.
 		[Fact]
-		public void J12_run_the_macro_step_by_step()
+		public void Run_the_macro_step_by_step()
 		{
 			Form1 f = Start();
 			Row(f, 1, "文字列左", null, 10, 10, 100, 20, "氏名", Font, null, Chars);
@@ -241,7 +241,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void J13_one_Excel_record_fills_the_page()
+		public void One_Excel_record_fills_the_page()
 		{
 			string dir = UI.TempDir();
 			string xls = Book(dir, new[] { "Item", "Qty" }, new[] { "apple", "3" }, new[] { "りんご", null, "1" });
@@ -265,7 +265,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void J14_batch_prints_rows_marked_1_and_writes_2()
+		public void Batch_prints_rows_marked_1_and_writes_2()
 		{
 			string dir = UI.TempDir();
 			// The last row is blank: nothing to print, so it is left at 1 and the run goes on to its end
@@ -340,7 +340,7 @@ namespace OverLayPrintMacro.Tests
 		}
 
 		[Fact]
-		public void J15_quit_confirms_and_boxes_refuse_edits()
+		public void Quit_confirms_and_boxes_refuse_edits()
 		{
 			Form1 f = Start();
 			UI.Click(f, "buttonQuit", false, UI.Says("プログラムを終了します。", "Cancel"));

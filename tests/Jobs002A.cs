@@ -57,7 +57,7 @@ namespace OverLayPrintMacro.Tests
 			throw new InvalidOperationException(button + " opened no window");
 		}
 
-		// J1: image file → whole page. No places it (画像全面); Yes makes it the background; btnBaseClear removes that.
+		// image file → whole page. No places it (画像全面); Yes makes it the background; btnBaseClear removes that.
 		[Fact]
 		public void WholePageImage_No_places_it_Yes_makes_the_background_and_btnBaseClear_removes_it()
 		{
@@ -76,7 +76,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J1: image file → the box; checkBox2 (partial) and checkBox1 (whole page) send images through btnBaseCond's filter.
+		// image file → the box; checkBox2 (partial) and checkBox1 (whole page) send images through btnBaseCond's filter.
 		[Fact]
 		public void Filter_checkboxes_pass_images_through_the_btnBaseCond_filter()
 		{
@@ -103,7 +103,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J1: the scanner window saves the scanned page as a file, which then loads as the background.
+		// the scanner window saves the scanned page as a file, which then loads as the background.
 		[Fact]
 		public void Scanner_window_saves_the_scan_for_the_background()
 		{
@@ -121,7 +121,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J1: the xps window with an image file → whole page (ＸＰＳ全面), placed on No.
+		// the xps window with an image file → whole page (ＸＰＳ全面), placed on No.
 		[Fact]
 		public void Xps_window_with_an_image_file_fills_the_page()
 		{
@@ -135,7 +135,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J1 (002): the clipboard button always runs the formClip capture first. Mono's clipboard carries no image
+		// the clipboard button always runs the formClip capture first. Mono's clipboard carries no image
 		// (a drag leaves ContainsImage true but GetImage null), so the capture is left with Esc.
 		[Fact]
 		public void Clip_button_runs_the_capture_first()
@@ -154,7 +154,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J1 (002): buttonDigicame → FrmHosei: open a photo of a skewed sheet, click its four corners, 補正 makes it upright.
+		// buttonDigicame → FrmHosei: open a photo of a skewed sheet, click its four corners, 補正 makes it upright.
 		[Fact]
 		public void FrmHosei_straightens_a_skewed_sheet()
 		{
@@ -197,7 +197,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J2: Shift+left/right click on the page sets the box corners and the crosses; group move; step; whole page.
+		// Shift+left/right click on the page sets the box corners and the crosses; group move; step; whole page.
 		[Fact]
 		public void Working_box()
 		{
@@ -240,7 +240,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J3: the font, spacing (jikanDialog) and line (penDialog) dialogs style the next text and line.
+		// the font, spacing (jikanDialog) and line (penDialog) dialogs style the next text and line.
 		[Fact]
 		public void Font_spacing_and_line_dialogs_style_what_is_placed_next()
 		{
@@ -289,7 +289,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J3: btnSetFontSize (pt = box height × 2.4, also the check-mark size) and btnSetAreaHeight (box height from the font).
+		// btnSetFontSize (pt = box height × 2.4, also the check-mark size) and btnSetAreaHeight (box height from the font).
 		[Fact]
 		public void Font_size_from_the_box_and_box_height_from_the_font()
 		{
@@ -308,7 +308,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J3 (002): button59 saves the style under a name into a preset; buttonInitial loads it back.
+		// button59 saves the style under a name into a preset; buttonInitial loads it back.
 		[Fact]
 		public void Preset_saved_under_a_name_loads_back()
 		{
@@ -341,7 +341,7 @@ namespace OverLayPrintMacro.Tests
 			finally { File.WriteAllBytes(ini, keep); }
 		}
 
-		// J4: editing the source text: styles on and (Shift) off, size, typeface, colour, zoom, cut/paste/undo, clipboard.
+		// editing the source text: styles on and (Shift) off, size, typeface, colour, zoom, cut/paste/undo, clipboard.
 		[Fact]
 		public void Editing_the_source_text()
 		{
@@ -393,7 +393,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J5: horizontal text in the box, left then right aligned through button53 → AlignDialog.
+		// horizontal text in the box, left then right aligned through button53 → AlignDialog.
 		[Fact]
 		public void Horizontal_text_and_alignment_dialog()
 		{
@@ -428,7 +428,7 @@ namespace OverLayPrintMacro.Tests
 
 		static void Align(Form f, int mode) { UI.Click(f, "button53", false, UI.Dialog(d => UI.Get<ComboBox>(d, "comboBoxAlign").SelectedIndex = mode)); }
 
-		// J5: vertical modes 3 (lines become columns, top first) and 4 (last line first), in full width.
+		// vertical modes 3 (lines become columns, top first) and 4 (last line first), in full width.
 		[Fact]
 		public void Vertical_columns_modes_3_and_4()
 		{
@@ -445,7 +445,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J5: modes 5/6 write the first line as one vertical column in two layers: the characters upright, and the
+		// modes 5/6 write the first line as one vertical column in two layers: the characters upright, and the
 		// Zen1R ones turned 270°; X then steps left one character. Mode 6 ends the column at the box bottom.
 		// (Form1.LayoutFilesAndGrid.cs tests `C1alignment != 5 || C1alignment != 6`, always true: the run fills the whole grid and
 		// reads line 0 right, where `&&` would index past the one-column grid, so it is left as it is.)
@@ -474,7 +474,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J5: evenly spaced text: button54 → evenTextDialog sets pad character, count and side; one character per slot.
+		// evenly spaced text: button54 → evenTextDialog sets pad character, count and side; one character per slot.
 		[Fact]
 		public void Even_text_pads_the_first_line_and_spaces_it_evenly()
 		{
@@ -500,7 +500,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J5: rich text goes into the box as RTF, its first line listed.
+		// rich text goes into the box as RTF, its first line listed.
 		[Fact]
 		public void Rich_text_is_placed_with_its_rtf()
 		{
@@ -525,7 +525,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J5 (002): buttonTextPreview and button58 show the text / rich text as an AliceBlue overlay, outside the body;
+		// buttonTextPreview and button58 show the text / rich text as an AliceBlue overlay, outside the body;
 		// button63 clears it; the one-line vertical modes refuse the preview.
 		[Fact]
 		public void Text_and_rich_text_previews_go_to_the_overlay_and_button63_clears_it()
@@ -551,7 +551,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J6: line, rectangle (rounded once penDialog's radius is not 0), white rectangle, button52 filled in the line colour.
+		// line, rectangle (rounded once penDialog's radius is not 0), white rectangle, button52 filled in the line colour.
 		[Fact]
 		public void Lines_and_rectangles()
 		{
@@ -575,7 +575,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J6: check marks (buttonCheck; button55 → markDialog picks mark and size) and the check-mark overlay preview.
+		// check marks (buttonCheck; button55 → markDialog picks mark and size) and the check-mark overlay preview.
 		[Fact]
 		public void Check_marks_and_their_preview()
 		{
@@ -601,7 +601,7 @@ namespace OverLayPrintMacro.Tests
 			}
 		}
 
-		// J7: remove the last item, the items chosen in FormList, then all; listRender keeps step with the body.
+		// remove the last item, the items chosen in FormList, then all; listRender keeps step with the body.
 		[Fact]
 		public void Removing_last_chosen_and_all()
 		{
