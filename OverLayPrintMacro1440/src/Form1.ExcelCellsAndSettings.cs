@@ -379,26 +379,26 @@ namespace OverLayPrintMacro1440{
 			switch(C1alignment){
 				case 0:
 					textRender.Style.TextAlignHorz = AlignHorzEnum.Left;
-					textRender.Style.TextAngle=(float)C1angle;
+					textRender.Style.TextAngle=C1angle;
 					break;
 				case 1:
 					textRender.Style.TextAlignHorz = AlignHorzEnum.Center;
-					textRender.Style.TextAngle=(float)C1angle;
+					textRender.Style.TextAngle=C1angle;
 					break;
 				case 2:
 					textRender.Style.TextAlignHorz = AlignHorzEnum.Right;
-					textRender.Style.TextAngle=(float)C1angle;
+					textRender.Style.TextAngle=C1angle;
 					break;
 				// Alignments 3 and 4, which button53 labels as vertical writing, align the same
 				// way as 0 and 2 here. The default case, which covers 5 and 6, leaves TextAngle at
 				// its default.
 				case 3:
 					textRender.Style.TextAlignHorz = AlignHorzEnum.Left;
-					textRender.Style.TextAngle=(float)C1angle;
+					textRender.Style.TextAngle=C1angle;
 					break;
 				case 4:
 					textRender.Style.TextAlignHorz = AlignHorzEnum.Right;
-					textRender.Style.TextAngle=(float)C1angle;
+					textRender.Style.TextAngle=C1angle;
 					break;
 				default:
 					textRender.Style.TextAlignHorz = AlignHorzEnum.Left;
@@ -415,8 +415,8 @@ namespace OverLayPrintMacro1440{
             textRender.Style.FontUnderline = C1fontUnderline;
 
             textRender.Style.CharSpacing =        C1charSpacing;
-            textRender.Style.CharWidth = (float)  C1charWidth;       //字幅
-            textRender.Style.LineSpacing= (float) C1lineSpacing;
+            textRender.Style.CharWidth = C1charWidth;       //字幅
+            textRender.Style.LineSpacing= C1lineSpacing;
 
             textRender.Style.BackColor = Color.AliceBlue;//先頭の空白行クリア
                 //■改行するかどうか。
